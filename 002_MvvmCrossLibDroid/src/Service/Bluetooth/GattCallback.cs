@@ -1,0 +1,59 @@
+using Android.Bluetooth;
+
+namespace MvvmCrossLib.Droid.Service.Bluetooth
+{
+    public class GattCallback : BluetoothGattCallback
+    {
+        private BluetoothAdapter _adapter;
+
+        public GattCallback(BluetoothAdapter adapter)
+        {
+            _adapter = adapter;
+        }
+
+        /// <summary>
+        /// Non-success statuses are dropped entirely, including disconnects that report an error
+        /// status, so IsConnected may stay true.
+        /// </summary>
+        public override void OnConnectionStateChange(BluetoothGatt gatt, GattStatus status, ProfileState newState)
+        {
+            base.OnConnectionStateChange(gatt, status, newState);
+
+            if (status != GattStatus.Success)
+            {
+                return;
+            }
+
+            switch (newState)
+            {
+                case ProfileState.Connected:
+                    // Set before OnDeviceConnected so processors started from connect handlers see
+                    // this gatt.
+                    _adapter.Gatt = gatt;
+                    _adapter.OnDeviceConnected(gatt);
+                    break;
+                case ProfileState.Disconnected:
+                    _adapter.Gatt = null;
+                    _adapter.OnDeviceDisconnected(gatt);
+                    break;
+                case ProfileState.Connecting:
+                case ProfileState.Disconnecting:
+                    break;
+            }
+        }
+
+        public override void OnServicesDiscovered(BluetoothGatt gatt, GattStatus status)
+        {
+            // Reports completion even when status is a failure; the handler then reads whatever
+            // services exist.
+            base.OnServicesDiscovered(gatt, status);
+            _adapter.OnSevicesDiscovered(gatt);
+        }
+
+        public override void OnDescriptorWrite(BluetoothGatt gatt, BluetoothGattDescriptor descriptor, GattStatus status)
+        {
+            base.OnDescriptorWrite(gatt, descriptor, status);
+            _adapter.OnDescriptorWrite(gatt);
+        }
+    }
+}
