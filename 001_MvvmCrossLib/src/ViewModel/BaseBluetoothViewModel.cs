@@ -86,7 +86,8 @@ namespace MvvmCrossLib.ViewModel
             _bluetoothService.OnDeviceConnectionAction += OnDeviceConnection;
         }
 
-        private void UnSubscribeEvent()
+        // Was a private UnSubscribeEvent that nothing called; as the override, ViewDestroy removes the handlers.
+        protected override void UnSubscribeEvents()
         {
             _bluetoothService.OnDeviceDiscoveredAction -= OnDeviceDiscover;
             _bluetoothService.OnStateChangeAction -= OnStateChange;

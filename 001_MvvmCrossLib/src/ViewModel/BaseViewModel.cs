@@ -5,7 +5,6 @@ using MvvmCross.ViewModels;
 using MvvmCrossLib.Helper.Logs;
 using MvvmCrossLib.Model.UI;
 using MvvmCrossLib.Net.Network;
-using MvvmCrossLib.Net.RestService;
 using MvvmCrossLib.UI;
 using System;
 using System.Threading.Tasks;

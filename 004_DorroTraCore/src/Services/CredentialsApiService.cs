@@ -6,7 +6,6 @@ using MvvmCrossLib.Helper.Logs;
 using MvvmCrossLib.Net.HttpClient;
 using Newtonsoft.Json;
 using DorroTra.Core.Annotations;
-using DorroTra.Core.Extensions;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Models;

@@ -246,16 +246,8 @@ namespace DorroTra.Core.Services
             T response = await base.PostAsync<T>(url, fields, isSendLog);
 
             LogEndRequest(url);
-            // Only a response derived from BaseResponse with Success false and error code 401
-            // tells the listener; other error codes pass through silently.
-            if (response != null
-                && response is BaseResponse responceObj
-                && responceObj.Success == false
-                && responceObj.Error != null
-                && 401 == responceObj.Error.Code)
-            {
-                ApiListener?.OnInvalidAuthentication();
-            }
+            // A 401 is told to the listener by CheckResponse below only; it was told here as well,
+            // so logout ran twice.
             // Runs after every request, including failed ones. UpdatePushToken presumably posts
             // through here as well, so the flag must be cleared only on success, which is done
             // below.

@@ -38,7 +38,7 @@ namespace DorroTra.Core.ViewModels
 		/// Shows the loading flag only when work lasts longer than 250 ms; passing false cancels a
 		/// pending show and clears the flag at once.
 		/// </summary>
-		public void SetLoadingDelayed(bool isLoading)
+		public void SetLoadingDelayed(bool isLoading = true)
 		{
 			if (!isLoading)
 			{

@@ -98,8 +98,8 @@ namespace DorroTra.Core.ViewModels
         /// </summary>
         bool CanExecuteLogin()
         {
-            return (!string.IsNullOrEmpty(Username) || !string.IsNullOrWhiteSpace(Username))
-                   && (!string.IsNullOrEmpty(Password) || !string.IsNullOrWhiteSpace(Password));
+            return (!string.IsNullOrEmpty(Username) && !string.IsNullOrWhiteSpace(Username))
+                   && (!string.IsNullOrEmpty(Password) && !string.IsNullOrWhiteSpace(Password));
         }
     }
 }

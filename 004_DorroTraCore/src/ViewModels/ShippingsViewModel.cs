@@ -6,8 +6,6 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Newtonsoft.Json;
-using DorroTra.Core.Extensions;
-using DorroTra.Core.Forms;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Models;

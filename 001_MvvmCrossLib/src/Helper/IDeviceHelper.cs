@@ -1,0 +1,17 @@
+namespace MvvmCrossLib.Helper
+{
+    public interface IDeviceHelper
+    {
+        string DeviceName();
+
+        DeviceInfo GetDeviceInfo();
+
+        int GetConnectionLimit();
+
+        void SetConnectionLimit(int connectionLimit);
+
+        string GetDeviceIdentifier();
+
+        string GetTimeZone();
+    }
+}

@@ -1,0 +1,8 @@
+namespace MvvmCrossLib.Helper.Logs.QuasaVik
+{
+    public enum OsEnum
+    {
+        ANDROID,
+        IOS
+    }
+}
