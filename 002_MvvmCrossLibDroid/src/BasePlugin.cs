@@ -49,6 +49,7 @@ namespace MvvmCrossLib.Droid
             Mvx.IoCProvider?.RegisterSingleton<IThemeManager>(new ThemeManager());
             Mvx.IoCProvider?.RegisterSingleton<ICacheManager>(new CacheManager());
             Mvx.IoCProvider?.RegisterSingleton<IActionSheetCustomDialog>(new CustomAlertDialog());
+            Mvx.IoCProvider?.RegisterSingleton<IActionSheetDialog>(Mvx.IoCProvider.Resolve<IActionSheetCustomDialog>());
             Mvx.IoCProvider?.RegisterSingleton<INetwork>(new ExtNetwork());
         }
     }

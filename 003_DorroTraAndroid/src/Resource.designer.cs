@@ -7,7 +7,79 @@ namespace DorroTra.Android {
 	///  Aapt generated file that provides access to resources by their
 	///  generated Java identifiers.
 	/// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
+		public partial class Color {
+			
+			// aapt resource value: 2131099648
+			public const int deselected_nav_button = 2131099648;
+			
+			// aapt resource value: 2131099649
+			public const int selected_nav_button = 2131099649;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public partial class Drawable {
+			
+			// aapt resource value: 2130837504
+			public const int bgRedGradient = 2130837504;
+			
+			// aapt resource value: 2130837505
+			public const int bgWhiteGradient = 2130837505;
+			
+			// aapt resource value: 2130837506
+			public const int button_frame_highlighted = 2130837506;
+			
+			// aapt resource value: 2130837507
+			public const int button_frame_normal = 2130837507;
+			
+			// aapt resource value: 2130837508
+			public const int deselected_tab_button = 2130837508;
+			
+			// aapt resource value: 2130837509
+			public const int ic_assignment_white_24px = 2130837509;
+			
+			// aapt resource value: 2130837510
+			public const int ic_attach_money_white_24px = 2130837510;
+			
+			// aapt resource value: 2130837511
+			public const int ic_card_travel = 2130837511;
+			
+			// aapt resource value: 2130837512
+			public const int ic_credit_card_white_24px = 2130837512;
+			
+			// aapt resource value: 2130837513
+			public const int ic_list_bulleted = 2130837513;
+			
+			// aapt resource value: 2130837514
+			public const int ic_perm_contact_calendar = 2130837514;
+			
+			// aapt resource value: 2130837515
+			public const int ic_power_settings_new = 2130837515;
+			
+			// aapt resource value: 2130837516
+			public const int roundBlackBorder = 2130837516;
+			
+			// aapt resource value: 2130837517
+			public const int selected_tab_button = 2130837517;
+			
+			// aapt resource value: 2130837518
+			public const int zalrilin_logo_menu = 2130837518;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
 		public partial class Id {
 			
 			// aapt resource value: 2131558467
@@ -1480,6 +1552,492 @@ namespace DorroTra.Android {
 			// aapt resource value: 2131558463
 			public const int wrap_content = 2131558463;
 			
+			// aapt resource value: 2131558890
+			public const int ButtonId = 2131558890;
+			
+			// aapt resource value: 2131558891
+			public const int ButtonIdValue = 2131558891;
+			
+			// aapt resource value: 2131558892
+			public const int ButtonOpenPdf = 2131558892;
+			
+			// aapt resource value: 2131558893
+			public const int ButtonsContainer = 2131558893;
+			
+			// aapt resource value: 2131558894
+			public const int CreateTitle = 2131558894;
+			
+			// aapt resource value: 2131558895
+			public const int IdTitle = 2131558895;
+			
+			// aapt resource value: 2131558896
+			public const int InvoicesIndex = 2131558896;
+			
+			// aapt resource value: 2131558897
+			public const int OrderTypeTitle = 2131558897;
+			
+			// aapt resource value: 2131558898
+			public const int ShippingAddressTitle = 2131558898;
+			
+			// aapt resource value: 2131558899
+			public const int ShippingTitle = 2131558899;
+			
+			// aapt resource value: 2131558900
+			public const int Tag = 2131558900;
+			
+			// aapt resource value: 2131558901
+			public const int TaggedPdf = 2131558901;
+			
+			// aapt resource value: 2131558902
+			public const int TvName = 2131558902;
+			
+			// aapt resource value: 2131558903
+			public const int TvStarting = 2131558903;
+			
+			// aapt resource value: 2131558904
+			public const int UsageIndex = 2131558904;
+			
+			// aapt resource value: 2131558905
+			public const int ValueCreated = 2131558905;
+			
+			// aapt resource value: 2131558906
+			public const int ValueId = 2131558906;
+			
+			// aapt resource value: 2131558907
+			public const int ValueOrder = 2131558907;
+			
+			// aapt resource value: 2131558908
+			public const int ValueOrderType = 2131558908;
+			
+			// aapt resource value: 2131558909
+			public const int ValueShipping = 2131558909;
+			
+			// aapt resource value: 2131558910
+			public const int ValueShippingAddress = 2131558910;
+			
+			// aapt resource value: 2131558911
+			public const int ValueStatus = 2131558911;
+			
+			// aapt resource value: 2131558912
+			public const int ValueZip = 2131558912;
+			
+			// aapt resource value: 2131558913
+			public const int ZipTitle = 2131558913;
+			
+			// aapt resource value: 2131558914
+			public const int action_settings = 2131558914;
+			
+			// aapt resource value: 2131558915
+			public const int botonBundles = 2131558915;
+			
+			// aapt resource value: 2131558916
+			public const int botonCustomers = 2131558916;
+			
+			// aapt resource value: 2131558917
+			public const int botonKits = 2131558917;
+			
+			// aapt resource value: 2131558918
+			public const int botonMenu = 2131558918;
+			
+			// aapt resource value: 2131558919
+			public const int botonOrders = 2131558919;
+			
+			// aapt resource value: 2131558920
+			public const int botonPackages = 2131558920;
+			
+			// aapt resource value: 2131558921
+			public const int botonProducts = 2131558921;
+			
+			// aapt resource value: 2131558922
+			public const int botoris_navigation = 2131558922;
+			
+			// aapt resource value: 2131558923
+			public const int buttonAccessories = 2131558923;
+			
+			// aapt resource value: 2131558924
+			public const int buttonAdditionals = 2131558924;
+			
+			// aapt resource value: 2131558925
+			public const int buttonContracts = 2131558925;
+			
+			// aapt resource value: 2131558926
+			public const int buttonCurrent = 2131558926;
+			
+			// aapt resource value: 2131558927
+			public const int buttonDevicesAndPlans = 2131558927;
+			
+			// aapt resource value: 2131558928
+			public const int buttonInfo = 2131558928;
+			
+			// aapt resource value: 2131558929
+			public const int buttonInvoices = 2131558929;
+			
+			// aapt resource value: 2131558930
+			public const int buttonKits = 2131558930;
+			
+			// aapt resource value: 2131558931
+			public const int buttonPlans = 2131558931;
+			
+			// aapt resource value: 2131558932
+			public const int buttonPrevious = 2131558932;
+			
+			// aapt resource value: 2131558933
+			public const int buttonProducts = 2131558933;
+			
+			// aapt resource value: 2131558934
+			public const int button_country = 2131558934;
+			
+			// aapt resource value: 2131558935
+			public const int button_delete = 2131558935;
+			
+			// aapt resource value: 2131558936
+			public const int button_edit = 2131558936;
+			
+			// aapt resource value: 2131558937
+			public const int button_manage_account = 2131558937;
+			
+			// aapt resource value: 2131558938
+			public const int button_password_submit = 2131558938;
+			
+			// aapt resource value: 2131558939
+			public const int button_set_default = 2131558939;
+			
+			// aapt resource value: 2131558940
+			public const int button_ship_country = 2131558940;
+			
+			// aapt resource value: 2131558941
+			public const int button_update_create_shipping = 2131558941;
+			
+			// aapt resource value: 2131558942
+			public const int buttonsContainer = 2131558942;
+			
+			// aapt resource value: 2131558943
+			public const int check_contract = 2131558943;
+			
+			// aapt resource value: 2131558944
+			public const int check_contract_sms = 2131558944;
+			
+			// aapt resource value: 2131558945
+			public const int check_prepaid = 2131558945;
+			
+			// aapt resource value: 2131558946
+			public const int check_prepaid_sms = 2131558946;
+			
+			// aapt resource value: 2131558947
+			public const int check_rent = 2131558947;
+			
+			// aapt resource value: 2131558948
+			public const int check_rent_sms = 2131558948;
+			
+			// aapt resource value: 2131558949
+			public const int container_change_password = 2131558949;
+			
+			// aapt resource value: 2131558950
+			public const int container_customer_notification = 2131558950;
+			
+			// aapt resource value: 2131558951
+			public const int country_recycler_view = 2131558951;
+			
+			// aapt resource value: 2131558952
+			public const int drawerLayout = 2131558952;
+			
+			// aapt resource value: 2131558953
+			public const int edit_text_address_type = 2131558953;
+			
+			// aapt resource value: 2131558954
+			public const int edit_text_country_filter = 2131558954;
+			
+			// aapt resource value: 2131558955
+			public const int et_contract_percentage_alarm = 2131558955;
+			
+			// aapt resource value: 2131558956
+			public const int et_contract_sum_alarm = 2131558956;
+			
+			// aapt resource value: 2131558957
+			public const int et_contract_sum_step = 2131558957;
+			
+			// aapt resource value: 2131558958
+			public const int et_prepaid_percentage_step = 2131558958;
+			
+			// aapt resource value: 2131558959
+			public const int et_rent_percentage_step = 2131558959;
+			
+			// aapt resource value: 2131558960
+			public const int et_rent_sum_alarm = 2131558960;
+			
+			// aapt resource value: 2131558961
+			public const int et_rent_sum_step = 2131558961;
+			
+			// aapt resource value: 2131558962
+			public const int imageIcon = 2131558962;
+			
+			// aapt resource value: 2131558963
+			public const int incl_data_label = 2131558963;
+			
+			// aapt resource value: 2131558964
+			public const int incl_data_value = 2131558964;
+			
+			// aapt resource value: 2131558965
+			public const int incl_mins_label = 2131558965;
+			
+			// aapt resource value: 2131558966
+			public const int incl_mins_value = 2131558966;
+			
+			// aapt resource value: 2131558967
+			public const int item_tag = 2131558967;
+			
+			// aapt resource value: 2131558968
+			public const int label_contract_usage_call_type = 2131558968;
+			
+			// aapt resource value: 2131558969
+			public const int label_contract_usage_called_number = 2131558969;
+			
+			// aapt resource value: 2131558970
+			public const int label_contract_usage_date = 2131558970;
+			
+			// aapt resource value: 2131558971
+			public const int label_contract_usage_price = 2131558971;
+			
+			// aapt resource value: 2131558972
+			public const int label_contract_usage_used = 2131558972;
+			
+			// aapt resource value: 2131558973
+			public const int layout_accessories = 2131558973;
+			
+			// aapt resource value: 2131558974
+			public const int layout_additionals = 2131558974;
+			
+			// aapt resource value: 2131558975
+			public const int layout_info = 2131558975;
+			
+			// aapt resource value: 2131558976
+			public const int layout_kits = 2131558976;
+			
+			// aapt resource value: 2131558977
+			public const int layout_rental_plans_and_devices = 2131558977;
+			
+			// aapt resource value: 2131558978
+			public const int layout_sale_products = 2131558978;
+			
+			// aapt resource value: 2131558979
+			public const int layout_services_plans = 2131558979;
+			
+			// aapt resource value: 2131558980
+			public const int menu_frame = 2131558980;
+			
+			// aapt resource value: 2131558981
+			public const int nav_camera = 2131558981;
+			
+			// aapt resource value: 2131558982
+			public const int nav_personal_info = 2131558982;
+			
+			// aapt resource value: 2131558983
+			public const int navigationView = 2131558983;
+			
+			// aapt resource value: 2131558984
+			public const int orderDetailLbDevice = 2131558984;
+			
+			// aapt resource value: 2131558985
+			public const int orderDetailLbIncluded = 2131558985;
+			
+			// aapt resource value: 2131558986
+			public const int orderDetailLbIncludes = 2131558986;
+			
+			// aapt resource value: 2131558987
+			public const int orderDetailLbName = 2131558987;
+			
+			// aapt resource value: 2131558988
+			public const int orderDetailLbPlanName = 2131558988;
+			
+			// aapt resource value: 2131558989
+			public const int orderDetailLbPrice = 2131558989;
+			
+			// aapt resource value: 2131558990
+			public const int orderDetailLbQty = 2131558990;
+			
+			// aapt resource value: 2131558991
+			public const int orderDetailLbRecurringFee = 2131558991;
+			
+			// aapt resource value: 2131558992
+			public const int orderDetailLbTotal = 2131558992;
+			
+			// aapt resource value: 2131558993
+			public const int orderDetailValDevice = 2131558993;
+			
+			// aapt resource value: 2131558994
+			public const int orderDetailValIncluded = 2131558994;
+			
+			// aapt resource value: 2131558995
+			public const int orderDetailValIncludes = 2131558995;
+			
+			// aapt resource value: 2131558996
+			public const int orderDetailValName = 2131558996;
+			
+			// aapt resource value: 2131558997
+			public const int orderDetailValPlanName = 2131558997;
+			
+			// aapt resource value: 2131558998
+			public const int orderDetailValPrice = 2131558998;
+			
+			// aapt resource value: 2131558999
+			public const int orderDetailValQty = 2131558999;
+			
+			// aapt resource value: 2131559000
+			public const int orderDetailValRecurringFee = 2131559000;
+			
+			// aapt resource value: 2131559001
+			public const int orderDetailValTotal = 2131559001;
+			
+			// aapt resource value: 2131559002
+			public const int percentage_data_label = 2131559002;
+			
+			// aapt resource value: 2131559003
+			public const int percentage_data_value = 2131559003;
+			
+			// aapt resource value: 2131559004
+			public const int percentage_mins_label = 2131559004;
+			
+			// aapt resource value: 2131559005
+			public const int percentage_mins_value = 2131559005;
+			
+			// aapt resource value: 2131559006
+			public const int recyclerView = 2131559006;
+			
+			// aapt resource value: 2131559007
+			public const int recyclerViewDashboard = 2131559007;
+			
+			// aapt resource value: 2131559008
+			public const int recyclerViewShipping = 2131559008;
+			
+			// aapt resource value: 2131559009
+			public const int recyclerview = 2131559009;
+			
+			// aapt resource value: 2131559010
+			public const int recyclerviewContracts = 2131559010;
+			
+			// aapt resource value: 2131559011
+			public const int recyclerviewCurrent = 2131559011;
+			
+			// aapt resource value: 2131559012
+			public const int recyclerviewInvoices = 2131559012;
+			
+			// aapt resource value: 2131559013
+			public const int recyclerviewPrevious = 2131559013;
+			
+			// aapt resource value: 2131559014
+			public const int recyclerview_order_detail_additionals = 2131559014;
+			
+			// aapt resource value: 2131559015
+			public const int recyclerview_order_detail_rental_accessories = 2131559015;
+			
+			// aapt resource value: 2131559016
+			public const int recyclerview_order_detail_rental_devices_and_bundles = 2131559016;
+			
+			// aapt resource value: 2131559017
+			public const int recyclerview_order_detail_sale_kits = 2131559017;
+			
+			// aapt resource value: 2131559018
+			public const int recyclerview_order_detail_sale_package = 2131559018;
+			
+			// aapt resource value: 2131559019
+			public const int recyclerview_order_detail_sale_products = 2131559019;
+			
+			// aapt resource value: 2131559020
+			public const int rowDashboard = 2131559020;
+			
+			// aapt resource value: 2131559021
+			public const int rowOrderDetailIncluded = 2131559021;
+			
+			// aapt resource value: 2131559022
+			public const int rowOrderDetailPrice = 2131559022;
+			
+			// aapt resource value: 2131559023
+			public const int rowOrderDetailRecurringFee = 2131559023;
+			
+			// aapt resource value: 2131559024
+			public const int service_end_value = 2131559024;
+			
+			// aapt resource value: 2131559025
+			public const int sp_number_value = 2131559025;
+			
+			// aapt resource value: 2131559026
+			public const int switchRememberMe = 2131559026;
+			
+			// aapt resource value: 2131559027
+			public const int table_status = 2131559027;
+			
+			// aapt resource value: 2131559028
+			public const int text_view_error = 2131559028;
+			
+			// aapt resource value: 2131559029
+			public const int text_view_notification_error = 2131559029;
+			
+			// aapt resource value: 2131559030
+			public const int textview_label = 2131559030;
+			
+			// aapt resource value: 2131559031
+			public const int textview_value = 2131559031;
+			
+			// aapt resource value: 2131559032
+			public const int toolbar_title = 2131559032;
+			
+			// aapt resource value: 2131559033
+			public const int used_data_label = 2131559033;
+			
+			// aapt resource value: 2131559034
+			public const int used_data_value = 2131559034;
+			
+			// aapt resource value: 2131559035
+			public const int used_mins_label = 2131559035;
+			
+			// aapt resource value: 2131559036
+			public const int used_mins_value = 2131559036;
+			
+			// aapt resource value: 2131559037
+			public const int value_company = 2131559037;
+			
+			// aapt resource value: 2131559038
+			public const int value_contract_usage_call_type = 2131559038;
+			
+			// aapt resource value: 2131559039
+			public const int value_contract_usage_called_number = 2131559039;
+			
+			// aapt resource value: 2131559040
+			public const int value_contract_usage_date = 2131559040;
+			
+			// aapt resource value: 2131559041
+			public const int value_contract_usage_price = 2131559041;
+			
+			// aapt resource value: 2131559042
+			public const int value_contract_usage_title = 2131559042;
+			
+			// aapt resource value: 2131559043
+			public const int value_contract_usage_used = 2131559043;
+			
+			// aapt resource value: 2131559044
+			public const int value_email = 2131559044;
+			
+			// aapt resource value: 2131559045
+			public const int value_email2 = 2131559045;
+			
+			// aapt resource value: 2131559046
+			public const int value_expires = 2131559046;
+			
+			// aapt resource value: 2131559047
+			public const int value_industry = 2131559047;
+			
+			// aapt resource value: 2131559048
+			public const int value_number = 2131559048;
+			
+			// aapt resource value: 2131559049
+			public const int value_phone = 2131559049;
+			
+			// aapt resource value: 2131559050
+			public const int value_phone2 = 2131559050;
+			
+			// aapt resource value: 2131559051
+			public const int value_type = 2131559051;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1909,6 +2467,78 @@ namespace DorroTra.Android {
 			// aapt resource value: 2130968688
 			public const int toolbar_actionbar = 2130968688;
 			
+			// aapt resource value: 2130968689
+			public const int dialog_fragment_country = 2130968689;
+			
+			// aapt resource value: 2130968690
+			public const int fragment_credit_cards = 2130968690;
+			
+			// aapt resource value: 2130968691
+			public const int fragment_customer_info = 2130968691;
+			
+			// aapt resource value: 2130968692
+			public const int fragment_order_detail = 2130968692;
+			
+			// aapt resource value: 2130968693
+			public const int fragment_prepaid_cards = 2130968693;
+			
+			// aapt resource value: 2130968694
+			public const int holder_dashboard = 2130968694;
+			
+			// aapt resource value: 2130968695
+			public const int itemCreditCard = 2130968695;
+			
+			// aapt resource value: 2130968696
+			public const int itemOrder = 2130968696;
+			
+			// aapt resource value: 2130968697
+			public const int itemWordButton = 2130968697;
+			
+			// aapt resource value: 2130968698
+			public const int row_contract = 2130968698;
+			
+			// aapt resource value: 2130968699
+			public const int row_contract_usage = 2130968699;
+			
+			// aapt resource value: 2130968700
+			public const int row_contract_usage_item = 2130968700;
+			
+			// aapt resource value: 2130968701
+			public const int row_country = 2130968701;
+			
+			// aapt resource value: 2130968702
+			public const int row_customer_shipping = 2130968702;
+			
+			// aapt resource value: 2130968703
+			public const int row_dashboard_name = 2130968703;
+			
+			// aapt resource value: 2130968704
+			public const int row_detail_product_order_row2 = 2130968704;
+			
+			// aapt resource value: 2130968705
+			public const int row_detail_product_order_row3 = 2130968705;
+			
+			// aapt resource value: 2130968706
+			public const int row_invoice = 2130968706;
+			
+			// aapt resource value: 2130968707
+			public const int row_order_additionals_name = 2130968707;
+			
+			// aapt resource value: 2130968708
+			public const int row_prepaid_manual_wifi_item = 2130968708;
+			
+			// aapt resource value: 2130968709
+			public const int row_status = 2130968709;
+			
+			// aapt resource value: 2130968710
+			public const int single_button = 2130968710;
+			
+			// aapt resource value: 2130968711
+			public const int view_main = 2130968711;
+			
+			// aapt resource value: 2130968712
+			public const int view_menu = 2130968712;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1942,6 +2572,229 @@ namespace DorroTra.Android {
 			private Mipmap() {
 			}
 		}
+		
+        public partial class String {
+            // aapt resource value: 0x7f090019
+            public const int abc_action_bar_home_description = 2131296281;
+            // aapt resource value: 0x7f09001a
+            public const int abc_action_bar_up_description = 2131296282;
+            // aapt resource value: 0x7f09001b
+            public const int abc_action_menu_overflow_description = 2131296283;
+            // aapt resource value: 0x7f09001c
+            public const int abc_action_mode_done = 2131296284;
+            // aapt resource value: 0x7f09001d
+            public const int abc_activity_chooser_view_see_all = 2131296285;
+            // aapt resource value: 0x7f09001e
+            public const int abc_activitychooserview_choose_application = 2131296286;
+            // aapt resource value: 0x7f09001f
+            public const int abc_capital_off = 2131296287;
+            // aapt resource value: 0x7f090020
+            public const int abc_capital_on = 2131296288;
+            // aapt resource value: 0x7f090035
+            public const int abc_font_family_body_1_material = 2131296309;
+            // aapt resource value: 0x7f090036
+            public const int abc_font_family_body_2_material = 2131296310;
+            // aapt resource value: 0x7f090037
+            public const int abc_font_family_button_material = 2131296311;
+            // aapt resource value: 0x7f090038
+            public const int abc_font_family_caption_material = 2131296312;
+            // aapt resource value: 0x7f090039
+            public const int abc_font_family_display_1_material = 2131296313;
+            // aapt resource value: 0x7f09003a
+            public const int abc_font_family_display_2_material = 2131296314;
+            // aapt resource value: 0x7f09003b
+            public const int abc_font_family_display_3_material = 2131296315;
+            // aapt resource value: 0x7f09003c
+            public const int abc_font_family_display_4_material = 2131296316;
+            // aapt resource value: 0x7f09003d
+            public const int abc_font_family_headline_material = 2131296317;
+            // aapt resource value: 0x7f09003e
+            public const int abc_font_family_menu_material = 2131296318;
+            // aapt resource value: 0x7f09003f
+            public const int abc_font_family_subhead_material = 2131296319;
+            // aapt resource value: 0x7f090040
+            public const int abc_font_family_title_material = 2131296320;
+            // aapt resource value: 0x7f090021
+            public const int abc_menu_alt_shortcut_label = 2131296289;
+            // aapt resource value: 0x7f090022
+            public const int abc_menu_ctrl_shortcut_label = 2131296290;
+            // aapt resource value: 0x7f090023
+            public const int abc_menu_delete_shortcut_label = 2131296291;
+            // aapt resource value: 0x7f090024
+            public const int abc_menu_enter_shortcut_label = 2131296292;
+            // aapt resource value: 0x7f090025
+            public const int abc_menu_function_shortcut_label = 2131296293;
+            // aapt resource value: 0x7f090026
+            public const int abc_menu_meta_shortcut_label = 2131296294;
+            // aapt resource value: 0x7f090027
+            public const int abc_menu_shift_shortcut_label = 2131296295;
+            // aapt resource value: 0x7f090028
+            public const int abc_menu_space_shortcut_label = 2131296296;
+            // aapt resource value: 0x7f090029
+            public const int abc_menu_sym_shortcut_label = 2131296297;
+            // aapt resource value: 0x7f09002a
+            public const int abc_prepend_shortcut_label = 2131296298;
+            // aapt resource value: 0x7f09002b
+            public const int abc_search_hint = 2131296299;
+            // aapt resource value: 0x7f09002c
+            public const int abc_searchview_description_clear = 2131296300;
+            // aapt resource value: 0x7f09002d
+            public const int abc_searchview_description_query = 2131296301;
+            // aapt resource value: 0x7f09002e
+            public const int abc_searchview_description_search = 2131296302;
+            // aapt resource value: 0x7f09002f
+            public const int abc_searchview_description_submit = 2131296303;
+            // aapt resource value: 0x7f090030
+            public const int abc_searchview_description_voice = 2131296304;
+            // aapt resource value: 0x7f090031
+            public const int abc_shareactionprovider_share_with = 2131296305;
+            // aapt resource value: 0x7f090032
+            public const int abc_shareactionprovider_share_with_application = 2131296306;
+            // aapt resource value: 0x7f090033
+            public const int abc_toolbar_collapse_description = 2131296307;
+            // aapt resource value: 0x7f090055
+            public const int app_name = 2131296341;
+            // aapt resource value: 0x7f090041
+            public const int appbar_scrolling_view_behavior = 2131296321;
+            // aapt resource value: 0x7f090042
+            public const int bottom_sheet_behavior = 2131296322;
+            // aapt resource value: 0x7f090043
+            public const int character_counter_content_description = 2131296323;
+            // aapt resource value: 0x7f090044
+            public const int character_counter_pattern = 2131296324;
+            // aapt resource value: 0x7f090008
+            public const int common_google_play_services_enable_button = 2131296264;
+            // aapt resource value: 0x7f090009
+            public const int common_google_play_services_enable_text = 2131296265;
+            // aapt resource value: 0x7f09000a
+            public const int common_google_play_services_enable_title = 2131296266;
+            // aapt resource value: 0x7f09000b
+            public const int common_google_play_services_install_button = 2131296267;
+            // aapt resource value: 0x7f09000c
+            public const int common_google_play_services_install_text = 2131296268;
+            // aapt resource value: 0x7f09000d
+            public const int common_google_play_services_install_title = 2131296269;
+            // aapt resource value: 0x7f09000e
+            public const int common_google_play_services_notification_ticker = 2131296270;
+            // aapt resource value: 0x7f090007
+            public const int common_google_play_services_unknown_issue = 2131296263;
+            // aapt resource value: 0x7f09000f
+            public const int common_google_play_services_unsupported_text = 2131296271;
+            // aapt resource value: 0x7f090010
+            public const int common_google_play_services_update_button = 2131296272;
+            // aapt resource value: 0x7f090011
+            public const int common_google_play_services_update_text = 2131296273;
+            // aapt resource value: 0x7f090012
+            public const int common_google_play_services_update_title = 2131296274;
+            // aapt resource value: 0x7f090013
+            public const int common_google_play_services_updating_text = 2131296275;
+            // aapt resource value: 0x7f090014
+            public const int common_google_play_services_wear_update_text = 2131296276;
+            // aapt resource value: 0x7f090015
+            public const int common_open_on_phone = 2131296277;
+            // aapt resource value: 0x7f090016
+            public const int common_signin_button_text = 2131296278;
+            // aapt resource value: 0x7f090017
+            public const int common_signin_button_text_long = 2131296279;
+            // aapt resource value: 0x7f090002
+            public const int default_web_client_id = 2131296258;
+            // aapt resource value: 0x7f090051
+            public const int drawer_close = 2131296337;
+            // aapt resource value: 0x7f090050
+            public const int drawer_open = 2131296336;
+            // aapt resource value: 0x7f090052
+            public const int fab_scroll_shrink_grow_autohide_behavior = 2131296338;
+            // aapt resource value: 0x7f090045
+            public const int fab_transformation_scrim_behavior = 2131296325;
+            // aapt resource value: 0x7f090046
+            public const int fab_transformation_sheet_behavior = 2131296326;
+            // aapt resource value: 0x7f090018
+            public const int fcm_fallback_notification_channel_label = 2131296280;
+            // aapt resource value: 0x7f090003
+            public const int firebase_database_url = 2131296259;
+            // aapt resource value: 0x7f090000
+            public const int gcm_defaultSenderId = 2131296256;
+            // aapt resource value: 0x7f090004
+            public const int google_api_key = 2131296260;
+            // aapt resource value: 0x7f090001
+            public const int google_app_id = 2131296257;
+            // aapt resource value: 0x7f090005
+            public const int google_crash_reporting_api_key = 2131296261;
+            // aapt resource value: 0x7f090006
+            public const int google_storage_bucket = 2131296262;
+            // aapt resource value: 0x7f090054
+            public const int hello = 2131296340;
+            // aapt resource value: 0x7f090047
+            public const int hide_bottom_view_on_scroll_behavior = 2131296327;
+            // aapt resource value: 0x7f09004f
+            public const int library_name = 2131296335;
+            // aapt resource value: 0x7f090048
+            public const int mtrl_chip_close_icon_content_description = 2131296328;
+            // aapt resource value: 0x7f090049
+            public const int password_toggle_content_description = 2131296329;
+            // aapt resource value: 0x7f09004a
+            public const int path_password_eye = 2131296330;
+            // aapt resource value: 0x7f09004b
+            public const int path_password_eye_mask_strike_through = 2131296331;
+            // aapt resource value: 0x7f09004c
+            public const int path_password_eye_mask_visible = 2131296332;
+            // aapt resource value: 0x7f09004d
+            public const int path_password_strike_through = 2131296333;
+            // aapt resource value: 0x7f090034
+            public const int search_menu_title = 2131296308;
+            // aapt resource value: 0x7f09004e
+            public const int status_bar_notification_info_overflow = 2131296334;
+            // aapt resource value: 0x7f09005b
+            public const int tordalor_fileprovidername = 2131296347;
+            // aapt resource value: 0x7f09005a
+            public const int tag_key_contract_invoice_usage = 2131296346;
+            // aapt resource value: 0x7f090059
+            public const int tag_key_contract_usage = 2131296345;
+            // aapt resource value: 0x7f090058
+            public const int tag_key_dashboard_url = 2131296344;
+            // aapt resource value: 0x7f090056
+            public const int tag_key_model_id = 2131296342;
+            // aapt resource value: 0x7f090057
+            public const int tag_key_pdf_url = 2131296343;
+            // aapt resource value: 0x7f090053
+            public const int view_scroll_translation_autohide_behavior = 2131296339;
+            
+            static String() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private String() {
+            }
+        }
+		
+        public partial class Style {
+            
+            // aapt resource value: 0x7f0b0000
+            public const int AppTheme = 2131427328;
+            
+            static Style() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Style() {
+            }
+        }
+		
+        public partial class Xml {
+            
+            // aapt resource value: 0x7f080000
+            public const int Empty = 2131230720;
+            
+            // aapt resource value: 0x7f080001
+            public const int file_paths = 2131230721;
+            
+            static Xml() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Xml() {
+            }
+        }
 	}
 }
 #pragma warning restore 1591

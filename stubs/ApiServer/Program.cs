@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -87,7 +89,11 @@ namespace ApiServer
             HttpRequest req = ctx.Request;
             IFormCollection form = req.HasFormContentType ? await req.ReadFormAsync() : null;
             string F(string key) => form != null && form.ContainsKey(key) ? form[key].ToString() : req.Query[key].ToString();
-            string baseUrl = $"{req.Scheme}://{req.Host}{req.PathBase}/rest_v1/";
+            // The phone stand-in keeps Host: api.example, so handed-out URLs name the address the connection came to.
+            IPAddress ip = ctx.Connection.LocalIpAddress ?? IPAddress.Loopback;
+            ip = ip.IsIPv4MappedToIPv6 ? ip.MapToIPv4() : ip;
+            string host = ip.AddressFamily == AddressFamily.InterNetworkV6 ? $"[{ip}]" : ip.ToString();
+            string baseUrl = $"{req.Scheme}://{host}:{ctx.Connection.LocalPort}{req.PathBase}/rest_v1/";
             lock (this)
             {
                 if (path.StartsWith("file/"))

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.OS;
+using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
 using Android.Views;
@@ -30,6 +31,9 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
     {
         public IMvxViewModel ViewModel { get; set; }
 
+        /// <summary>Its layout is in place, so fragments can go into its containers.</summary>
+        internal bool HasBeenResumed { get; private set; }
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -50,6 +54,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
             MvxAndroidCurrentTopActivity.OnFront(this);
             ViewModel?.ViewAppearing();
             ViewModel?.ViewAppeared();
+            HasBeenResumed = true;
             MvxAppCompatViewPresenter.ActivityReady(this);
         }
 

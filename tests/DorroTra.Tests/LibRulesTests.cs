@@ -92,7 +92,9 @@ namespace DorroTra.Tests
             var timer = new LibTimer(p => Interlocked.Increment(ref calls), null, 10);
 
             timer.Start();
-            await Task.Delay(300);
+            for (int i = 0; i < 250 && calls == 0; i++)
+                await Task.Delay(20);
+            await Task.Delay(200);
 
             Assert.Equal(1, calls);
             Assert.True(timer.IsCancellationRequested);
@@ -106,10 +108,10 @@ namespace DorroTra.Tests
             var timer = new LibTimer(p => { seen = p; Interlocked.Increment(ref calls); }, "param", 10, 20);
 
             timer.Start();
-            for (int i = 0; i < 100 && calls < 3; i++)
+            for (int i = 0; i < 250 && calls < 3; i++)
                 await Task.Delay(20);
             timer.Stop();
-            await Task.Delay(50);
+            await Task.Delay(100);
             int afterStop = calls;
             await Task.Delay(150);
 

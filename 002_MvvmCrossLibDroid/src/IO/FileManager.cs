@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Net.Mime;
 using Android.Content;
-using Android.Webkit;
-using Java.Security.Interfaces;
 using MvvmCrossLib.Helper.Logs;
 using MvvmCrossLib.IO;
 

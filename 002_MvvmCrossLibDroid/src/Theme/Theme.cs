@@ -7,10 +7,7 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using MvvmCrossLib.Assertions;
 using MvvmCrossLib.Theme;
-using MvvmCrossLib.UI.Assertions;
-using MvvmCrossLib.UI.Helper;
 using Color = Android.Graphics.Color;
 
 namespace MvvmCrossLib.Droid.Theme

@@ -10,7 +10,7 @@ using Android.OS;
 using Java.Lang;
 using MvvmCrossLib.Helper.Logs;
 using MvvmCrossLib.Model;
-using MvvmCrossLib.Service.BluetoothService;
+using static MvvmCrossLib.Service.BluetoothService;
 using MvvmCrossLib.Service.Interface;
 using BluetoothDevice = MvvmCrossLib.Model.BluetoothDevice;
 

@@ -8,7 +8,6 @@ using MvvmCrossLib.Droid.Views.Activities;
 using MvvmCrossLib.Helper.Logs;
 using MvvmCrossLib.Model.UI;
 using MvvmCrossLib.UI;
-using MvvmCrossLib.UI.Alert;
 
 namespace MvvmCrossLib.Droid.UI.Alert
 {

@@ -87,8 +87,10 @@ namespace Android.Content
             }
         }
 
+        public void SendBroadcast(Intent intent) => Broadcast(intent);
+
         /// <summary>Delivers the intent to every registered receiver whose filter names its action.</summary>
-        public void SendBroadcast(Intent intent)
+        internal static void Broadcast(Intent intent)
         {
             List<(BroadcastReceiver Receiver, IntentFilter Filter, Context Context)> matching;
             lock (Receivers)

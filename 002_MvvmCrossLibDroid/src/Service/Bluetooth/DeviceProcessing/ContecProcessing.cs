@@ -3,7 +3,7 @@ using Java.Lang;
 using Java.Util;
 using MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing.Contect;
 using MvvmCrossLib.Model;
-using MvvmCrossLib.Service.BluetoothService;
+using static MvvmCrossLib.Service.BluetoothService;
 using MvvmCrossLib.Service.Interface;
 using System;
 using System.IO;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using Android.Bluetooth;
 using MvvmCrossLib.Helper.Logs;
 using MvvmCrossLib.Model;
-using MvvmCrossLib.Service.BluetoothService;
+using static MvvmCrossLib.Service.BluetoothService;
 using MvvmCrossLib.Service.Interface;
 
 namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
