@@ -40,9 +40,13 @@ namespace ApiServer
     {
         public int Code { get; }
 
-        public ApiError(int code, string message) : base(message)
+        /// <summary>The reply's data; false where the app reads data as a bool (null there fails its parse).</summary>
+        public JsonNode Data { get; }
+
+        public ApiError(int code, string message, JsonNode data = null) : base(message)
         {
             Code = code;
+            Data = data;
         }
     }
 
@@ -106,7 +110,7 @@ namespace ApiServer
                 }
                 catch (ApiError e)
                 {
-                    return Envelope(false, null, new JsonObject { ["code"] = e.Code, ["message"] = e.Message });
+                    return Envelope(false, e.Data, new JsonObject { ["code"] = e.Code, ["message"] = e.Message });
                 }
             }
         }
@@ -152,11 +156,11 @@ namespace ApiServer
                 case "customerDevice/changePassword":
                     if (f("currentPassword") != (string)c["password"])
                     {
-                        throw new ApiError(400, "Current password is incorrect");
+                        throw new ApiError(400, "Current password is incorrect", false);
                     }
                     if (string.IsNullOrEmpty(f("newPassword")) || f("newPassword").Length > 32)
                     {
-                        throw new ApiError(400, "The new password must have 1 to 32 characters");
+                        throw new ApiError(400, "The new password must have 1 to 32 characters", false);
                     }
                     c["password"] = f("newPassword");
                     return true;

@@ -20,7 +20,8 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
     /// <summary>
     /// Inflates a layout and binds each view's local:MvxBind ("Target Path; Target Path ...") to
     /// the owner's data context: Text and Checked both ways, Visibility/Hidden/Enabled one way,
-    /// Click to a command whose CanExecute also sets the view's Enabled.
+    /// Click to a command whose CanExecute (re-checked on CanExecuteChanged and when the command's
+    /// property is raised) also sets the view's Enabled.
     /// </summary>
     public static class MvxBindingContextOwnerExtensions
     {
@@ -41,7 +42,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
 
         private static void BindTree(IMvxAndroidBindingContextOwner owner, object source, View view)
         {
-            var description = view.GetAttribute("MvxBind");
+            var description = view.Attributes?.GetAttributeValue(null, "MvxBind");
             if (!string.IsNullOrWhiteSpace(description))
             {
                 foreach (var part in description.Split(';').Select(p => p.Trim()).Where(p => p.Length > 0))
@@ -66,6 +67,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
         private readonly string _target;
         private readonly string[] _path;
         private readonly List<INotifyPropertyChanged> _observed = new List<INotifyPropertyChanged>();
+        private ICommand _command;
         private bool _disposed;
 
         public MvxViewBinding(object source, View view, string target, string path)
@@ -119,11 +121,10 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // A command's CanExecute may depend on any property, so click bindings re-check on every change.
             if (_disposed)
                 return;
             var level = _observed.IndexOf((INotifyPropertyChanged)sender);
-            if (_target != "Click" && !string.IsNullOrEmpty(e.PropertyName) && level >= 0 && e.PropertyName != _path[level])
+            if (!string.IsNullOrEmpty(e.PropertyName) && level >= 0 && e.PropertyName != _path[level])
                 return;
             OnMainThread(() =>
             {
@@ -168,10 +169,20 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     _view.Enabled = IsTrue(value);
                     break;
                 case "Click":
-                    _view.Enabled = !(value is ICommand command) || command.CanExecute(null);
+                    if (_command != value)
+                    {
+                        if (_command != null)
+                            _command.CanExecuteChanged -= OnCanExecuteChanged;
+                        _command = value as ICommand;
+                        if (_command != null)
+                            _command.CanExecuteChanged += OnCanExecuteChanged;
+                    }
+                    _view.Enabled = _command == null || _command.CanExecute(null);
                     break;
             }
         }
+
+        private void OnCanExecuteChanged(object sender, EventArgs e) => OnMainThread(Update);
 
         private static bool IsTrue(object value) => value is bool b ? b : value != null;
 
@@ -186,7 +197,18 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
             var property = owner?.GetType().GetProperty(_path[_path.Length - 1]);
             if (property == null || !property.CanWrite || Equals(property.GetValue(owner), value))
                 return;
-            property.SetValue(owner, property.PropertyType == typeof(string) ? value?.ToString() : Convert.ChangeType(value, property.PropertyType));
+            object converted;
+            try
+            {
+                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                converted = type == typeof(string) ? value?.ToString() : Convert.ChangeType(value, type);
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                // Text that is not a value of the property's type leaves the source as it was.
+                return;
+            }
+            property.SetValue(owner, converted);
         }
 
         private static void OnMainThread(Action action)
@@ -201,6 +223,8 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
         {
             _disposed = true;
             Unobserve();
+            if (_command != null)
+                _command.CanExecuteChanged -= OnCanExecuteChanged;
         }
     }
 }

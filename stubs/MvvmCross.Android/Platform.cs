@@ -1,7 +1,6 @@
 // Stand-in for MvvmCross.Platforms.Android (globals, top activity, main-thread dispatcher): written from this repository's callers; not the real library.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -93,7 +92,7 @@ namespace MvvmCross.Platforms.Android
             }
             catch (Exception e) when (maskExceptions)
             {
-                Trace.WriteLine("Exception masked on main thread action: " + e.ToLongString());
+                System.Diagnostics.Trace.WriteLine("Exception masked on main thread action: " + e.ToLongString());
             }
             catch (Exception e)
             {

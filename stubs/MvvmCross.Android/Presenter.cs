@@ -50,9 +50,9 @@ namespace MvvmCross.Platforms.Android.Presenters
     /// <summary>
     /// Finds the view of a view model among the views of the app's assemblies (the type argument of
     /// its MvvmCross base) and shows it as its attribute says: an activity is started with the view
-    /// model handed over through the intent (one already in front is reused), a fragment goes into
-    /// its host activity's container (waiting for that activity if it is still starting), a dialog
-    /// fragment is shown as a dialog. All on the main thread.
+    /// model handed over through the intent, a fragment goes into its host activity's container
+    /// (waiting for that activity if it is still starting), a dialog fragment is shown as a dialog.
+    /// All on the main thread.
     /// </summary>
     public class MvxAppCompatViewPresenter : IMvxViewPresenter
     {
@@ -102,6 +102,22 @@ namespace MvvmCross.Platforms.Android.Presenters
             }
         }
 
+        /// <summary>
+        /// For an activity started without a view model (e.g. from a notification): a new one of its
+        /// type, prepared and initializing, as navigation would make it.
+        /// </summary>
+        public static IMvxViewModel LoadViewModel(Type viewType)
+        {
+            var viewModelType = ViewModelTypeOf(viewType);
+            if (viewModelType == null || Mvx.IoCProvider == null)
+                return null;
+            var viewModel = (IMvxViewModel)Mvx.IoCProvider.IoCConstruct(viewModelType);
+            viewModel.Prepare();
+            viewModel.Initialize().ContinueWith(t => System.Diagnostics.Trace.WriteLine("Initialize failed: " + t.Exception.ToLongString()),
+                TaskContinuationOptions.OnlyOnFaulted);
+            return viewModel;
+        }
+
         /// <summary>Called by the activity bases when resumed: fragments waiting for this host are shown.</summary>
         public static void ActivityReady(FragmentActivity activity)
         {
@@ -132,20 +148,11 @@ namespace MvvmCross.Platforms.Android.Presenters
 
         private static void ShowActivity(Type viewType, IMvxViewModel viewModel)
         {
-            var top = MvxAndroidCurrentTopActivity.Activities.LastOrDefault();
-            if (top is MvxAppCompatActivity same && same.GetType() == viewType)
-            {
-                same.ViewModel = viewModel;
-                ActivityReady(same);
-                return;
-            }
             var key = Guid.NewGuid().ToString("N");
             lock (HandedOver)
                 HandedOver[key] = viewModel;
-            Context context = top ?? Application.Context;
+            Context context = MvxAndroidCurrentTopActivity.Activities.LastOrDefault() ?? Application.Context;
             context.StartActivity(new Intent(context, viewType).PutExtra(ViewModelKey, key));
-            if (top is MvxSplashScreenAppCompatActivity)
-                top.Finish();
         }
 
         private void ShowFragment(Type viewType, IMvxViewModel viewModel)

@@ -11,6 +11,7 @@ using MvvmCross.Base;
 using MvvmCross.Core;
 using MvvmCross.Platforms.Android;
 using MvvmCross.Platforms.Android.Presenters;
+using MvvmCross.Platforms.Android.Views;
 using MvvmCross.Plugin;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
@@ -23,21 +24,6 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
     /// </summary>
     public abstract class MvxAndroidSetup
     {
-        private static readonly object Sync = new object();
-        private static Context _initializedFor;
-
-        /// <summary>Runs the setup of the given type once per application context.</summary>
-        public static void EnsureInitialized(Type setupType, Context applicationContext)
-        {
-            lock (Sync)
-            {
-                if (_initializedFor == applicationContext)
-                    return;
-                ((MvxAndroidSetup)Activator.CreateInstance(setupType)).Initialize(applicationContext);
-                _initializedFor = applicationContext;
-            }
-        }
-
         protected abstract Type ApplicationType { get; }
 
         public virtual void Initialize(Context applicationContext)
@@ -109,8 +95,10 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
         {
             base.OnCreate(bundle);
             SetContentView(_resourceId);
+            // A launch into an empty task starts the app afresh: new container, plugins, app and app start.
+            if (!MvxAndroidCurrentTopActivity.Activities.Any(a => a is IMvxAndroidView))
+                ((MvxAndroidSetup)Activator.CreateInstance(_setupType)).Initialize(Application.Context);
             MvxAndroidCurrentTopActivity.OnFront(this);
-            MvxAndroidSetup.EnsureInitialized(_setupType, Application.Context);
             Mvx.IoCProvider.Resolve<IMvxAppStart>().Start();
         }
 

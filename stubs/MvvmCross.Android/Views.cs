@@ -37,7 +37,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            ViewModel ??= MvxAppCompatViewPresenter.TakeViewModel(Intent);
+            ViewModel ??= MvxAppCompatViewPresenter.TakeViewModel(Intent) ?? MvxAppCompatViewPresenter.LoadViewModel(GetType());
             MvxAndroidCurrentTopActivity.OnFront(this);
             ViewModel?.ViewCreated();
         }

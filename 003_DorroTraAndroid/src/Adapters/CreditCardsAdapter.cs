@@ -2,7 +2,6 @@ using System;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using DorroTra.Android.Extensions;
 using DorroTra.Android.Helpers;
 using DorroTra.Android.Holders;
 using DorroTra.Core.Helpers;
@@ -72,7 +71,8 @@ namespace DorroTra.Android.Adapters
             // Recycled holders keep their earlier handler, so it is removed first; otherwise each
             // rebind would add another and one tap would run the command several times.
             viewHolder.ButtonEditCreditCard.UnsetClickEvent(ButtonEditOnClick);
-            viewHolder.ButtonEditCreditCard.SetTag(model.Id);
+            // Mended: the id went into the unkeyed tag while IdFromSender reads the Tag key, so every action got id 0.
+            viewHolder.ButtonEditCreditCard.SetTag(Resource.Id.Tag, model.Id);
             viewHolder.ButtonEditCreditCard.ContentDescription = $"ButtonEditCreditCardOf{model.HolderNameWoSpaces}";
 
             // Cards marked IsPayment get no edit handler and the button is hidden below.
@@ -86,7 +86,7 @@ namespace DorroTra.Android.Adapters
             viewHolder.ButtonDelete.SetVisibility(ViewStates.Visible);
             viewHolder.ButtonDelete.SetText(Strings.Delete);
             viewHolder.ButtonDelete.UnsetClickEvent(ButtonDeleteOnClick);
-            viewHolder.ButtonDelete.SetTag(model.Id);
+            viewHolder.ButtonDelete.SetTag(Resource.Id.Tag, model.Id);
             viewHolder.ButtonDelete.ContentDescription = $"ButtonDeleteCreditCardOf{model.HolderNameWoSpaces}";
 
             if (!model.IsPayment)
@@ -99,7 +99,7 @@ namespace DorroTra.Android.Adapters
             viewHolder.ButtonSetDefault.SetText(model.AsDefault ? Strings.Default : Strings.SetDefault);
             viewHolder.ButtonSetDefault.SetVisibility(ViewStates.Visible);
             viewHolder.ButtonSetDefault.UnsetClickEvent(ButtonSetDefaultOnClick);
-            viewHolder.ButtonSetDefault.SetTag(model.Id);
+            viewHolder.ButtonSetDefault.SetTag(Resource.Id.Tag, model.Id);
 
             // The current default card gets no handler, its button reads Default and is disabled
             // below.

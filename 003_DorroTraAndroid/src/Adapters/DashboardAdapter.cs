@@ -8,13 +8,11 @@ using Android.Widget;
 using MvvmCross;
 using DorroTra.Android.Holders;
 using DorroTra.Android.Helpers;
-using DorroTra.Core.Extensions;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Models;
 using DorroTra.Core.Resources;
 using DorroTra.Core.Services;
-using DorroTra.Core.Tools;
 using DorroTra.Core.ViewModels;
 using Task = System.Threading.Tasks.Task;
 

@@ -7,7 +7,6 @@ using Java.IO;
 using Java.Lang;
 using Mvx = MvvmCross.Mvx;
 using MvvmCrossLib.Helper.Logs;
-using DorroTra.Core.Extensions;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Resources;
 using DorroTra.Core.Services;

@@ -3,7 +3,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using DorroTra.Android.Holders;
 using DorroTra.Android.Helpers;
-using DorroTra.Core.Extensions;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Models.OrderDetail;
 using DorroTra.Core.ViewModels;

@@ -2,8 +2,6 @@ using System;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using MvvmCrossLib.Droid.Adapters.BaseAdapters;
-using DorroTra.Android.Extensions;
 using DorroTra.Android.Helpers;
 using DorroTra.Android.Holders;
 using DorroTra.Core.Helpers;
@@ -78,7 +76,7 @@ namespace DorroTra.Android.Adapters
                         buttonOpenPdf.Text = file.Name;
                         // The file value travels on the button under its own tag key for the open
                         // handler.
-                        buttonOpenPdf.SetTag(Resource.Id.ButtonOpenPdf, file.Value);
+                        buttonOpenPdf.SetTag(Resource.Id.TaggedPdf, file.Value); // mended: was ButtonOpenPdf, a key the handler never reads
                         buttonOpenPdf.Click += ButtonOpenPdfOnClick;
                         viewHolder.ButtonsContainer.AddView(buttonOpenPdf);
                     }

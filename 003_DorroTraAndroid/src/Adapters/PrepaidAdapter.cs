@@ -2,7 +2,6 @@ using System.Linq;
 using Android.Support.V7.Widget;
 using Android.Views;
 using DorroTra.Android.Holders;
-using DorroTra.Core.Extensions;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Models;
 using DorroTra.Core.Resources;

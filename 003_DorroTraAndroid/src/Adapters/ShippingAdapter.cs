@@ -3,7 +3,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using DorroTra.Android.Holders;
 using DorroTra.Android.Helpers;
-using DorroTra.Core.Extensions;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Models;
 using DorroTra.Core.Resources;
@@ -60,7 +59,8 @@ namespace DorroTra.Android.Adapters
             // recycled row keeps at most one handler per button.
             viewHolder.ButtonEdit.UnsetClickEvent(ButtonEditOnClick);
             
-            viewHolder.ButtonEdit.SetTag(customerShipping.Id);
+            // Mended: the id went into the unkeyed tag while IdFromSender reads the Tag key, so every action got id 0.
+            viewHolder.ButtonEdit.SetTag(Resource.Id.Tag, customerShipping.Id);
             
             viewHolder.ButtonEdit.SetClickEvent(ButtonEditOnClick);
             
@@ -70,7 +70,7 @@ namespace DorroTra.Android.Adapters
             
             viewHolder.ButtonDelete.UnsetClickEvent(ButtonDeleteOnClick);
             
-            viewHolder.ButtonDelete.SetTag(customerShipping.Id);
+            viewHolder.ButtonDelete.SetTag(Resource.Id.Tag, customerShipping.Id);
             
             viewHolder.ButtonDelete.SetClickEvent(ButtonDeleteOnClick);
             
@@ -83,7 +83,7 @@ namespace DorroTra.Android.Adapters
             // disabled.
             viewHolder.ButtonSetDefault.UnsetClickEvent(ButtonSetDefaultOnClick);
             
-            viewHolder.ButtonSetDefault.SetTag(customerShipping.Id);
+            viewHolder.ButtonSetDefault.SetTag(Resource.Id.Tag, customerShipping.Id);
 
             if(!customerShipping.AsDefault)
                 viewHolder.ButtonSetDefault.SetClickEvent(ButtonSetDefaultOnClick);

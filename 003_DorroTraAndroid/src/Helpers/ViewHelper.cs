@@ -7,7 +7,7 @@ using MvvmCrossLib.Helper.Logs;
 
 namespace DorroTra.Android.Helpers
 {
-    public class ViewHelper
+    public static class ViewHelper
     {
         /// <summary>
         /// Returns null for a null root or a failed lookup, and logs the error instead of throwing,
@@ -33,7 +33,7 @@ namespace DorroTra.Android.Helpers
         /// <summary>
         /// Text assigned before the try is not guarded, so an exception there reaches the caller.
         /// </summary>
-        public static void SetText(TextView? view, string? text)
+        public static void SetText(this TextView? view, string? text)
         {
             if (view == null) return;
             view.Text = text;
@@ -47,12 +47,12 @@ namespace DorroTra.Android.Helpers
             }
         }
 
-        public static void SetText(View? view, int resourceId, string? text)
+        public static void SetText(this View? view, int resourceId, string? text)
         {
             SetText(FindViewById<TextView>(view, resourceId), text);
         }
 
-        public static void SetVisibility(View? parent, int resourceId, ViewStates viewState)
+        public static void SetVisibility(this View? parent, int resourceId, ViewStates viewState)
         {
             var view = parent?.FindViewById<View>(resourceId);
             if (view == null) return;
@@ -60,7 +60,7 @@ namespace DorroTra.Android.Helpers
             view.Visibility = viewState;
         }
 
-        public static void SetVisibility(View? view, ViewStates viewState)
+        public static void SetVisibility(this View? view, ViewStates viewState)
         {
             if (view == null) return;
             view.Visibility = viewState;
@@ -70,7 +70,7 @@ namespace DorroTra.Android.Helpers
         /// Sets a public property by name through reflection. An unknown name does nothing, but a
         /// value of the wrong type makes SetValue throw.
         /// </summary>
-        public static void SetViewProperty(View? view, string? propertyName, object? value)
+        public static void SetViewProperty(this View? view, string? propertyName, object? value)
         {
             if (view == null) return;
             if (propertyName == null) return;
@@ -80,7 +80,7 @@ namespace DorroTra.Android.Helpers
                 propertyInfo.SetValue(view, value);
         }
 
-        public static void SetClickEvent(View? view, EventHandler? eventHandler)
+        public static void SetClickEvent(this View? view, EventHandler? eventHandler)
         {
             if (view == null) return;
             if (eventHandler == null) return;
@@ -88,7 +88,7 @@ namespace DorroTra.Android.Helpers
             view.Click += eventHandler;
         }
 
-        public static void UnsetClickEvent(View? view, EventHandler? eventHandler)
+        public static void UnsetClickEvent(this View? view, EventHandler? eventHandler)
         {
             if (view == null) return;
             if (eventHandler == null) return;
@@ -124,7 +124,7 @@ namespace DorroTra.Android.Helpers
             view?.SetTag(Resource.Id.Tag, id);
         }
 
-        public static int IdFromSender(object sender)
+        public static int IdFromSender(this object sender)
         {
             return IdFromSender(sender, Resource.Id.Tag);
         }

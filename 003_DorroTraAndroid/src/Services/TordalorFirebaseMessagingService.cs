@@ -10,7 +10,6 @@ using Android.Views;
 using Android.Widget;
 using Firebase.Messaging;
 using DorroTra.Android.Views;
-using DorroTra.Core.Enums;
 using DorroTra.Core.Helpers;
 
 namespace DorroTra.Android.Services

@@ -12,6 +12,7 @@ using MvvmCrossLib.Helper.Logs;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Resources;
 using DorroTra.Core.ViewModels;
+using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;

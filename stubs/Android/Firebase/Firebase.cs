@@ -65,7 +65,6 @@ namespace Android.Gms.Common
     public static class ConnectionResult
     {
         public const int Success = 0;
-        public const int ServiceMissing = 1;
     }
 
     /// <summary>The stand-in phone has Play services.</summary>
@@ -77,6 +76,6 @@ namespace Android.Gms.Common
 
         public bool IsUserResolvableError(int errorCode) => false;
 
-        public string GetErrorString(int errorCode) => errorCode == ConnectionResult.Success ? "SUCCESS" : "SERVICE_MISSING";
+        public string GetErrorString(int errorCode) => "SUCCESS";
     }
 }

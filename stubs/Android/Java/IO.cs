@@ -22,19 +22,15 @@ namespace Java.IO
 
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
 
-        public string Name => System.IO.Path.GetFileName(Path);
-
         public File ParentFile => System.IO.Path.GetDirectoryName(AbsolutePath) is { } parent ? new File(parent) : null;
 
         public bool Exists() => System.IO.File.Exists(Path) || Directory.Exists(Path);
-
-        public bool IsDirectory => Directory.Exists(Path);
 
         public long Length() => System.IO.File.Exists(Path) ? new FileInfo(Path).Length : 0;
 
         public bool Mkdir()
         {
-            if (Exists() || ParentFile == null || !ParentFile.IsDirectory)
+            if (Exists() || ParentFile == null || !Directory.Exists(ParentFile.Path))
             {
                 return false;
             }

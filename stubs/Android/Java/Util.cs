@@ -42,8 +42,7 @@ namespace Java.Net
 {
     public enum HttpStatus
     {
-        Ok = 200,
-        NotFound = 404
+        Ok = 200
     }
 
     public class URL : Java.Lang.Object

@@ -17,6 +17,7 @@ namespace AndroidHost
         private static readonly Queue<Action> Queue = new Queue<Action>();
         private static Thread _thread;
         private static bool _running;
+        private static int _background;
         private static long _lastActivity = Stopwatch.GetTimestamp();
 
         public static readonly SynchronizationContext Context = new UiSynchronizationContext();
@@ -76,7 +77,26 @@ namespace AndroidHost
             return null;
         });
 
-        /// <summary>True once the queue has been empty with nothing running for quietMs; false at the timeout.</summary>
+        /// <summary>Background work the UI waits for (the phone's network requests) starts.</summary>
+        public static void BeginBackground()
+        {
+            lock (Gate)
+            {
+                _background++;
+            }
+        }
+
+        public static void EndBackground()
+        {
+            lock (Gate)
+            {
+                _background--;
+                _lastActivity = Stopwatch.GetTimestamp();
+                Monitor.PulseAll(Gate);
+            }
+        }
+
+        /// <summary>True once the queue has been empty, with nothing running and no background work, for quietMs; false at the timeout.</summary>
         public static bool WaitIdle(int quietMs, int timeoutMs)
         {
             var deadline = Stopwatch.GetTimestamp() + timeoutMs * Stopwatch.Frequency / 1000;
@@ -86,7 +106,7 @@ namespace AndroidHost
                 {
                     var now = Stopwatch.GetTimestamp();
                     var quietFor = (now - _lastActivity) * 1000 / Stopwatch.Frequency;
-                    if (Queue.Count == 0 && !_running && quietFor >= quietMs)
+                    if (Queue.Count == 0 && !_running && _background == 0 && quietFor >= quietMs)
                     {
                         return true;
                     }

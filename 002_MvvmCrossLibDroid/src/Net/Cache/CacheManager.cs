@@ -30,10 +30,8 @@ namespace MvvmCrossLib.Droid.Net.Cache
             FileOutputStream? outputStream = null;
             try
             {
-                // A file already in the cache is returned without a network request. The check
-                // uses the fileName as passed, so with an empty name the lookup differs from the
-                // name taken from the url.
-                path = GetPath(fileName);
+                // A file already in the cache is returned without a network request.
+                path = GetPath(string.IsNullOrEmpty(fileName) ? url.Substring(url.LastIndexOf('/') + 1) : fileName);
                 if (string.IsNullOrEmpty(path))
                 {
                     path = Mvx.IoCProvider.Resolve<IFileManager>().GetCacheFilePath(fileName);
@@ -59,7 +57,7 @@ namespace MvvmCrossLib.Droid.Net.Cache
                     byte[] buffer = new byte[1024];
                     long read;
 
-                    path += "/" + fileName;
+                    path = Mvx.IoCProvider.Resolve<IFileManager>().GetCacheFilePath(fileName);
                     File file = new File(path);
                     if (!file.Exists())
                     {

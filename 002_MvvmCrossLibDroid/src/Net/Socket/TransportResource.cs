@@ -121,9 +121,13 @@ namespace MvvmCrossLib.Droid.Net.Socket
                     return;
                 }
 		        
-		        // Zero bytes means the peer closed the link, yet the loop still calls
-		        // StartListening again.
+		        // Zero bytes means the peer closed the link.
 		        bytesRead = _tcpClient.Client.EndReceive(ar);
+		        if (bytesRead == 0)
+		        {
+		            DropConnection();
+		            return;
+		        }
 
 		        if (bytesRead > 0)
                 {

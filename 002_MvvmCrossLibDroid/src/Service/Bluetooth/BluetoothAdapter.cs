@@ -120,6 +120,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             string address = gatt.Device.Address;
             var device = ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(address));
             device.IsConnected = true;
+            device.DeviceProcessing.CurrentDevice = device;
             device.DeviceProcessing.OnConnectedDevice();
             DeviceConnected?.Invoke(device);
         }
@@ -174,16 +175,11 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             return Task.FromResult(true);
         }
 
-        /// <summary>
-        /// Adds the device here and again in ConnectedDevice, so the list holds it twice; lookups
-        /// return the first entry.
-        /// </summary>
         public async Task ConnectToDevice(string address)
         {
             var fondDevice = GetDeviceByAddress(address);
             if (fondDevice != null)
             {
-                ConnectedDevicesList.Add(fondDevice);
                 await ConnectedDevice(fondDevice);
             }
         }

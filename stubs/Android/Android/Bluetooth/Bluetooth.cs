@@ -68,10 +68,12 @@ namespace Android.Bluetooth
         public BluetoothDevice AddRfcommDevice(string name, string address, IEnumerable<byte[]> frames) =>
             Add(new BluetoothDevice(name, address, null, frames.ToList()));
 
+        /// <summary>Takes every device out of range; their open sockets break.</summary>
         public void RemoveDevices()
         {
             lock (_devices)
             {
+                _devices.ForEach(d => d.CloseLinks());
                 _devices.Clear();
             }
         }
@@ -138,6 +140,7 @@ namespace Android.Bluetooth
 
         internal readonly List<byte[]> NotifyFrames;
         internal readonly List<byte[]> SocketFrames;
+        internal readonly List<Stream> Links = new List<Stream>();
         private readonly MemoryStream _written = new MemoryStream();
 
         internal BluetoothDevice(string name, string address, List<byte[]> notifyFrames, List<byte[]> socketFrames)
@@ -169,6 +172,14 @@ namespace Android.Bluetooth
             lock (_written)
             {
                 _written.Write(buffer, offset, count);
+            }
+        }
+
+        internal void CloseLinks()
+        {
+            lock (Links)
+            {
+                Links.ForEach(l => l.Dispose());
             }
         }
 
@@ -205,15 +216,11 @@ namespace Android.Bluetooth
         public virtual void OnDescriptorWrite(BluetoothGatt gatt, BluetoothGattDescriptor descriptor, GattStatus status)
         {
         }
-
-        public virtual void OnCharacteristicChanged(BluetoothGatt gatt, BluetoothGattCharacteristic characteristic)
-        {
-        }
     }
 
     public class BluetoothGatt : Java.Lang.Object
     {
-        /// <summary>Gap between two notifications of a simulated device.</summary>
+        /// <summary>Gap between two notifications of a simulated device; a frame also stays until it has been read once (at most a second).</summary>
         private const int NotifyIntervalMs = 50;
         private static readonly UUID ClientConfigUuid = UUID.FromString("00002902-0000-1000-8000-00805f9b34fb");
 
@@ -276,7 +283,7 @@ namespace Android.Bluetooth
                         }
 
                         characteristic.SetValue(frame);
-                        _callback.OnCharacteristicChanged(this, characteristic);
+                        SpinWait.SpinUntil(() => characteristic.Read, 1000);
                     }
                 }
             });
@@ -310,12 +317,25 @@ namespace Android.Bluetooth
 
         internal bool NotificationEnabled { get; set; }
 
-        public byte[] GetValue() => Volatile.Read(ref _value);
+        internal bool Read { get; private set; }
+
+        public byte[] GetValue()
+        {
+            lock (this)
+            {
+                Read = true;
+                return _value;
+            }
+        }
 
         public bool SetValue(byte[] value)
         {
-            Volatile.Write(ref _value, value);
-            return true;
+            lock (this)
+            {
+                Read = false;
+                _value = value;
+                return true;
+            }
         }
     }
 
@@ -365,6 +385,10 @@ namespace Android.Bluetooth
             }
 
             _stream = new LinkStream(_device);
+            lock (_device.Links)
+            {
+                _device.Links.Add(_stream);
+            }
         }
 
         public Stream InputStream => _stream;
@@ -397,7 +421,7 @@ namespace Android.Bluetooth
 
                     if (_closed)
                     {
-                        return 0;
+                        throw new Java.IO.IOException("bt socket closed, read return: -1");
                     }
 
                     var n = Math.Min(count, _incoming.Length - _position);

@@ -40,8 +40,6 @@ namespace Android.Content
 
         public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
 
-        public virtual Java.IO.File FilesDir => Folder("files");
-
         public virtual Java.IO.File CacheDir => Folder("cache");
 
         public virtual Java.IO.File GetExternalFilesDir(string type) => Folder(Path.Combine("external", "files", type ?? ""));
@@ -79,16 +77,6 @@ namespace Android.Content
             return null;
         }
 
-        public void UnregisterReceiver(BroadcastReceiver receiver)
-        {
-            lock (Receivers)
-            {
-                Receivers.RemoveAll(r => r.Receiver == receiver);
-            }
-        }
-
-        public void SendBroadcast(Intent intent) => Broadcast(intent);
-
         /// <summary>Delivers the intent to every registered receiver whose filter names its action.</summary>
         internal static void Broadcast(Intent intent)
         {
@@ -113,10 +101,7 @@ namespace Android.Content
 
         public ContextWrapper(Context baseContext)
         {
-            BaseContext = baseContext;
         }
-
-        public Context BaseContext { get; }
     }
 
     public class ContentResolver : Java.Lang.Object
@@ -127,13 +112,7 @@ namespace Android.Content
     {
         public ComponentName(string packageName, string className)
         {
-            PackageName = packageName;
-            ClassName = className;
         }
-
-        public string PackageName { get; }
-
-        public string ClassName { get; }
     }
 
     [Flags]
@@ -144,18 +123,13 @@ namespace Android.Content
         ClearTop = 0x4000000
     }
 
-    public partial class Intent : Java.Lang.Object
+    public partial class Intent : Java.Lang.Object, IParcelable
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ExtraIntent = "android.intent.extra.INTENT";
-        public const string ExtraTitle = "android.intent.extra.TITLE";
 
         private readonly Dictionary<string, IParcelable> _parcelables = new Dictionary<string, IParcelable>();
-
-        public Intent()
-        {
-        }
 
         public Intent(string action)
         {
@@ -219,24 +193,20 @@ namespace Android.Content
 
         public static Intent CreateChooser(Intent target, string title)
         {
-            var chooser = new Intent(ActionChooser).PutExtra(ExtraIntent, target);
-            chooser.PutExtra(ExtraTitle, title);
-            return chooser;
+            return new Intent(ActionChooser).PutExtra(ExtraIntent, target);
         }
     }
 
     public class IntentFilter : Java.Lang.Object
     {
-        private readonly List<string> _actions = new List<string>();
+        private readonly string _action;
 
         public IntentFilter(string action)
         {
-            _actions.Add(action);
+            _action = action;
         }
 
-        public void AddAction(string action) => _actions.Add(action);
-
-        public bool HasAction(string action) => _actions.Contains(action);
+        internal bool HasAction(string action) => _action == action;
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object

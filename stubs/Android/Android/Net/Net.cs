@@ -7,8 +7,7 @@ namespace Android.Net
     public enum TransportType
     {
         Cellular = 0,
-        Wifi = 1,
-        Ethernet = 3
+        Wifi = 1
     }
 
     /// <summary>Reports the network of the machine the stand-in phone runs on.</summary>
@@ -57,12 +56,8 @@ namespace Android.Net
             _nic = nic;
         }
 
-        public bool HasTransport(TransportType transport) => transport switch
-        {
-            TransportType.Wifi => _nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211,
-            TransportType.Ethernet => _nic.NetworkInterfaceType == NetworkInterfaceType.Ethernet,
-            _ => false
-        };
+        /// <summary>Wi-Fi is a wireless interface; the machine has no cellular radio.</summary>
+        public bool HasTransport(TransportType transport) => transport == TransportType.Wifi && _nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211;
     }
 
     public class Uri : Java.Lang.Object
@@ -73,8 +68,6 @@ namespace Android.Net
         {
             _text = text;
         }
-
-        public string Scheme => _text.IndexOf(':') is var i && i > 0 ? _text.Substring(0, i) : null;
 
         public static Uri Parse(string uriString) => new Uri(uriString);
 

@@ -44,8 +44,6 @@ namespace Android.OS
 
         public string GetString(string key) => _values.TryGetValue(key, out var value) ? value : null;
 
-        public bool ContainsKey(string key) => _values.ContainsKey(key);
-
         public ICollection<string> KeySet() => _values.Keys;
     }
 

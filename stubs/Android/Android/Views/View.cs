@@ -90,8 +90,6 @@ namespace Android.Views
 
         public void SetTag(Java.Lang.Object tag) => _tag = tag;
 
-        public Java.Lang.Object GetTag() => _tag;
-
         public void SetTag(int key, Java.Lang.Object tag) => _keyedTags[key] = tag;
 
         public Java.Lang.Object GetTag(int key) => _keyedTags.TryGetValue(key, out var tag) ? tag : null;
@@ -134,11 +132,7 @@ namespace Android.Views
             return true;
         }
 
-        public bool RequestFocus()
-        {
-            FocusedView = this;
-            return true;
-        }
+        internal void RequestFocus() => FocusedView = this;
 
         public void ClearFocus()
         {
@@ -183,9 +177,7 @@ namespace Android.Views
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
-        public void AddView(View child) => AddView(child, -1);
-
-        public void AddView(View child, int index)
+        public void AddView(View child)
         {
             if (child.Parent != null)
             {
@@ -193,7 +185,7 @@ namespace Android.Views
             }
 
             child.Parent = this;
-            _children.Insert(index < 0 ? _children.Count : index, child);
+            _children.Add(child);
         }
 
         public void RemoveView(View child)

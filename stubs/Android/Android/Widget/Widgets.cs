@@ -174,6 +174,26 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>A number wheel; Value stays within MinValue..MaxValue.</summary>
+    public class NumberPicker : LinearLayout
+    {
+        private int _value;
+
+        public NumberPicker(Context context) : base(context)
+        {
+        }
+
+        public int MinValue { get; set; }
+
+        public int MaxValue { get; set; }
+
+        public int Value
+        {
+            get => _value;
+            set => _value = Math.Min(Math.Max(value, MinValue), MaxValue);
+        }
+    }
+
     /// <summary>The texts a notification's custom layout shows, by view id.</summary>
     public class RemoteViews : Java.Lang.Object
     {

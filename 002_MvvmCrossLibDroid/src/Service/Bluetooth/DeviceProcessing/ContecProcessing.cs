@@ -26,7 +26,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
 
         private Stream _outputStream;
 
-        UUID _bluetoothServiceUUID = UUID.FromString("000011101-0000-1000-8000-00805F9B34FB");
+        UUID _bluetoothServiceUUID = UUID.FromString("00001101-0000-1000-8000-00805F9B34FB");
 
         public IBluetoothAdapter Adapter { get; set; }
 

@@ -1,0 +1,139 @@
+// The app assembly under an alias: its DorroTra.Android namespace would hide Android.* in the other tests.
+extern alias app;
+
+using System;
+using System.Linq;
+using Android.Support.V4.App;
+using AndroidHost;
+using app::DorroTra.Android;
+using app::DorroTra.Android.Views;
+using DorroTra.Core.Helpers;
+using DorroTra.Core.Resources;
+using DorroTra.Core.Services;
+using DorroTra.Core.ViewModels;
+using Xunit;
+
+namespace DorroTra.Tests
+{
+    /// <summary>The app from its launcher on the stand-in phone, against the backend stand-in.</summary>
+    public class AppStartTests : IClassFixture<ApiServerFixture>, IDisposable
+    {
+        public AppStartTests(ApiServerFixture server)
+        {
+            Phone.Reset();
+            InstanceApiService.Instance.Logout().Wait();
+            Settings.RememberMe = false;
+            NavigationCommandsViewModel.CurrentTab = NavTab.Blank;
+        }
+
+        public void Dispose()
+        {
+            Phone.Reset();
+        }
+
+        private static void Launch() => Phone.Launch(typeof(Setup).Assembly);
+
+        private static bool Shows(string text) => Phone.WaitForText(text);
+
+        private static void Login(bool rememberMe = false)
+        {
+            Launch();
+            Assert.True(Shows("edit_text_username"));
+            Phone.Type("edit_text_username", "demo@example.com");
+            Phone.Type("edit_text_password", "demo1234");
+            if (rememberMe)
+                Phone.Tap("switchRememberMe");
+            Phone.Tap("button_login_submit");
+            Assert.True(Shows("recyclerViewDashboard"));
+        }
+
+        private static void OpenMenu()
+        {
+            Phone.Tap("toolbar");
+            Assert.True(Shows("nav_logout"));
+        }
+
+        [Fact]
+        public void StartShowsLoginWhereOnlyTheRightPasswordOpensDashboardAndMenu()
+        {
+            Launch();
+            Assert.True(Shows("edit_text_username"));
+            Phone.Type("edit_text_username", "demo@example.com");
+            Assert.Contains("button_login_submit \"Login\" (disabled)", Phone.Screen());
+            Assert.Throws<InvalidOperationException>(() => Phone.Tap("button_login_submit"));
+
+            Phone.Type("edit_text_password", "wrong");
+            Phone.Tap("button_login_submit");
+            Assert.True(Shows("message: \"Invalid e-mail or password\""));
+            Phone.Tap("positive");
+
+            Phone.Type("edit_text_password", "demo1234");
+            Phone.Tap("button_login_submit");
+            Assert.True(Shows("TvName \"Iridium 9575 Extreme\""));
+            var dashboard = Phone.Screen();
+            Assert.Contains("TvStarting \"Starting from $1199.00\"", dashboard);
+            Assert.Contains("imageIcon (image ", dashboard);
+            OpenMenu();
+            Assert.Contains("Dana Miller", Phone.Screen());
+        }
+
+        [Fact]
+        public void RememberMeOpensDashboardAfterRestartWithoutLogin()
+        {
+            Login(rememberMe: true);
+            Phone.Back();
+            Phone.Tap("positive");
+            Assert.Null(Phone.TopActivity);
+
+            Launch();
+            Assert.True(Shows("recyclerViewDashboard"));
+            Assert.DoesNotContain("edit_text_username", Phone.Screen());
+        }
+
+        [Fact]
+        public void MenuOpensEachScreenAndLogoutReturnsToLogin()
+        {
+            Login();
+            var screens = new (string Item, Type Fragment)[]
+            {
+                ("nav_personal_info", typeof(CustomerInfoFragment)), ("nav_orders", typeof(CustomerOrdersFragment)),
+                ("nav_contracts", typeof(CustomerContractsFragment)), ("nav_prepaids", typeof(CustomerPrepaidsFragment)),
+                ("nav_credit_cards", typeof(CustomerCreditCardsFragment)), ("nav_shipping", typeof(CustomerShippingFragment))
+            };
+            foreach (var (item, fragment) in screens)
+            {
+                OpenMenu();
+                Phone.Tap(item);
+                Assert.True(Phone.WaitFor(() => ((FragmentActivity)Phone.TopActivity).SupportFragmentManager.Fragments.Any(f => f.GetType() == fragment)), item);
+            }
+
+            OpenMenu();
+            Phone.Tap("nav_logout");
+            Assert.True(Shows("edit_text_username"));
+            Assert.Empty(Settings.Token);
+        }
+
+        [Fact]
+        public void TokenTheServerNoLongerKnowsLogsOut()
+        {
+            Settings.Token = "token-of-an-earlier-server";
+            Settings.RememberMe = true;
+            Launch();
+            Assert.True(Shows("edit_text_username"));
+            Assert.Empty(Settings.Token);
+        }
+
+        [Fact]
+        public void BackClosesDrawerThenAsksToExit()
+        {
+            Login();
+            OpenMenu();
+            Phone.Back();
+            Assert.DoesNotContain("[drawer]", Phone.Screen());
+            Phone.Back();
+            Assert.True(Shows(Strings.AreYouSureYouWantToExit));
+            Phone.Tap("positive");
+            Assert.Null(Phone.TopActivity);
+        }
+    }
+}
