@@ -66,7 +66,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
         private readonly View _view;
         private readonly string _target;
         private readonly string[] _path;
-        private readonly List<INotifyPropertyChanged> _observed = new List<INotifyPropertyChanged>();
+        private readonly List<(INotifyPropertyChanged Source, int Level)> _observed = new List<(INotifyPropertyChanged, int)>();
         private ICommand _command;
         private bool _disposed;
 
@@ -106,7 +106,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 if (current is INotifyPropertyChanged notifying)
                 {
                     notifying.PropertyChanged += OnPropertyChanged;
-                    _observed.Add(notifying);
+                    _observed.Add((notifying, i));
                 }
                 current = i < _path.Length - 1 ? current.GetType().GetProperty(_path[i])?.GetValue(current) : null;
             }
@@ -114,7 +114,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
 
         private void Unobserve()
         {
-            foreach (var notifying in _observed)
+            foreach (var (notifying, _) in _observed)
                 notifying.PropertyChanged -= OnPropertyChanged;
             _observed.Clear();
         }
@@ -123,8 +123,8 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
         {
             if (_disposed)
                 return;
-            var level = _observed.IndexOf((INotifyPropertyChanged)sender);
-            if (!string.IsNullOrEmpty(e.PropertyName) && level >= 0 && e.PropertyName != _path[level])
+            var level = _observed.FirstOrDefault(o => o.Source == sender).Level;
+            if (!string.IsNullOrEmpty(e.PropertyName) && e.PropertyName != _path[level])
                 return;
             OnMainThread(() =>
             {

@@ -96,8 +96,6 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
         public event EventHandler DrawerOpened;
 
-        public event EventHandler DrawerClosed;
-
         private void Toggle()
         {
             if (_drawerLayout == null)
@@ -118,7 +116,9 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
         public void OnDrawerOpened(View drawerView) => DrawerOpened?.Invoke(this, EventArgs.Empty);
 
-        public void OnDrawerClosed(View drawerView) => DrawerClosed?.Invoke(this, EventArgs.Empty);
+        public void OnDrawerClosed(View drawerView)
+        {
+        }
 
         public void OnDrawerSlide(View drawerView, float slideOffset)
         {

@@ -31,7 +31,7 @@ using HttpStatusCode = MvvmCrossLib.Net.HttpClient.HttpStatusCode;
 
 namespace DorroTra.Tests
 {
-    /// <summary>The 002 library loaded as the app loads it, on a stand-in phone with its own data folder.</summary>
+    /// <summary>The 002 library loaded as the app's Android setup loads it, on a stand-in phone with its own data folder.</summary>
     internal static class LibDroid
     {
         [ModuleInitializer]
@@ -40,6 +40,7 @@ namespace DorroTra.Tests
 
         internal static void Load(BasePlugin plugin = null)
         {
+            MvvmCross.Base.MvxMainThreadDispatcher.Instance = new MvxAndroidMainThreadDispatcher();
             var ioc = MvxIoCProvider.Initialize();
             ioc.RegisterSingleton<MvvmCross.Logging.IMvxLogProvider>(new MvvmCross.Logging.MvxLogProvider());
             ioc.RegisterSingleton<IMvxAndroidGlobals>(new MvxAndroidGlobals(Android.App.Application.Context));

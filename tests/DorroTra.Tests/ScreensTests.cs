@@ -151,8 +151,10 @@ namespace DorroTra.Tests
             Assert.True(Shows("value_contract_usage_title \"SMS\""));
             Assert.Contains("#164", Phone.Screen());
 
+            Phone.Tap("buttonCurrent");
             Phone.Tap("buttonPrevious");
             Assert.True(Shows("value_contract_usage_sub_total \"$950.40\""));
+            Assert.True(Shows("value_contract_usage_date \"2026-11-01 06:00\""));
             Assert.DoesNotContain("recyclerviewCurrent", Phone.Screen());
         }
 
@@ -181,6 +183,10 @@ namespace DorroTra.Tests
             Assert.Contains("orderDetailValRecurringFee \"$89.00\"", sale);
             Assert.Contains("orderDetailValName \"Shipping: FedEx 2Day\"", sale);
             Assert.DoesNotContain("layout_accessories", sale);
+            Phone.Tap("buttonKits");
+            Assert.Contains("ScrollView scroll (scrolled to layout_kits)", Phone.Screen());
+            Phone.Tap("buttonInfo");
+            Assert.DoesNotContain("scrolled to", Phone.Screen());
 
             Phone.Back();
             Phone.Tap("ButtonId#0");
@@ -241,6 +247,31 @@ namespace DorroTra.Tests
             Assert.DoesNotContain("# " + order.Id, Phone.Screen());
             Phone.Tap("refresher");
             Assert.True(Shows("ValueId \"# " + order.Id + "\""));
+        }
+
+        [Fact]
+        public void Explore()
+        {
+            if (Environment.GetEnvironmentVariable("H8_EXPLORE") == null) return;
+            var lines = System.IO.File.ReadAllLines("/tmp/h8/script.txt");
+            Open(lines[0], "toolbar");
+            Phone.WaitIdle();
+            var n = 0;
+            foreach (var line in lines[1..])
+            {
+                var parts = line.Split(' ', 3);
+                switch (parts[0])
+                {
+                    case "tap": Phone.Tap(parts[1]); break;
+                    case "type": Phone.Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
+                    case "scroll": Phone.ScrollToEnd(parts[1]); break;
+                    case "back": Phone.Back(); break;
+                    case "wait": Shows(line.Substring(5)); break;
+                    case "sleep": System.Threading.Thread.Sleep(int.Parse(parts[1])); break;
+                    case "deny": Phone.DenyPermissions = true; break;
+                    case "dump": System.IO.File.WriteAllText($"/tmp/h8/s{n++}.txt", Phone.Screen()); break;
+                }
+            }
         }
     }
 }

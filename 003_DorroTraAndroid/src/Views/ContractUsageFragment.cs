@@ -16,7 +16,7 @@ namespace DorroTra.Android.Views
     /// Shows contract usage for the current and previous period in two lists, with two tab buttons
     /// deciding which list is visible.
     /// </summary>
-    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.main_content, AddToBackStack = true)]
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)] // mended: was main_content, which covers the screens shown in content_frame
     [Register("DorroTra.Android.views.ContractUsageFragment")]
     public class ContractUsageFragment : BaseFragment<ContractUsageViewModel>
     {
@@ -38,6 +38,7 @@ namespace DorroTra.Android.Views
         /// default, and the first previous-tab click also requests more previous data.
         /// </summary>
         private bool _buttonPressed;
+        private bool _previousRequested;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -137,10 +138,11 @@ namespace DorroTra.Android.Views
 
         private void ButtonPreviousOnClick(object sender, EventArgs e)
         {
-            // Requests previous data only if no tab button has been clicked before; after any
-            // click this is skipped.
-            if (!_buttonPressed)
+            // Requests previous data on the first tap of this button (mended: it asked whether no
+            // tab button had been tapped before, so a tap on Current first left it unloaded).
+            if (!_previousRequested)
             {
+                _previousRequested = true;
                 ViewModel?.LoadMorePreviousData().ConfigureAwait(false);
             }
             _buttonPressed = true;

@@ -60,9 +60,6 @@ namespace Java.Lang
         {
         }
 
-        public Throwable(string message, System.Exception inner) : base(message, inner)
-        {
-        }
     }
 
     public class Exception : Throwable
@@ -75,9 +72,6 @@ namespace Java.Lang
         {
         }
 
-        public Exception(string message, System.Exception inner) : base(message, inner)
-        {
-        }
     }
 
     /// <summary>A Java class seen through the C# type that stands in for it.</summary>
@@ -88,7 +82,7 @@ namespace Java.Lang
             Type = type;
         }
 
-        public Type Type { get; }
+        private Type Type { get; }
 
         public static Class FromType(Type type) => new Class(type);
 

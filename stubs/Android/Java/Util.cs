@@ -165,16 +165,33 @@ namespace Xamarin.Android.Net
     /// </summary>
     public class AndroidClientHandler : HttpClientHandler
     {
-        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        /// <summary>The phone counts a request in flight as work, so waiting for an idle phone waits for its answer.</summary>
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             Redirect(request);
-            return base.SendAsync(request, cancellationToken);
+            AndroidHost.UiThread.BeginBackground();
+            try
+            {
+                return await base.SendAsync(request, cancellationToken);
+            }
+            finally
+            {
+                AndroidHost.UiThread.EndBackground();
+            }
         }
 
         protected override HttpResponseMessage Send(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             Redirect(request);
-            return base.Send(request, cancellationToken);
+            AndroidHost.UiThread.BeginBackground();
+            try
+            {
+                return base.Send(request, cancellationToken);
+            }
+            finally
+            {
+                AndroidHost.UiThread.EndBackground();
+            }
         }
 
         private static void Redirect(HttpRequestMessage request)

@@ -38,6 +38,9 @@ namespace AndroidHost
 
         public static int TimeoutMs { get; set; } = 10000;
 
+        /// <summary>The quiet period Launch waits for after the first screen, since start-up goes on in steps (timers, requests).</summary>
+        public static int LaunchQuietMs { get; set; } = 1500;
+
         /// <summary>The activity on top of the stack (null before launch or after the last one finished).</summary>
         public static Activity TopActivity => ActivityThread.Top;
 
@@ -55,7 +58,8 @@ namespace AndroidHost
 
         /// <summary>
         /// Creates the app's [Application] class if any, starts its MainLauncher activity and waits
-        /// (at most TimeoutMs) until an activity that stays in the stack shows a view that is not an empty container.
+        /// (at most TimeoutMs) until an activity that stays in the stack shows a view that is not an empty
+        /// container, and then until idle for LaunchQuietMs.
         /// </summary>
         public static void Launch(Assembly app)
         {
@@ -79,9 +83,10 @@ namespace AndroidHost
             });
             WaitFor(() => TopActivity != null && TopActivity.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory != true
                           && Walk(TopActivity.Window.DecorView, false).Any(v => !(v is ViewGroup)));
+            UiThread.WaitIdle(LaunchQuietMs, TimeoutMs);
         }
 
-        /// <summary>Finishes every activity and forgets dialogs, notifications, opened intents and errors.</summary>
+        /// <summary>Finishes every activity, forgets dialogs, notifications, opened intents and errors, and grants permissions again.</summary>
         public static void Reset()
         {
             UiThread.Invoke(() =>
@@ -99,6 +104,7 @@ namespace AndroidHost
                 NotificationManager.Instance.Posted().ForEach(n => NotificationManager.Instance.Cancel(n.Key));
                 ActivityThread.Opened.Clear();
             });
+            DenyPermissions = false;
             WaitIdle();
             lock (ErrorList)
             {
@@ -463,6 +469,10 @@ namespace AndroidHost
                     goto default;
                 case TextView field when field.Text.Length == 0 && field.Hint != null:
                     line.Append(" hint:" + Escape(field.Hint));
+                    break;
+                case ScrollView scroll when scroll.ScrollY > 0:
+                    var at = scroll.Find(v => v != scroll && v.IdName != null && v.Top == scroll.ScrollY && v.Parent?.Parent == scroll);
+                    line.Append(at != null ? " (scrolled to " + at.IdName + ")" : " (scrollY=" + scroll.ScrollY + ")");
                     break;
                 case NumberPicker picker:
                     line.Append(" =" + picker.Value);

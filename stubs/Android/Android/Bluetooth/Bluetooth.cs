@@ -222,7 +222,6 @@ namespace Android.Bluetooth
     {
         /// <summary>Gap between two notifications of a simulated device; a frame also stays until it has been read once (at most a second).</summary>
         private const int NotifyIntervalMs = 50;
-        private static readonly UUID ClientConfigUuid = UUID.FromString("00002902-0000-1000-8000-00805f9b34fb");
 
         private readonly BluetoothGattCallback _callback;
         private readonly List<BluetoothGattService> _services = new List<BluetoothGattService>();
@@ -247,7 +246,7 @@ namespace Android.Bluetooth
                     if (_services.Count == 0 && Device.NotifyFrames != null)
                     {
                         var characteristic = new BluetoothGattCharacteristic(GattProperty.Notify);
-                        characteristic.Descriptors.Add(new BluetoothGattDescriptor(ClientConfigUuid, characteristic));
+                        characteristic.Descriptors.Add(new BluetoothGattDescriptor(characteristic));
                         var service = new BluetoothGattService();
                         service.Characteristics.Add(characteristic);
                         _services.Add(service);
@@ -343,15 +342,12 @@ namespace Android.Bluetooth
     {
         private byte[] _value;
 
-        internal BluetoothGattDescriptor(UUID uuid, BluetoothGattCharacteristic characteristic)
+        internal BluetoothGattDescriptor(BluetoothGattCharacteristic characteristic)
         {
-            Uuid = uuid;
             Characteristic = characteristic;
         }
 
         public static IList<byte> EnableNotificationValue => new byte[] { 0x01, 0x00 };
-
-        public UUID Uuid { get; }
 
         public BluetoothGattCharacteristic Characteristic { get; }
 

@@ -13,7 +13,7 @@ namespace Android.Content
     /// The app's view of the stand-in phone. All app folders lie under one data directory:
     /// the environment variable ANDROID_DATA_DIR, or "android-standin" in the temp folder.
     /// </summary>
-    public partial class Context : Java.Lang.Object
+    public class Context : Java.Lang.Object
     {
         public const string ActivityService = "activity";
         public const string TelephonyService = "phone";
@@ -51,19 +51,15 @@ namespace Android.Content
             return dir;
         }
 
-        public virtual Java.Lang.Object GetSystemService(string name)
+        public virtual Java.Lang.Object GetSystemService(string name) => name switch
         {
-            Java.Lang.Object service = name switch
-            {
-                ActivityService => new Android.App.ActivityManager(),
-                TelephonyService => new Android.Telephony.TelephonyManager(),
-                ConnectivityService => new Android.Net.ConnectivityManager(),
-                InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
-                NotificationService => Android.App.NotificationManager.Instance,
-                _ => null
-            };
-            return service;
-        }
+            ActivityService => new Android.App.ActivityManager(),
+            TelephonyService => new Android.Telephony.TelephonyManager(),
+            ConnectivityService => new Android.Net.ConnectivityManager(),
+            InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
+            NotificationService => Android.App.NotificationManager.Instance,
+            _ => null
+        };
 
         public virtual void StartActivity(Intent intent) => Android.App.ActivityThread.StartActivity(this, intent);
 
@@ -93,7 +89,7 @@ namespace Android.Content
         }
     }
 
-    public partial class ContextWrapper : Context
+    public class ContextWrapper : Context
     {
         protected ContextWrapper()
         {
@@ -119,11 +115,10 @@ namespace Android.Content
     public enum ActivityFlags
     {
         GrantReadUriPermission = 0x1,
-        NewTask = 0x10000000,
         ClearTop = 0x4000000
     }
 
-    public partial class Intent : Java.Lang.Object, IParcelable
+    public class Intent : Java.Lang.Object, IParcelable
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionChooser = "android.intent.action.CHOOSER";
@@ -141,7 +136,7 @@ namespace Android.Content
             ComponentType = type;
         }
 
-        public string Action { get; set; }
+        public string Action { get; }
 
         /// <summary>The activity class an explicit intent starts.</summary>
         public Type ComponentType { get; }
@@ -181,15 +176,9 @@ namespace Android.Content
         public string GetStringExtra(string name) => Extras?.GetString(name);
 
         /// <summary>An explicit intent resolves to its class; a view intent to the phone's viewer, which takes any data.</summary>
-        public ComponentName ResolveActivity(PackageManager packageManager)
-        {
-            if (ComponentType != null)
-            {
-                return new ComponentName(packageManager?.PackageName, ComponentType.FullName);
-            }
-
-            return Action == ActionView && Data != null ? new ComponentName("android", "viewer") : null;
-        }
+        public ComponentName ResolveActivity(PackageManager packageManager) =>
+            ComponentType != null ? new ComponentName(packageManager.PackageName, ComponentType.FullName)
+            : Action == ActionView && Data != null ? new ComponentName("android", "viewer") : null;
 
         public static Intent CreateChooser(Intent target, string title)
         {

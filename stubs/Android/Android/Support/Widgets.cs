@@ -234,6 +234,8 @@ namespace Android.Support.V7.Widget
 
         internal int Shown { get; set; } = PageSize;
 
+        internal override bool Vertical => true;
+
         internal LayoutManager Layout { get; private set; }
 
         public void SetLayoutManager(LayoutManager layout) => Layout = layout;

@@ -69,10 +69,14 @@ namespace Android.Views
 
         public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
 
+        /// <summary>A line layout: a shown leaf is one line high; see ViewGroup for containers.</summary>
+        public int Height => Visibility == ViewStates.Gone ? 0 : this is ViewGroup g ? g.ContentHeight : 1;
+
+        /// <summary>Lines above this view in its parent: the heights of the shown earlier siblings in a vertical parent.</summary>
+        public int Top => Parent != null && Parent.Vertical ? Parent.Children.TakeWhile(c => c != this).Sum(c => c.Height) : 0;
+
         public int Width => 0;
-        public int Height => 0;
         public int MeasuredWidth => 0;
-        public int Top => 0;
 
         public bool IsTextAlignmentResolved => true;
 
@@ -172,6 +176,11 @@ namespace Android.Views
         }
 
         internal IReadOnlyList<View> Children => _children;
+
+        /// <summary>Children stacked top to bottom: vertical LinearLayouts (and their vertical kinds, lists).</summary>
+        internal virtual bool Vertical => false;
+
+        internal int ContentHeight => Vertical ? _children.Sum(c => c.Height) : _children.Select(c => c.Height).DefaultIfEmpty(0).Max();
 
         public int ChildCount => _children.Count;
 

@@ -133,6 +133,8 @@ namespace Android.Widget
         public LinearLayout(Context context) : base(context)
         {
         }
+
+        internal override bool Vertical => Attributes?.GetAttributeValue(null, "orientation") == "vertical";
     }
 
     public class RelativeLayout : ViewGroup
@@ -165,6 +167,8 @@ namespace Android.Widget
         public TableLayout(Context context) : base(context)
         {
         }
+
+        internal override bool Vertical => true;
     }
 
     public class TableRow : LinearLayout
@@ -172,6 +176,8 @@ namespace Android.Widget
         public TableRow(Context context) : base(context)
         {
         }
+
+        internal override bool Vertical => false;
     }
 
     /// <summary>A number wheel; Value stays within MinValue..MaxValue.</summary>
