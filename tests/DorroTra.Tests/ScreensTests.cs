@@ -20,17 +20,12 @@ namespace DorroTra.Tests
         public ScreensTests(ApiServerFixture server)
         {
             Phone.Reset();
-            Phone.DenyPermissions = false;
             InstanceApiService.Instance.Logout().Wait();
             Settings.RememberMe = false;
             NavigationCommandsViewModel.CurrentTab = NavTab.Blank;
         }
 
-        public void Dispose()
-        {
-            Phone.Reset();
-            Phone.DenyPermissions = false;
-        }
+        public void Dispose() => Phone.Reset();
 
         private static bool Shows(string text) => Phone.WaitForText(text);
 
@@ -129,7 +124,8 @@ namespace DorroTra.Tests
             var screen = Phone.Screen();
             Assert.Contains("value_for_month \"Nov 2026\"", screen);
             Assert.Contains("value_paid \"Open\"", screen);
-            Assert.Contains("Button \"Line Usage\"", screen);
+            Phone.Tap("Line Usage");
+            Assert.True(Shows("[opened] android.intent.action.CHOOSER content://dorrotra.android.provider/invoice-61-usage.pdf"));
 
             Phone.Tap("button_contract_invoice_usage#0");
             Assert.True(Shows("toolbar_title \"Detailed line usage for contract #51\""));

@@ -22,8 +22,10 @@ namespace AndroidHost
 {
     /// <summary>
     /// The phone the app runs on. All UI work runs on one UI thread; every command runs there and
-    /// then waits until the UI is idle (queue empty for QuietMs, at most TimeoutMs). Views are named
-    /// by their @+id name; "name#n" picks the n-th (0-based) visible match, e.g. a row of a list.
+    /// then waits until the UI is idle (queue empty and no request of the app in flight for QuietMs,
+    /// at most TimeoutMs). Views are named by their @+id name; "name#n" picks the n-th (0-based)
+    /// visible match, e.g. a row of a list. A command whose target is not on screen yet waits for it
+    /// (at most TimeoutMs) and then throws InvalidOperationException.
     /// </summary>
     public static class Phone
     {
@@ -193,7 +195,7 @@ namespace AndroidHost
         /// <summary>Taps a button ("positive", "negative" or its label) or view of the top dialog, or else a drawer menu item (id name or title) or a view (id name or text).</summary>
         public static void Tap(string target)
         {
-            UiThread.Invoke(() =>
+            Retry(() =>
             {
                 foreach (var alert in OpenDialogs().Take(1).OfType<AlertDialog>())
                 {
@@ -230,7 +232,7 @@ namespace AndroidHost
         /// <summary>Focuses the text field and replaces its text (raising TextChanged); on a number picker sets its value.</summary>
         public static void Type(string target, string text)
         {
-            UiThread.Invoke(() =>
+            Retry(() =>
             {
                 var view = Find(target);
                 if (view is NumberPicker picker)
@@ -274,7 +276,7 @@ namespace AndroidHost
         /// <summary>Shows the rest of a list (binding its remaining rows), as scrolling to its end does.</summary>
         public static void ScrollToEnd(string target)
         {
-            UiThread.Invoke(() =>
+            Retry(() =>
             {
                 if (!(Find(target) is RecyclerView list))
                 {
@@ -451,7 +453,32 @@ namespace AndroidHost
                 matches = views.Where(v => v is TextView t && t.Text == name).ToList();
             }
 
-            return index < matches.Count ? matches[index] : throw new InvalidOperationException("no visible view " + target);
+            return index < matches.Count ? matches[index] : throw new NotFoundException("no visible view " + target);
+        }
+
+        /// <summary>Runs the command on the UI thread, again every 50 ms while its target is not on screen (at most TimeoutMs).</summary>
+        private static void Retry(Action command)
+        {
+            var deadline = DateTime.UtcNow.AddMilliseconds(TimeoutMs);
+            while (true)
+            {
+                try
+                {
+                    UiThread.Invoke(command);
+                    return;
+                }
+                catch (NotFoundException) when (DateTime.UtcNow < deadline)
+                {
+                    Thread.Sleep(50);
+                }
+            }
+        }
+
+        private sealed class NotFoundException : InvalidOperationException
+        {
+            public NotFoundException(string message) : base(message)
+            {
+            }
         }
 
         private static void Render(View view, StringBuilder text, int depth, DrawerLayout parentDrawer)

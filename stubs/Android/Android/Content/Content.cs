@@ -31,8 +31,8 @@ namespace Android.Content
             ? dir
             : Path.Combine(Path.GetTempPath(), "android-standin");
 
-        /// <summary>The package name of the app the phone runs (ANDROID_PACKAGE_NAME, default "dorrotra.android").</summary>
-        public virtual string PackageName => System.Environment.GetEnvironmentVariable("ANDROID_PACKAGE_NAME") is { Length: > 0 } name ? name : "dorrotra.android";
+        /// <summary>The package of the app the phone runs (003's AndroidManifest.xml).</summary>
+        public virtual string PackageName => "dorrotra.Android";
 
         public virtual PackageManager PackageManager { get; } = new PackageManager();
 
