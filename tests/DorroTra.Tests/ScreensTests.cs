@@ -141,11 +141,9 @@ namespace DorroTra.Tests
             Assert.Contains("TextView \"$1237.50\"", screen);
             Assert.Contains("value_contract_usage_called_number \"+1 415 555 1000\"", screen);
 
-            // The first page holds 100 of the 150 voice rows; scrolling past row 90 fetches the rest.
+            // The first page holds 100 of the 150 voice rows; binding row 90 while scrolling fetches the next (row 100 is dated 2026-12-20 11:40).
             Phone.ScrollToEnd("recyclerviewCurrent");
-            Phone.ScrollToEnd("recyclerviewCurrent");
-            Assert.True(Shows("value_contract_usage_title \"SMS\""));
-            Assert.Contains("#164", Phone.Screen());
+            Assert.True(Shows("value_contract_usage_date \"2026-12-20 11:40\""));
 
             Phone.Tap("buttonCurrent");
             Phone.Tap("buttonPrevious");

@@ -1,6 +1,7 @@
 // Stand-in for Android.Support (V4 Content/View/Widget, V7 App/Widget, Design) (Android host): written from this repository's callers; not the real API.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
