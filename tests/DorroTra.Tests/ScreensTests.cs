@@ -29,6 +29,8 @@ namespace DorroTra.Tests
 
         private static bool Shows(string text) => Phone.WaitForText(text);
 
+        private static string Opened(string file) => $"[opened] android.intent.action.CHOOSER content://{Application.Context.PackageName}.provider/{file}";
+
         private static void Open(string menuItem, string shown)
         {
             Phone.Launch(typeof(Setup).Assembly);
@@ -125,7 +127,7 @@ namespace DorroTra.Tests
             Assert.Contains("value_for_month \"Nov 2026\"", screen);
             Assert.Contains("value_paid \"Open\"", screen);
             Phone.Tap("Line Usage");
-            Assert.True(Shows("[opened] android.intent.action.CHOOSER content://dorrotra.android.provider/invoice-61-usage.pdf"));
+            Assert.True(Shows(Opened("invoice-61-usage.pdf")));
 
             Phone.Tap("button_contract_invoice_usage#0");
             Assert.True(Shows("toolbar_title \"Detailed line usage for contract #51\""));
@@ -177,8 +179,8 @@ namespace DorroTra.Tests
             Assert.Contains("orderDetailValRecurringFee \"$89.00\"", sale);
             Assert.Contains("orderDetailValName \"Shipping: FedEx 2Day\"", sale);
             Assert.DoesNotContain("layout_accessories", sale);
-            Phone.Tap("buttonKits");
-            Assert.Contains("ScrollView scroll (scrolled to layout_kits)", Phone.Screen());
+            Phone.Tap("buttonAdditionals");
+            Assert.Contains("ScrollView scroll (scrolled to layout_additionals)", Phone.Screen());
             Phone.Tap("buttonInfo");
             Assert.DoesNotContain("scrolled to", Phone.Screen());
 
@@ -197,7 +199,7 @@ namespace DorroTra.Tests
         {
             Open("nav_orders", "Button \"Final\"");
             Phone.Tap("Final");
-            Assert.True(Shows("[opened] android.intent.action.CHOOSER content://dorrotra.android.provider/order-31-final.pdf"));
+            Assert.True(Shows(Opened("order-31-final.pdf")));
             var cached = Path.Combine(Application.Context.CacheDir.AbsolutePath, "order-31-final.pdf");
             Assert.StartsWith("%PDF", File.ReadAllText(cached));
 

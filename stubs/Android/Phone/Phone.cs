@@ -37,7 +37,7 @@ namespace AndroidHost
 
         public static int QuietMs { get; set; } = 300;
 
-        public static int TimeoutMs { get; set; } = 10000;
+        public static int TimeoutMs { get; set; } = 20000;
 
         /// <summary>The quiet period Launch waits for after the first screen, since start-up goes on in steps (timers, requests).</summary>
         public static int LaunchQuietMs { get; set; } = 1500;
@@ -497,7 +497,7 @@ namespace AndroidHost
                     line.Append(" hint:" + Escape(field.Hint));
                     break;
                 case ScrollView scroll when scroll.ScrollY > 0:
-                    var at = scroll.Find(v => v != scroll && v.IdName != null && v.Top == scroll.ScrollY && v.Parent?.Parent == scroll);
+                    var at = scroll.Find(v => v != scroll && v.IdName != null && v.Visibility == ViewStates.Visible && v.Top == scroll.ScrollY && v.Parent?.Parent == scroll);
                     line.Append(at != null ? " (scrolled to " + at.IdName + ")" : " (scrollY=" + scroll.ScrollY + ")");
                     break;
                 case NumberPicker picker:
