@@ -3,6 +3,7 @@ extern alias app;
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using AndroidHost;
 using app::DorroTra.Android;
@@ -83,7 +84,7 @@ namespace DorroTra.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task NotificationSettingsAreValidatedAndSubmitted()
+        public async Task NotificationSettingsAreValidatedAndSubmitted()
         {
             Open("nav_personal_info", "button_notification");
             Phone.Tap("button_notification");
@@ -211,7 +212,7 @@ namespace DorroTra.Tests
             Phone.DenyPermissions = true;
             Phone.Tap("Invoice#0");
             Assert.True(Shows(Strings.OrdersAlertPermission));
-            Assert.DoesNotContain("order-32-invoice.pdf", Phone.Screen());
+            Assert.DoesNotContain("invoice.pdf", Phone.Screen());
         }
 
         [Fact]
@@ -227,7 +228,7 @@ namespace DorroTra.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task ReloadFetchesTheListsAgain()
+        public async Task ReloadFetchesTheListsAgain()
         {
             // Ordering a prepaid reload (API only) changes both the prepaid and the order list on the server.
             Open("nav_prepaids", "incl_mins_value \"500\"");
@@ -243,31 +244,6 @@ namespace DorroTra.Tests
             Assert.DoesNotContain("# " + order.Id, Phone.Screen());
             Phone.Tap("refresher");
             Assert.True(Shows("ValueId \"# " + order.Id + "\""));
-        }
-
-        [Fact]
-        public void Explore()
-        {
-            if (Environment.GetEnvironmentVariable("H8_EXPLORE") == null) return;
-            var lines = System.IO.File.ReadAllLines("/tmp/h8/script.txt");
-            Open(lines[0], "toolbar");
-            Phone.WaitIdle();
-            var n = 0;
-            foreach (var line in lines[1..])
-            {
-                var parts = line.Split(' ', 3);
-                switch (parts[0])
-                {
-                    case "tap": Phone.Tap(parts[1]); break;
-                    case "type": Phone.Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
-                    case "scroll": Phone.ScrollToEnd(parts[1]); break;
-                    case "back": Phone.Back(); break;
-                    case "wait": Shows(line.Substring(5)); break;
-                    case "sleep": System.Threading.Thread.Sleep(int.Parse(parts[1])); break;
-                    case "deny": Phone.DenyPermissions = true; break;
-                    case "dump": System.IO.File.WriteAllText($"/tmp/h8/s{n++}.txt", Phone.Screen()); break;
-                }
-            }
         }
     }
 }
