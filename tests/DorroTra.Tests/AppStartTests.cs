@@ -12,6 +12,7 @@ using DorroTra.Core.Resources;
 using DorroTra.Core.Services;
 using DorroTra.Core.ViewModels;
 using Xunit;
+using static DorroTra.Tests.AppSession;
 
 namespace DorroTra.Tests
 {
@@ -20,37 +21,12 @@ namespace DorroTra.Tests
     {
         public AppStartTests(ApiServerFixture server)
         {
-            Phone.Reset();
-            InstanceApiService.Instance.Logout().Wait();
-            Settings.RememberMe = false;
-            NavigationCommandsViewModel.CurrentTab = NavTab.Blank;
+            AppSession.Reset();
         }
 
         public void Dispose()
         {
             Phone.Reset();
-        }
-
-        private static void Launch() => Phone.Launch(typeof(Setup).Assembly);
-
-        private static bool Shows(string text) => Phone.WaitForText(text);
-
-        private static void Login(bool rememberMe = false)
-        {
-            Launch();
-            Assert.True(Shows("edit_text_username"));
-            Phone.Type("edit_text_username", "demo@example.com");
-            Phone.Type("edit_text_password", "demo1234");
-            if (rememberMe)
-                Phone.Tap("switchRememberMe");
-            Phone.Tap("button_login_submit");
-            Assert.True(Shows("recyclerViewDashboard"));
-        }
-
-        private static void OpenMenu()
-        {
-            Phone.Tap("toolbar");
-            Assert.True(Shows("nav_logout"));
         }
 
         [Fact]

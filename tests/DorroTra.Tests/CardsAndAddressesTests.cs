@@ -12,6 +12,7 @@ using DorroTra.Core.Resources;
 using DorroTra.Core.Services;
 using DorroTra.Core.ViewModels;
 using Xunit;
+using static DorroTra.Tests.AppSession;
 
 namespace DorroTra.Tests
 {
@@ -22,32 +23,13 @@ namespace DorroTra.Tests
 
         public CardsAndAddressesTests()
         {
-            Phone.Reset();
-            InstanceApiService.Instance.Logout().Wait();
-            Settings.RememberMe = false;
-            NavigationCommandsViewModel.CurrentTab = NavTab.Blank;
+            AppSession.Reset();
         }
 
         public void Dispose()
         {
             Phone.Reset();
             _server.Dispose();
-        }
-
-        private static bool Shows(string text) => Phone.WaitForText(text);
-
-        private static void Open(string menuItem, string shown)
-        {
-            Phone.Launch(typeof(Setup).Assembly);
-            Assert.True(Shows("edit_text_username"));
-            Phone.Type("edit_text_username", "demo@example.com");
-            Phone.Type("edit_text_password", "demo1234");
-            Phone.Tap("button_login_submit");
-            Assert.True(Shows("recyclerViewDashboard"));
-            Phone.Tap("toolbar");
-            Assert.True(Shows(menuItem));
-            Phone.Tap(menuItem);
-            Assert.True(Shows(shown));
         }
 
         /// <summary>Confirms the alert with that message, then waits for and closes the alert that follows.</summary>

@@ -12,6 +12,7 @@ using DorroTra.Core.Resources;
 using DorroTra.Core.Services;
 using DorroTra.Core.ViewModels;
 using Xunit;
+using static DorroTra.Tests.AppSession;
 
 namespace DorroTra.Tests
 {
@@ -20,31 +21,12 @@ namespace DorroTra.Tests
     {
         public ScreensTests(ApiServerFixture server)
         {
-            Phone.Reset();
-            InstanceApiService.Instance.Logout().Wait();
-            Settings.RememberMe = false;
-            NavigationCommandsViewModel.CurrentTab = NavTab.Blank;
+            AppSession.Reset();
         }
 
         public void Dispose() => Phone.Reset();
 
-        private static bool Shows(string text) => Phone.WaitForText(text);
-
         private static string Opened(string file) => $"[opened] android.intent.action.CHOOSER content://{Application.Context.PackageName}.provider/{file}";
-
-        private static void Open(string menuItem, string shown)
-        {
-            Phone.Launch(typeof(Setup).Assembly);
-            Assert.True(Shows("edit_text_username"));
-            Phone.Type("edit_text_username", "demo@example.com");
-            Phone.Type("edit_text_password", "demo1234");
-            Phone.Tap("button_login_submit");
-            Assert.True(Shows("recyclerViewDashboard"));
-            Phone.Tap("toolbar");
-            Assert.True(Shows("nav_logout"));
-            Phone.Tap(menuItem);
-            Assert.True(Shows(shown), shown);
-        }
 
         [Fact]
         public void AccountShowsCustomerAndLogoutReturnsToLogin()

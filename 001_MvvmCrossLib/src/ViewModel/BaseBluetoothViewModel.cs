@@ -86,7 +86,7 @@ namespace MvvmCrossLib.ViewModel
             _bluetoothService.OnDeviceConnectionAction += OnDeviceConnection;
         }
 
-        // Was a private UnSubscribeEvent that nothing called; as the override, ViewDestroy removes the handlers.
+        // Called by the base lifecycle when the view is destroyed.
         protected override void UnSubscribeEvents()
         {
             _bluetoothService.OnDeviceDiscoveredAction -= OnDeviceDiscover;

@@ -71,7 +71,6 @@ namespace DorroTra.Android.Adapters
             // Recycled holders keep their earlier handler, so it is removed first; otherwise each
             // rebind would add another and one tap would run the command several times.
             viewHolder.ButtonEditCreditCard.UnsetClickEvent(ButtonEditOnClick);
-            // Mended: the id went into the unkeyed tag while IdFromSender reads the Tag key, so every action got id 0.
             viewHolder.ButtonEditCreditCard.SetTag(Resource.Id.Tag, model.Id);
             viewHolder.ButtonEditCreditCard.ContentDescription = $"ButtonEditCreditCardOf{model.HolderNameWoSpaces}";
 

@@ -74,9 +74,9 @@ namespace DorroTra.Android.Adapters
 
 
                         buttonOpenPdf.Text = file.Name;
-                        // The file value travels on the button under its own tag key for the open
-                        // handler.
-                        buttonOpenPdf.SetTag(Resource.Id.TaggedPdf, file.Value); // mended: was ButtonOpenPdf, a key the handler never reads
+                        // The file value travels on the button under the tag key the open handler
+                        // reads.
+                        buttonOpenPdf.SetTag(Resource.Id.TaggedPdf, file.Value);
                         buttonOpenPdf.Click += ButtonOpenPdfOnClick;
                         viewHolder.ButtonsContainer.AddView(buttonOpenPdf);
                     }

@@ -59,7 +59,6 @@ namespace DorroTra.Android.Adapters
             // recycled row keeps at most one handler per button.
             viewHolder.ButtonEdit.UnsetClickEvent(ButtonEditOnClick);
             
-            // Mended: the id went into the unkeyed tag while IdFromSender reads the Tag key, so every action got id 0.
             viewHolder.ButtonEdit.SetTag(Resource.Id.Tag, customerShipping.Id);
             
             viewHolder.ButtonEdit.SetClickEvent(ButtonEditOnClick);

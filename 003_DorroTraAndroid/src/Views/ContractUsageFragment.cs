@@ -16,7 +16,7 @@ namespace DorroTra.Android.Views
     /// Shows contract usage for the current and previous period in two lists, with two tab buttons
     /// deciding which list is visible.
     /// </summary>
-    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)] // mended: was main_content, which covers the screens shown in content_frame
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)]
     [Register("DorroTra.Android.views.ContractUsageFragment")]
     public class ContractUsageFragment : BaseFragment<ContractUsageViewModel>
     {
@@ -138,8 +138,7 @@ namespace DorroTra.Android.Views
 
         private void ButtonPreviousOnClick(object sender, EventArgs e)
         {
-            // Requests previous data on the first tap of this button (mended: it asked whether no
-            // tab button had been tapped before, so a tap on Current first left it unloaded).
+            // Requests previous data on the first tap of this button.
             if (!_previousRequested)
             {
                 _previousRequested = true;

@@ -16,7 +16,7 @@ namespace DorroTra.Android.Views
     /// <summary>
     /// Shows contracts and invoices as two tabs. Invoices load only when their tab is opened.
     /// </summary>
-    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)] // mended: was main_content, which covers the screens shown in content_frame
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)]
     [Register("DorroTra.Android.views.CustomerContractsFragment")]
     public class CustomerContractsFragment : BaseFragment<ContractsViewModel>
     {

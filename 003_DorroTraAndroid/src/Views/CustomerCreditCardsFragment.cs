@@ -12,7 +12,7 @@ namespace DorroTra.Android.Views
     /// <summary>
     /// Lists the customer's saved credit cards and refreshes when CreditCardList changes.
     /// </summary>
-    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.main_content, AddToBackStack = true)]
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)]
     [Register("DorroTra.Android.views.CustomerCreditCardsFragment")]
     public class CustomerCreditCardsFragment : BaseFragment<CreditCardsViewModel>
     {

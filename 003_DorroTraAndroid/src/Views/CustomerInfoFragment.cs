@@ -14,7 +14,7 @@ namespace DorroTra.Android.Views
     /// <summary>
     /// Shows personal data and notification settings as two tabs, plus a logout button.
     /// </summary>
-    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)] // mended: was main_content, which covers the screens shown in content_frame
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)]
     [Register("DorroTra.Android.views.CustomerInfoFragment")]
     public class CustomerInfoFragment : BaseFragment<CustomerViewModel>
     {

@@ -12,7 +12,7 @@ namespace DorroTra.Android.Views
     /// <summary>
     /// Lists the customer's prepaid cards and refreshes when PrepaidList changes.
     /// </summary>
-    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)] // mended: was main_content, which covers the screens shown in content_frame
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, AddToBackStack = true)]
     [Register("DorroTra.Android.views.CustomerPrepaidsFragment")]
     public class CustomerPrepaidsFragment : BaseFragment<PrepaidsViewModel>
     {

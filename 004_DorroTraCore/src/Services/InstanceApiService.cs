@@ -246,8 +246,7 @@ namespace DorroTra.Core.Services
             T response = await base.PostAsync<T>(url, fields, isSendLog);
 
             LogEndRequest(url);
-            // A 401 is told to the listener by CheckResponse below only; it was told here as well,
-            // so logout ran twice.
+            // A 401 reaches the listener through CheckResponse below.
             // Runs after every request, including failed ones. UpdatePushToken presumably posts
             // through here as well, so the flag must be cleared only on success, which is done
             // below.
