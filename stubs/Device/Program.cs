@@ -8,7 +8,7 @@ namespace Device
 {
     public static class Program
     {
-        private const string Help = "commands: show | tap <id|text|positive|negative> | tap notification [id] | type <id> <text> | back | push key=value ... | token <value> | quit";
+        private const string Help = "commands: show | tap <id|text|positive|negative> | tap notification [id] | type <id> <text> | scroll <id> | back | push key=value ... | token <value> | quit";
 
         public static void Main()
         {
@@ -41,6 +41,9 @@ namespace Device
                             break;
                         case "type" when words.Length > 1:
                             Phone.Type(words[1], words.Length > 2 ? words[2] : "");
+                            break;
+                        case "scroll" when words.Length > 1:
+                            Phone.ScrollToEnd(words[1]);
                             break;
                         case "back":
                             Phone.Back();

@@ -56,7 +56,7 @@ namespace MvvmCross.ViewModels
         public IMvxViewModel ViewModelInstance { get; }
     }
 
-    /// <summary>PropertyChanged is raised on the main thread through MvxMainThreadDispatcher.</summary>
+    /// <summary>PropertyChanged is raised on the main thread through MvxMainThreadDispatcher; nothing is queued while no handler is attached.</summary>
     public abstract class MvxNotifyPropertyChanged : MvxMainThreadDispatchingObject, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
@@ -75,6 +75,8 @@ namespace MvvmCross.ViewModels
 
         public virtual Task RaisePropertyChanged(PropertyChangedEventArgs changedArgs)
         {
+            if (PropertyChanged == null)
+                return Task.CompletedTask;
             return InvokeOnMainThreadAsync(() => PropertyChanged?.Invoke(this, changedArgs));
         }
 

@@ -139,6 +139,15 @@ namespace DorroTra.Tests
             Confirm(Strings.AreYouSureYouWantToDeleteThisCard, Strings.CreditCardDeleted);
             Assert.True(Phone.WaitFor(() => !Phone.Screen().Contains("4444")));
             Assert.Contains("**** **** **** 0005", Row(1));
+
+            // Reopened from the menu, the screen shows the cached list, which must have lost the card too.
+            Phone.Tap("toolbar");
+            Phone.Tap("nav_shipping");
+            Assert.True(Shows("value_name \"Sam Miller\""));
+            Phone.Tap("toolbar");
+            Phone.Tap("nav_credit_cards");
+            Assert.True(Shows("**** **** **** 0005"));
+            Assert.DoesNotContain("4444", Phone.Screen());
         }
 
         [Fact]
@@ -169,6 +178,16 @@ namespace DorroTra.Tests
             Assert.Contains("\"Dana Miller\"", Row(1));
 
             Phone.Tap("button_add_credit_card");
+            Phone.Tap("button_cancel");
+            Assert.True(Phone.WaitFor(() => !Phone.Screen().Contains("[dialog]")));
+        }
+
+        [Fact]
+        public void UnchangedEditDialogClosesOnCancel()
+        {
+            Open("nav_shipping", "value_name \"Sam Miller\"");
+            Phone.Tap("button_edit#1");
+            Assert.True(Shows("edit_text_ship_first_name \"Sam\""));
             Phone.Tap("button_cancel");
             Assert.True(Phone.WaitFor(() => !Phone.Screen().Contains("[dialog]")));
         }

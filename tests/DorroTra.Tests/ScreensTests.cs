@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Android.App;
 using AndroidHost;
 using app::DorroTra.Android;
+using app::DorroTra.Android.Views;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Resources;
 using DorroTra.Core.Services;
@@ -114,6 +115,20 @@ namespace DorroTra.Tests
 
             Phone.Tap("button_contract_invoice_usage#0");
             Assert.True(Shows("toolbar_title \"Detailed line usage for contract #51\""));
+        }
+
+        [Fact]
+        public void ReloadOnInvoicesTabFetchesTheInvoices()
+        {
+            Open("nav_contracts", "buttonInvoices");
+            Phone.Tap("buttonInvoices");
+            Assert.True(Shows("value_total \"$216.40\""));
+            var fragment = (CustomerContractsFragment)((MainView)Phone.TopActivity).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
+            var invoices = fragment.ViewModel.Invoices;
+            var contracts = fragment.ViewModel.ContractList;
+            Phone.Tap("refresher");
+            Assert.True(Phone.WaitFor(() => fragment.ViewModel.Invoices != invoices));
+            Assert.Same(contracts, fragment.ViewModel.ContractList);
         }
 
         [Fact]

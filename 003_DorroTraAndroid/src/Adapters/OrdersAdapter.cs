@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -58,11 +59,7 @@ namespace DorroTra.Android.Adapters
                 
                 if (model.Files != null)
                 {
-                    // Reverses the model's own list in place, so each rebind of the same order
-                    // flips the display order again.
-                    model.Files.Reverse(0, model.Files.Count);
-                    
-                    foreach (var file in model.Files)
+                    foreach (var file in Enumerable.Reverse(model.Files))
                     {
                         if (file == null) 
                             continue;

@@ -159,6 +159,7 @@ namespace DorroTra.Android.Views
         {
             _buttonPressed = true;
             _buttonClicked = TordalorButton.Contracts;
+            ViewModel.PressedButton = PressedButton.Contract;
 
             ViewHelper.SetVisibility(_recyclerContracts, ViewStates.Visible);
             _buttonContracts?.SetBackgroundResource(Resource.Drawable.button_frame_highlighted);
@@ -172,6 +173,7 @@ namespace DorroTra.Android.Views
         {
             _buttonPressed = true;
             _buttonClicked = TordalorButton.Invoices;
+            ViewModel.PressedButton = PressedButton.Invoices;
 
             ViewHelper.SetVisibility(_recyclerContracts, ViewStates.Invisible);
             _buttonContracts?.SetBackgroundResource(Resource.Drawable.button_frame_normal);

@@ -188,6 +188,7 @@ namespace DorroTra.Core.ViewModels
                                 else
                                 {
                                     CreditCardList.Remove(creditCard);
+                                    ApiService.CreditCardList.Remove(creditCard);
                                     await RaisePropertyChanged(nameof(CreditCardList));
                                     ApiService.CustomerSettings.HasCreditCard = CreditCardList?.Count > 0;
                                     // The empty label only needs refreshing once the last card is

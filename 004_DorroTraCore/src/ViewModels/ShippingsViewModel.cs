@@ -165,6 +165,7 @@ namespace DorroTra.Core.ViewModels
                         else
                         {
                             Shippings.Remove(shippingToDelete);
+                            ApiService.ShippingList.Remove(shippingToDelete);
                             await RaisePropertyChanged(nameof(Shippings));
 
                             // Recomputed after the local removal; for example, deleting the last

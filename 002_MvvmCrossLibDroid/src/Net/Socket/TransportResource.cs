@@ -40,6 +40,7 @@ namespace MvvmCrossLib.Droid.Net.Socket
 			{
 				IsConnected = false;
 				_triedConnect = true;
+				_isLogout = false;
 
 				_tcpClient = new TcpClient();
 				await _tcpClient.ConnectAsync(Host, Port).ConfigureAwait(false);
@@ -212,7 +213,7 @@ namespace MvvmCrossLib.Droid.Net.Socket
         bool _isLogout = false;
         /// <summary>
         /// Sets _isLogout only when a live link is closed, so the drop that follows does not
-        /// reconnect.
+        /// reconnect; the next ConnectAsync clears it.
         /// </summary>
         public Task Logout()
         {
@@ -225,6 +226,7 @@ namespace MvvmCrossLib.Droid.Net.Socket
                 if (_tcpClient != null && _tcpClient.Connected)
                 {
                     _isLogout = true;
+                    IsConnected = false;
 
                     _tcpClient.Close();
                 }

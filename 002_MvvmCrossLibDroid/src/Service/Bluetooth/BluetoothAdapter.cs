@@ -120,8 +120,12 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             string address = gatt.Device.Address;
             var device = ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(address));
             device.IsConnected = true;
-            device.DeviceProcessing.CurrentDevice = device;
-            device.DeviceProcessing.OnConnectedDevice();
+            if (device.DeviceProcessing != null)
+            {
+                device.DeviceProcessing.CurrentDevice = device;
+                device.DeviceProcessing.OnConnectedDevice();
+            }
+
             DeviceConnected?.Invoke(device);
         }
 
