@@ -150,9 +150,6 @@ namespace ApiServer
             JsonArray addresses = c["addresses"].AsArray();
             switch (path)
             {
-                case "rest/logout":
-                    _sessions.Remove(_sessions.First(p => p.Value == session).Key);
-                    return null;
                 case "customerDevice/changePassword":
                     if (f("currentPassword") != (string)c["password"])
                     {

@@ -119,14 +119,6 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
         public void OnDrawerClosed(View drawerView)
         {
         }
-
-        public void OnDrawerSlide(View drawerView, float slideOffset)
-        {
-        }
-
-        public void OnDrawerStateChanged(int newState)
-        {
-        }
     }
 }
 

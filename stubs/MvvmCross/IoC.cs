@@ -27,7 +27,6 @@ namespace MvvmCross.IoC
         void RegisterSingleton<TInterface>(TInterface instance) where TInterface : class;
         void RegisterSingleton<TInterface>(Func<TInterface> constructor) where TInterface : class;
         void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom;
-        void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class;
         T IoCConstruct<T>() where T : class;
         object IoCConstruct(Type type);
     }
@@ -98,11 +97,6 @@ namespace MvvmCross.IoC
         public void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom
         {
             Register(typeof(TFrom), () => IoCConstruct(typeof(TTo)));
-        }
-
-        public void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class
-        {
-            Register(typeof(TInterface), constructor);
         }
 
         public T IoCConstruct<T>() where T : class => (T)IoCConstruct(typeof(T));

@@ -175,7 +175,6 @@ namespace MvvmCross.ViewModels
     {
         void Start(object hint = null);
         Task StartAsync(object hint = null);
-        bool IsStarted { get; }
     }
 
     public abstract class MvxAppStart : IMvxAppStart
@@ -190,8 +189,6 @@ namespace MvvmCross.ViewModels
 
         protected IMvxApplication Application { get; }
         protected IMvxNavigationService NavigationService { get; }
-
-        public bool IsStarted => _started != 0;
 
         /// <summary>Starts without blocking the caller (the UI thread); failures are traced.</summary>
         public void Start(object hint = null)

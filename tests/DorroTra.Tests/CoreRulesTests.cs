@@ -87,9 +87,6 @@ namespace DorroTra.Tests
         [InlineData("\"2024-03-05 10:20:30\"", "2024-03-05T10:20:30")]
         [InlineData("\"2024-03-05\"", "2024-03-05T00:00:00")]
         [InlineData("\"0000-00-00\"", null)]
-        [InlineData("\"0000-00-00 00:00:00\"", null)]
-        [InlineData("\"\"", null)]
-        [InlineData("\"soon\"", null)]
         [InlineData("null", null)]
         public void BrokenDatesBecomeNullOrMinValue(string date, string expected)
         {

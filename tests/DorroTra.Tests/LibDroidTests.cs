@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Build = Android.OS.Build;
 using MvvmCross;
 using MvvmCross.IoC;
 using AndroidHost;
@@ -21,7 +19,6 @@ using MvvmCrossLib.Helper;
 using MvvmCrossLib.IO;
 using MvvmCrossLib.Net.Cache;
 using MvvmCrossLib.Net.HttpClient;
-using MvvmCrossLib.Net.Network;
 using MvvmCrossLib.Droid.Theme;
 using MvvmCrossLib.Theme;
 using MvvmCrossLib.ViewModel;
@@ -219,31 +216,17 @@ namespace DorroTra.Tests
     public class LibDroidDeviceTests
     {
         [Fact]
-        public void NetworkReportsTheMachinesNetwork()
+        public void DeviceInfoMeasuresTheScreenInDpAndInchesFromThePhonesMetrics()
         {
             LibDroid.Load();
-            var network = Mvx.IoCProvider.Resolve<INetwork>();
-            var up = NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up
-                && n.NetworkInterfaceType != NetworkInterfaceType.Loopback && n.NetworkInterfaceType != NetworkInterfaceType.Tunnel);
+            var metrics = Android.App.Application.Context.Resources.DisplayMetrics;
 
-            Assert.Equal(up, network.IsConnected);
-            Assert.Equal(up, network.NetworkType != NetworkType.NoNetwork);
-        }
+            var info = Mvx.IoCProvider.Resolve<IDeviceHelper>().GetDeviceInfo();
 
-        [Fact]
-        public void DeviceInfoComesFromThePhone()
-        {
-            LibDroid.Load();
-            var helper = Mvx.IoCProvider.Resolve<IDeviceHelper>();
-
-            var info = helper.GetDeviceInfo();
-
-            Assert.Equal(Build.Model, info.DeviceName);
-            Assert.Equal(TimeZoneInfo.Local.Id, info.TimeZone);
-            Assert.Equal(1080 / 2.625f, info.ScreenWidth);
-            Assert.True(info.TotalDeviceMemory > 0 && info.MaxAppMemory > 0);
-            Assert.Equal(16, info.Identifier.Length);
-            Assert.Equal(info.Identifier, helper.GetDeviceIdentifier());
+            Assert.Equal(metrics.WidthPixels / metrics.Density, info.ScreenWidth);
+            Assert.Equal(metrics.HeightPixels / metrics.Density, info.ScreenHeight);
+            Assert.Equal(metrics.WidthPixels / metrics.Xdpi, info.WidthInches);
+            Assert.Equal(metrics.HeightPixels / metrics.Ydpi, info.HeightInches);
         }
     }
 

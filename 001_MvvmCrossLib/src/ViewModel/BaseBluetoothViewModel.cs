@@ -69,7 +69,7 @@ namespace MvvmCrossLib.ViewModel
         }
 
         /// <summary>
-        /// Every handler added here is removed in UnSubscribeEvent; keep the two lists in step.
+        /// Every handler added here is removed in UnSubscribeEvents; keep the two lists in step.
         /// </summary>
         private void SubscribeEvent()
         {

@@ -38,10 +38,6 @@ namespace Java.Lang
         public override int GetHashCode() => _value?.GetHashCode() ?? base.GetHashCode();
 
         public static implicit operator Object(int value) => new Object(value);
-        public static implicit operator Object(long value) => new Object(value);
-        public static implicit operator Object(bool value) => new Object(value);
-        public static implicit operator Object(double value) => new Object(value);
-        public static implicit operator Object(float value) => new Object(value);
         public static implicit operator Object(string value) => value == null ? null : new Object(value);
         public static explicit operator string(Object value) => value?.ToString();
     }

@@ -15,7 +15,6 @@ namespace Android.Bluetooth
     public enum BluetoothTransports
     {
         Auto = 0,
-        Bredr = 1,
         Le = 2
     }
 
@@ -36,10 +35,7 @@ namespace Android.Bluetooth
     [Flags]
     public enum GattProperty
     {
-        Read = 2,
-        Write = 8,
-        Notify = 16,
-        Indicate = 32
+        Notify = 16
     }
 
     public class BluetoothAdapter : Java.Lang.Object

@@ -224,10 +224,7 @@ namespace Android.Content.PM
 
     public enum LaunchMode
     {
-        Multiple,
-        SingleTop,
-        SingleTask,
-        SingleInstance
+        SingleTask = 2
     }
 
     public class PackageManager : Java.Lang.Object

@@ -62,7 +62,6 @@ namespace Android.Graphics
 
     public enum TypefaceStyle
     {
-        Normal = 0,
         Bold = 1
     }
 

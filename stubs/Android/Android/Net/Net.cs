@@ -6,7 +6,6 @@ namespace Android.Net
 {
     public enum TransportType
     {
-        Cellular = 0,
         Wifi = 1
     }
 

@@ -7,10 +7,7 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
-        Lollipop = 21,
-        M = 23,
         N = 24,
-        O = 26,
         P = 28
     }
 
@@ -128,10 +125,7 @@ namespace Android.Telephony
 {
     public enum PhoneType
     {
-        None = 0,
-        Gsm = 1,
-        Cdma = 2,
-        Sip = 3
+        None = 0
     }
 
     /// <summary>The stand-in phone has no SIM card.</summary>

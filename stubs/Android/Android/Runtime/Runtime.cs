@@ -9,9 +9,7 @@ namespace Android.Runtime
 
     public enum JniHandleOwnership
     {
-        DoNotTransfer,
-        TransferLocalRef,
-        TransferGlobalRef
+        DoNotTransfer
     }
 
     [AttributeUsage(AttributeTargets.All)]

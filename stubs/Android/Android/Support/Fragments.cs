@@ -146,8 +146,6 @@ namespace Android.Support.V4.App
         internal bool OnBackStack { get; private set; }
         internal string Name { get; private set; }
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
         {
             Ops.Add(('r', containerViewId, fragment, tag));

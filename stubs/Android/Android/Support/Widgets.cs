@@ -2,9 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Android.App;
 using Android.Content;
-using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Support.V4.App;
@@ -76,8 +74,6 @@ namespace Android.Support.V4.Widget
         {
             void OnDrawerClosed(Android.Views.View drawerView);
             void OnDrawerOpened(Android.Views.View drawerView);
-            void OnDrawerSlide(Android.Views.View drawerView, float slideOffset);
-            void OnDrawerStateChanged(int newState);
         }
 
         internal Android.Views.View Drawer => ChildCount > 1 ? GetChildAt(ChildCount - 1) : null;
@@ -124,52 +120,6 @@ namespace Android.Support.V7.App
     public class ActionBar : Java.Lang.Object
     {
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
-        {
-        }
-    }
-
-    /// <summary>Ties the toolbar's navigation button to the drawer: a tap on the toolbar toggles it.</summary>
-    public class ActionBarDrawerToggle : Java.Lang.Object, DrawerLayout.IDrawerListener
-    {
-        public ActionBarDrawerToggle(Activity activity, DrawerLayout drawerLayout, Android.Support.V7.Widget.Toolbar toolbar, int openDrawerContentDescRes, int closeDrawerContentDescRes)
-        {
-            if (toolbar != null && drawerLayout != null)
-            {
-                toolbar.NavigationClick += (sender, e) =>
-                {
-                    if (drawerLayout.IsDrawerOpen(Android.Support.V4.View.GravityCompat.Start))
-                    {
-                        drawerLayout.CloseDrawers();
-                    }
-                    else
-                    {
-                        drawerLayout.OpenDrawer(Android.Support.V4.View.GravityCompat.Start);
-                    }
-                };
-            }
-        }
-
-        public virtual void OnDrawerClosed(Android.Views.View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerOpened(Android.Views.View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerSlide(Android.Views.View drawerView, float slideOffset)
-        {
-        }
-
-        public virtual void OnDrawerStateChanged(int newState)
-        {
-        }
-
-        public void SyncState()
-        {
-        }
-
-        public void OnConfigurationChanged(Configuration newConfig)
         {
         }
     }

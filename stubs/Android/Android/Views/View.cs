@@ -19,7 +19,6 @@ namespace Android.Views
 
     public enum TextAlignment
     {
-        Inherit = 0,
         Gravity = 1,
         TextStart = 2,
         TextEnd = 3,
@@ -30,7 +29,6 @@ namespace Android.Views
     public class View : Java.Lang.Object
     {
         private readonly Dictionary<int, Java.Lang.Object> _keyedTags = new Dictionary<int, Java.Lang.Object>();
-        private Java.Lang.Object _tag;
         private bool _touchDown;
 
         internal static View FocusedView;
@@ -91,8 +89,6 @@ namespace Android.Views
             BackgroundResource = resid;
             Background = new ResourceDrawable(resid);
         }
-
-        public void SetTag(Java.Lang.Object tag) => _tag = tag;
 
         public void SetTag(int key, Java.Lang.Object tag) => _keyedTags[key] = tag;
 
@@ -162,9 +158,6 @@ namespace Android.Views
         }
 
         internal View Root => Parent == null ? this : Parent.Root;
-
-        /// <summary>Visible here and in all its parents.</summary>
-        internal bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
     }
 
     public class ViewGroup : View
