@@ -83,6 +83,38 @@ namespace DorroTra.Tests
         }
     }
 
+    public class ScreenEventsTests
+    {
+        private class Screen : BaseViewModel
+        {
+            public int Subscribed, Released;
+
+            public Screen() : base(null)
+            {
+            }
+
+            protected override void SubscribeEvents() => Subscribed++;
+
+            protected override void UnSubscribeEvents() => Released++;
+        }
+
+        [Fact]
+        public void EventsAreSubscribedOnceUntilTheViewIsDestroyed()
+        {
+            MvxIoCProvider.Initialize().RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
+            var screen = new Screen();
+
+            screen.ViewAppearing();
+            screen.ViewDisappeared();
+            screen.ViewAppearing();
+            Assert.Equal((1, 0), (screen.Subscribed, screen.Released));
+
+            screen.ViewDestroy();
+            screen.ViewAppearing();
+            Assert.Equal((2, 1), (screen.Subscribed, screen.Released));
+        }
+    }
+
     public class TimerTests
     {
         [Fact]

@@ -79,7 +79,7 @@ namespace MvvmCrossLib.Service
                 ex.LogEx("DeserializeObjectAsync " + "Value: " + value);
             }
 
-            return null;
+            return Task.FromResult(default(T));
         }
 
 
@@ -252,7 +252,7 @@ namespace MvvmCrossLib.Service
                     {
                         var sbErr = new StringBuilder(url);
                         sbErr.Append("statusCode = " + result.StatusCode);
-                        sbErr.Append("content = " + result.Content);
+                        sbErr.Append("content = " + await result.Content.ReadAsStringAsync().ConfigureAwait(false));
                         sbErr.Append("requestMessage = " + result.RequestMessage);
                         Logs.LogInfo(sbErr.ToString(), true);
                     }

@@ -81,9 +81,9 @@ namespace MvvmCrossLib.Theme
             catch (Exception e)
             {
                 Logs.LogEx(e, "ThemeManager SetThemeFromBundle is failed");
+                isSetThemeSuccessfully = false;
             }
 
-            // The result stays true even after a logged failure, so it does not report errors.
             return isSetThemeSuccessfully;
         }
     }

@@ -1,3 +1,4 @@
+using MvvmCrossLib.Helper.Logs;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -40,7 +41,15 @@ namespace MvvmCrossLib.Timer
                     {
                         await Task.Run(() =>
                         {
-                            tuple.Item1(tuple.Item2);
+                            // A throwing callback is logged; the loop goes on firing.
+                            try
+                            {
+                                tuple.Item1(tuple.Item2);
+                            }
+                            catch (Exception e)
+                            {
+                                e.LogEx("Timer callback is failed");
+                            }
                         });
 
                         // With a negative period the timer cancels itself after one call.

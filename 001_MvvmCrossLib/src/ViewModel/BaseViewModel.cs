@@ -146,10 +146,11 @@ namespace MvvmCrossLib.ViewModel
         public override void ViewAppearing()
         {
             base.ViewAppearing();
-            // Runs each time the view appears, so SubscribeEvents can run more than once per
-            // screen life.
+            // Runs each time the view appears; SubscribeEvents runs once until the view is destroyed.
             OnShowView();
         }
+
+        private bool _isSubscribed;
 
         public virtual void OnShowView()
         {
@@ -158,7 +159,11 @@ namespace MvvmCrossLib.ViewModel
             {
                 CheckInternetConnection();
             }
-            SubscribeEvents();
+            if (!_isSubscribed)
+            {
+                _isSubscribed = true;
+                SubscribeEvents();
+            }
         }
 
         /// <summary>
@@ -195,6 +200,7 @@ namespace MvvmCrossLib.ViewModel
         {
             // Events are released only on destroy, not when the view disappears.
             UnSubscribeEvents();
+            _isSubscribed = false;
             base.ViewDestroy(viewFinishing);
         }
 
