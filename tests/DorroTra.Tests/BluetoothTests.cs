@@ -36,15 +36,21 @@ namespace DorroTra.Tests
 
         private static IBluetoothAdapter Adapter => Mvx.IoCProvider.Resolve<IBluetoothAdapter>();
 
-        /// <summary>Connects the device with the given reader and collects what it reports, each change once, until <paramref name="count"/>.</summary>
-        private static async Task<List<string>> Read(string address, IDeviceProcessing reader, int count)
+        /// <summary>Connects the device at <paramref name="address"/> with the given reader (id 7) and waits until it is reported connected.</summary>
+        private static async Task<BluetoothDevice> Connect(string address, IDeviceProcessing reader)
         {
             var device = new BluetoothDevice { Address = address, NativeDevice = Radio.DefaultAdapter.GetRemoteDevice(address), InnerDeviceId = 7, DeviceProcessing = reader };
             var connected = new TaskCompletionSource<BluetoothDevice>();
             Adapter.DeviceConnected += d => connected.TrySetResult(d);
             await Adapter.ConnectedDevice(device);
             Assert.Same(device, await connected.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            return device;
+        }
 
+        /// <summary>Connects the device with the given reader and collects what it reports, each change once, until <paramref name="count"/>.</summary>
+        private static async Task<List<string>> Read(string address, IDeviceProcessing reader, int count)
+        {
+            await Connect(address, reader);
             var readings = new List<string>();
             using var stop = new CancellationTokenSource();
             _ = Task.Run(() => Adapter.StartUpdateValue(7, data =>
@@ -124,6 +130,63 @@ namespace DorroTra.Tests
 
             Assert.Equal(new byte[] { 0x7D, 0x81, 0xA1, 0x80, 0x80, 0x80, 0x80, 0x80, 0x80 }, native.Written);
             Assert.Equal(new[] { "72/98/", "80/97/" }, readings);
+        }
+
+        [Fact]
+        public async Task ScanningAgainReportsEachDeviceOncePerScan()
+        {
+            _radio.AddGattDevice("Jumper", "00:00:00:00:00:01", new byte[0][]);
+            var found = 0;
+            Adapter.OnDeviceFound += d => Interlocked.Increment(ref found);
+
+            for (var scan = 1; scan <= 2; scan++)
+            {
+                await Adapter.StartScanningForDevicesAsync(CancellationToken.None);
+                Assert.True(await LibDroid.WaitFor(() => !Adapter.IsScanning));
+                Assert.Equal(scan, found);
+            }
+        }
+
+        [Fact]
+        public async Task ADeviceOutOfRangeIsReportedDisconnectedWhenItsConnectFails()
+        {
+            var device = new BluetoothDevice { Address = "00:00:00:00:00:09", NativeDevice = _radio.GetRemoteDevice("00:00:00:00:00:09") };
+            var disconnected = new TaskCompletionSource<BluetoothDevice>();
+            Adapter.DeviceDisconnected += d => disconnected.TrySetResult(d);
+
+            await Adapter.ConnectedDevice(device);
+
+            Assert.Same(device, await disconnected.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
+        public async Task DisconnectingADeviceDisconnectsThatOneAndNotTheOneConnectedLater()
+        {
+            _radio.AddGattDevice("Jumper", "00:00:00:00:00:01", new byte[0][]);
+            _radio.AddRfcommDevice("Contec", "00:00:00:00:00:02", new byte[0][]);
+            var first = await Connect("00:00:00:00:00:01", null);
+            var second = await Connect("00:00:00:00:00:02", null);
+            var disconnected = new TaskCompletionSource<BluetoothDevice>();
+            Adapter.DeviceDisconnected += d => disconnected.TrySetResult(d);
+
+            Adapter.DisonnectDevice(first);
+
+            Assert.Same(first, await disconnected.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            Assert.True(second.IsConnected);
+        }
+
+        [Fact]
+        public async Task ContecReadingAfterItsSocketFailedToConnectThrowsInsteadOfReportingNull()
+        {
+            _radio.AddGattDevice("Jumper", "00:00:00:00:00:01", new byte[0][]);
+            await Connect("00:00:00:00:00:01", Mvx.IoCProvider.Resolve<IContecProcessing>());
+            var reported = 0;
+            using var stop = new CancellationTokenSource(1000);
+
+            var reading = Task.Run(() => Adapter.StartUpdateValue(7, data => reported++, stop.Token));
+
+            await Assert.ThrowsAsync<System.IO.IOException>(() => reading);
+            Assert.Equal(0, reported);
         }
     }
 }

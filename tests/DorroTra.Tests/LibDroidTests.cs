@@ -291,6 +291,34 @@ namespace DorroTra.Tests
             Assert.Equal(Android.Graphics.Color.ParseColor("#FF0000").ToArgb(), ok.CurrentTextColor);
         }
 
+        /// <summary>A control with text that, unlike a TextView, does not draw it itself.</summary>
+        private class Label : Android.Views.View
+        {
+            public Label() : base(Android.App.Application.Context)
+            {
+            }
+
+            public string Text { get; set; }
+        }
+
+        [Fact]
+        public void ThemeDrawsTextCentredInTheTextColourOnlyOnControlsThatDoNotDrawTheirOwn()
+        {
+            LibDroid.Load();
+            var theme = Mvx.IoCProvider.Resolve<IThemeManager>();
+            var ok = new Android.Widget.Button(Android.App.Application.Context) { Text = "OK" };
+            var label = new Label { Text = "Hi" };
+            var canvas = new Android.Graphics.Canvas();
+
+            Assert.True(theme.SetThemeFromBundle(typeof(LibDroidUiTests), "LibDroidTheme.json"));
+            theme.Apply(ok, "Base").Apply(label, "Base");
+            ok.Background.Draw(canvas);
+            label.Background.Draw(canvas);
+
+            // The stand-in's label is 0 wide and one line high; "Hi" at the paint's 12 px is 12 high.
+            Assert.Equal(new[] { ("Hi", 0f, 6f, "#FFFF0000") }, canvas.Texts.Select(t => (t.Text, t.X, t.Y, t.Color.ToString())));
+        }
+
         [Fact]
         public void ShowAlertShowsTheCustomDialogAndRunsTheChosenAction()
         {

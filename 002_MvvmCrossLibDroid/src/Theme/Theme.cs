@@ -14,27 +14,31 @@ namespace MvvmCrossLib.Droid.Theme
 {
     /// <summary>
     /// Draws a style-driven background for a view: fill, optional vertical gradient, border,
-    /// rounded corners and, for controls with a Text property, the text centred on top. Control
-    /// must be an Android View or Draw throws.
+    /// rounded corners and, for controls with a Text property that are not a TextView (which draws
+    /// its own text), the text centred on top. Control must be an Android View or Draw throws.
     /// </summary>
     public class ThemeDrawable<TKey> : Drawable
         where TKey : class
     {
         private readonly Paint _paintBorder;
         private readonly Paint _paintBackround;
+        private readonly Paint _paintText;
+        private int _alpha = 255;
         
         public Style StyleDrawable { get; set; }
         public TKey Control { get; set; }
 
         /// <summary>
-        /// Opacity always reports 1 whatever colours the style holds.
+        /// Reported as translucent, since colours, alpha and rounded corners can leave pixels
+        /// uncovered.
         /// </summary>
-        public override int Opacity => 1;
+        public override int Opacity => (int)Format.Translucent;
 
         public ThemeDrawable(Style style, TKey view)
         {
             _paintBackround = new Paint();
             _paintBorder = new Paint();
+            _paintText = new Paint();
 
             StyleDrawable = style;
             Control = view;
@@ -80,6 +84,9 @@ namespace MvvmCrossLib.Droid.Theme
                 }
             }
 
+            // The alpha given to SetAlpha scales the colour's own alpha, which setting the colour
+            // has just replaced.
+            _paintBackround.Alpha = _paintBackround.Color.A * _alpha / 255;
             _paintBackround.SetStyle(Paint.Style.Fill);
 
             // Square fill and square border are drawn here; the rounded forms are drawn below only
@@ -121,28 +128,32 @@ namespace MvvmCrossLib.Droid.Theme
             Type type = Control.GetType();
             
             PropertyInfo textProperty = type.GetProperty("Text");
-            // The text is drawn with the fill paint, so its colour, alignment, size and typeface
-            // settings change the paint that later fills the background on the next Draw.
+            // The text has its own paint, in the text colour, so the fill's colour or gradient
+            // does not hide it.
             if (textProperty != null && textProperty.GetValue(Control, null) is string text && !String.IsNullOrEmpty(text))
             {
                 if (view.IsTextAlignmentResolved)
                 {
                     if (view.TextAlignment == TextAlignment.Center || view.TextAlignment == TextAlignment.Gravity)
                     {
-                        _paintBackround.TextAlign = Paint.Align.Center;
+                        _paintText.TextAlign = Paint.Align.Center;
                     }
                     else if (view.TextAlignment == TextAlignment.TextEnd)
                     {
-                        _paintBackround.TextAlign = Paint.Align.Right;
+                        _paintText.TextAlign = Paint.Align.Right;
                     }
                     else if (view.TextAlignment == TextAlignment.TextStart)
                     {
-                        _paintBackround.TextAlign = Paint.Align.Left;
+                        _paintText.TextAlign = Paint.Align.Left;
                     }
                 }
-              // The first public method whose name contains SetTextColor is called with a
-              // ColorStateList; the method picked depends on reflection order.
-              List<MethodInfo> methodsTextColor =  type.GetMethods().Where(m => m.Name.Contains("SetTextColor")).ToList();
+              if (!String.IsNullOrEmpty(StyleDrawable.TextColor))
+              {
+                  _paintText.Color = Color.ParseColor(StyleDrawable.TextColor);
+              }
+              // The first public method whose name contains SetTextColor and that takes a
+              // ColorStateList is called with one.
+              List<MethodInfo> methodsTextColor =  type.GetMethods().Where(m => m.Name.Contains("SetTextColor") && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(Android.Content.Res.ColorStateList)).ToList();
               if (methodsTextColor != null && methodsTextColor.Count > 0)
               {
                   MethodInfo setTextColorMethod = methodsTextColor.First();
@@ -160,7 +171,7 @@ namespace MvvmCrossLib.Droid.Theme
                           // With no style text colour, the control's own colour is copied into the
                           // paint and set back on the control unchanged.
                           int textColor = (int)textColorProperty.GetValue(Control, null);
-                          _paintBackround.Color = new Color(textColor);
+                          _paintText.Color = new Color(textColor);
                           Android.Content.Res.ColorStateList colorState = Android.Content.Res.ColorStateList.ValueOf(new Color(textColor));
                           setTextColorMethod?.Invoke(Control, new object[] { colorState });
                       }
@@ -172,7 +183,7 @@ namespace MvvmCrossLib.Droid.Theme
                   if (StyleDrawable.Font.Size > 0)
                   {
                       // Font size is used as raw pixels on the paint, not scaled.
-                      _paintBackround.TextSize = StyleDrawable.Font.Size;
+                      _paintText.TextSize = StyleDrawable.Font.Size;
                   }
                   else
                   {
@@ -181,34 +192,40 @@ namespace MvvmCrossLib.Droid.Theme
                       {
                           object prop = propInfo.GetValue(Control, null);
                           float value = (float)prop;
-                          _paintBackround.TextSize = value;
+                          _paintText.TextSize = value;
                       }
                   }
                   if (StyleDrawable.Font.IsBold)
                   {
                       Typeface font = Typeface.Create(Typeface.Default, TypefaceStyle.Bold);
-                      _paintBackround.SetTypeface(font);
+                      _paintText.SetTypeface(font);
                   }
               }
               Rect bounds = new Rect();
               int cWidth = view.Width / 2;
               int cHeight = view.Height / 2;
-              _paintBackround.GetTextBounds(text, 0, text.Length, bounds);
-              float textWidth = _paintBackround.MeasureText(text);
-              // x centres the measured width; y is half the view height minus half the text bounds
-              // height, used as the baseline.
-              canvas.DrawText(text, cWidth - textWidth / 2, (float)(cHeight - bounds.Height() / 2), _paintBackround);
+              _paintText.GetTextBounds(text, 0, text.Length, bounds);
+              float textWidth = _paintText.MeasureText(text);
+              _paintText.Alpha = _paintText.Color.A * _alpha / 255;
+              // x is the centre moved by the paint's alignment, so the measured width is centred;
+              // y is half the view height plus half the text bounds height, used as the baseline.
+              float x = _paintText.TextAlign == Paint.Align.Center ? cWidth : _paintText.TextAlign == Paint.Align.Right ? cWidth + textWidth / 2 : cWidth - textWidth / 2;
+              if (!(Control is TextView))
+              {
+                  canvas.DrawText(text, x, (float)(cHeight + bounds.Height() / 2), _paintText);
+              }
             }
         }
 
         public override void SetAlpha(int alpha)
         {
-            _paintBackround.Alpha = alpha;
+            _alpha = alpha;
         }
 
         public override void SetColorFilter(ColorFilter colorFilter)
         {
             _paintBackround.SetColorFilter(colorFilter);
+            _paintText.SetColorFilter(colorFilter);
         }
     }
 

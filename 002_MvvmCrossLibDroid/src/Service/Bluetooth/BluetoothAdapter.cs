@@ -17,13 +17,15 @@ using BluetoothDevice = MvvmCrossLib.Model.BluetoothDevice;
 namespace MvvmCrossLib.Droid.Service.Bluetooth
 {
     /// <summary>
-    /// Keeps one GATT handle and one callback for all devices, so Gatt always reflects the last
-    /// device that connected.
+    /// Keeps one callback for all devices, so Gatt always reflects the last device that
+    /// connected; each connected device's own GATT handle is kept by address for disconnecting.
     /// </summary>
     public class BluetoothAdapter : IBluetoothAdapter
     {
 
         private readonly GattCallback _gattCallback;
+        private readonly Dictionary<string, BluetoothGatt> _gatts = new Dictionary<string, BluetoothGatt>();
+        private ExtBroadcastReceiver _receiver;
         private Android.Bluetooth.BluetoothAdapter _bluetoothAdapter = Android.Bluetooth.BluetoothAdapter.DefaultAdapter;
         public List<BluetoothDevice> ConnectedDevicesList { get; set; } = new List<BluetoothDevice>();
         public BluetoothGatt Gatt { get; set; }
@@ -71,8 +73,8 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
         }
 
         /// <summary>
-        /// Registers a new receiver on every call and never unregisters it, so repeated scans
-        /// deliver each found device once per registration.
+        /// Registers the receiver on the first call only and keeps it, so repeated scans deliver
+        /// each found device once.
         /// </summary>
         public async Task StartScanningForDevicesAsync(CancellationToken token)
         {
@@ -81,7 +83,11 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
                     try
                     {
                         IntentFilter filter = new IntentFilter(Android.Bluetooth.BluetoothDevice.ActionFound);
-                        Application.Context.RegisterReceiver(new ExtBroadcastReceiver(this), filter);
+                        if (_receiver == null)
+                        {
+                            _receiver = new ExtBroadcastReceiver(this);
+                            Application.Context.RegisterReceiver(_receiver, filter);
+                        }
                         _bluetoothAdapter.StartDiscovery();
                     }
                     catch (System.Exception ex)
@@ -119,6 +125,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
         {
             string address = gatt.Device.Address;
             var device = ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(address));
+            _gatts[address] = gatt;
             device.IsConnected = true;
             if (device.DeviceProcessing != null)
             {
@@ -133,12 +140,14 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
         {
             string address = gatt.Device.Address;
             var device = ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(address));
+            _gatts.Remove(address);
             device.IsConnected = false;
             DeviceDisconnected?.Invoke(device);
         }
 
         /// <summary>
-        /// Adds the device before connecting so the callback can look it up by address.
+        /// Adds the device before connecting, in place of an earlier entry with its address, so the
+        /// callback can look it up by address.
         /// </summary>
         public Task ConnectedDevice(BluetoothDevice device)
         {
@@ -152,6 +161,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             {
                 return Task.FromResult(false);
             }
+            ConnectedDevicesList.RemoveAll(d => d.Address.Equals(device.Address));
             ConnectedDevicesList.Add(device);
 
             // Below API 21 there is no transport parameter, so the platform picks the transport.
@@ -222,7 +232,10 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
 
         public void DisonnectDevice(BluetoothDevice device)
         {
-            Gatt.Disconnect();
+            if (device != null && _gatts.TryGetValue(device.Address, out var gatt))
+            {
+                gatt.Disconnect();
+            }
         }
 
         /// <summary>

@@ -12,14 +12,14 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
         }
 
         /// <summary>
-        /// Non-success statuses are dropped entirely, including disconnects that report an error
-        /// status, so IsConnected may stay true.
+        /// Non-success statuses are dropped, except a disconnect: a lost link or failed connect
+        /// arrives as a disconnect with an error status and is reported like any other.
         /// </summary>
         public override void OnConnectionStateChange(BluetoothGatt gatt, GattStatus status, ProfileState newState)
         {
             base.OnConnectionStateChange(gatt, status, newState);
 
-            if (status != GattStatus.Success)
+            if (status != GattStatus.Success && newState != ProfileState.Disconnected)
             {
                 return;
             }
@@ -33,8 +33,12 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
                     _adapter.OnDeviceConnected(gatt);
                     break;
                 case ProfileState.Disconnected:
-                    _adapter.Gatt = null;
+                    if (_adapter.Gatt == gatt)
+                    {
+                        _adapter.Gatt = null;
+                    }
                     _adapter.OnDeviceDisconnected(gatt);
+                    gatt.Close();
                     break;
                 case ProfileState.Connecting:
                 case ProfileState.Disconnecting:

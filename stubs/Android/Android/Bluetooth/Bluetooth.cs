@@ -290,6 +290,9 @@ namespace Android.Bluetooth
             _connected = false;
             Task.Run(() => _callback.OnConnectionStateChange(this, GattStatus.Success, ProfileState.Disconnected));
         }
+
+        /// <summary>Releases the client; a closed handle sends no more notifications.</summary>
+        public void Close() => _connected = false;
     }
 
     public class BluetoothGattService : Java.Lang.Object

@@ -1,5 +1,6 @@
 // Stand-in for Android.Graphics (Android host): written from this repository's callers; not the real API.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 
@@ -18,6 +19,8 @@ namespace Android.Graphics
 
         public int ToArgb() => _argb;
 
+        public byte A => (byte)((uint)_argb >> 24);
+
         /// <summary>Parses "#RRGGBB" or "#AARRGGBB"; anything else throws like the platform does.</summary>
         public static Color ParseColor(string colorString)
         {
@@ -31,6 +34,11 @@ namespace Android.Graphics
         }
 
         public override string ToString() => "#" + ((uint)_argb).ToString("X8");
+    }
+
+    public enum Format
+    {
+        Translucent = -3
     }
 
     public class ColorFilter : Java.Lang.Object
@@ -129,9 +137,11 @@ namespace Android.Graphics
         }
     }
 
-    /// <summary>Nothing is rendered on the stand-in phone.</summary>
+    /// <summary>Nothing is rendered on the stand-in phone; the texts drawn are kept with their place and colour.</summary>
     public class Canvas : Java.Lang.Object
     {
+        public List<(string Text, float X, float Y, Color Color)> Texts { get; } = new List<(string, float, float, Color)>();
+
         public void DrawRect(RectF rect, Paint paint)
         {
         }
@@ -140,9 +150,7 @@ namespace Android.Graphics
         {
         }
 
-        public void DrawText(string text, float x, float y, Paint paint)
-        {
-        }
+        public void DrawText(string text, float x, float y, Paint paint) => Texts.Add((text, x, y, paint.Color));
     }
 
     /// <summary>An image kept as its encoded bytes.</summary>

@@ -51,8 +51,10 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
             var uuid = GetUuid(androidDevice);
             try
             {
-                // Connect blocks until the link is made or fails; on failure both streams stay
-                // null and later reads and writes only log warnings.
+                // Connect blocks until the link is made or fails; on failure the socket is closed,
+                // both streams are null and StartUpdate throws. A socket from an earlier connect
+                // is closed first.
+                _bluetoothsocket?.Close();
                 _bluetoothsocket = androidDevice.CreateRfcommSocketToServiceRecord(_bluetoothServiceUUID);
                 _bluetoothsocket.Connect();
                 _inputStream = _bluetoothsocket.InputStream;
@@ -61,6 +63,9 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
             catch (System.Exception ex)
             {
                 Logs.LogEx(ex, $"ContecProcessing StartUpdate is failed");
+                _bluetoothsocket?.Close();
+                _inputStream = null;
+                _outputStream = null;
             }
         }
 
@@ -85,11 +90,16 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
         }
 
         /// <summary>
-        /// Blocks the calling thread until cancelled; with no streams it reports null on every
-        /// pass.
+        /// Blocks the calling thread until cancelled; with no streams, as after a failed connect,
+        /// it throws, and it throws when the stream ends.
         /// </summary>
         public void StartUpdate(CancellationToken token)
         {
+            if (_inputStream == null)
+            {
+                throw new IOException("ContecProcessing is not connected");
+            }
+
             //Contect Start Command
             WriteCommand(ContectCommand.START_DATA);
 
@@ -165,12 +175,17 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
         }
 
         /// <summary>
-        /// ReadByte returns -1 at end of stream, which the cast turns into 255, and 255 has bit 7
-        /// set, so a closed stream looks like a start byte and the loop keeps running.
+        /// ReadByte returns -1 at end of stream, which is thrown as the end rather than cast to a
+        /// byte, since 255 would look like a start byte.
         /// </summary>
         private byte WaitForNextByte()
         {
-            return (byte)_inputStream.ReadByte();
+            int value = _inputStream.ReadByte();
+            if (value == -1)
+            {
+                throw new EndOfStreamException("ContecProcessing stream ended");
+            }
+            return (byte)value;
         }
     }
 }
