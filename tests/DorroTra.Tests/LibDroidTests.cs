@@ -280,6 +280,7 @@ namespace DorroTra.Tests
             var ok = new Android.Widget.Button(Android.App.Application.Context) { Text = "OK" };
             var cancel = new Android.Widget.Button(Android.App.Application.Context);
 
+            Assert.False(theme.SetThemeFromBundle(typeof(LibDroidUiTests), "Missing.json"));
             Assert.True(theme.SetThemeFromBundle(typeof(LibDroidUiTests), "LibDroidTheme.json"));
             theme.Apply(ok, "LoginView", "okButton", "Button").Apply(cancel, "LoginView", "cancelButton", "Button");
             ok.Background.Draw(new Android.Graphics.Canvas());
