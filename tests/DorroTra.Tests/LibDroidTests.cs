@@ -91,7 +91,7 @@ namespace DorroTra.Tests
                         Requests.Add(head.Split(' ')[1]);
                     }
 
-                    var answer = Encoding.UTF8.GetBytes(respond(head, Encoding.ASCII.GetString(body)));
+                    var answer = Encoding.UTF8.GetBytes(respond(head, Encoding.UTF8.GetString(body)));
                     stream.Write(Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {answer.Length}\r\nConnection: close\r\n\r\n"));
                     stream.Write(answer);
                 }
@@ -165,6 +165,40 @@ namespace DorroTra.Tests
             Assert.Equal(requests, server.Requests.Count);
             Assert.Equal(first, second);
             Assert.Equal("invoice 42", File.ReadAllText(second));
+        }
+
+        [Fact]
+        public async Task UploadSendsAnAudioPartAfterABlankLineAndTextInUtf8()
+        {
+            LibDroid.Load();
+            string received = null;
+            using var server = new LocalServer("api.example", (head, body) => received = body);
+            var path = Mvx.IoCProvider.Resolve<IFileManager>().SaveFile("voice.3gp", Encoding.ASCII.GetBytes("voice data"));
+            var fields = new List<HttpContent>
+            {
+                new HttpContent("city", "Zürich"),
+                new HttpContent("voice", "a.3gp") { FileType = ContentFileType.Audio3GP, FilePath = path }
+            };
+
+            var response = await Mvx.IoCProvider.Resolve<IHttpHelper>().UploadFile("http://api.example/upload", fields);
+
+            Assert.Equal(HttpStatusCode.OK, response.Status);
+            Assert.Contains("name=\"city\"\r\n\r\nZürich\r\n", received);
+            Assert.Contains("name=\"voice\";filename=\"a.3gp\"\r\n\r\nvoice data\r\n", received);
+        }
+
+        [Fact]
+        public async Task CacheKeepsAnEmptyDocumentAndGivesNoPathWhenTheDownloadFails()
+        {
+            LibDroid.Load();
+            using var server = new LocalServer("files.example", (head, body) => "");
+            var cache = Mvx.IoCProvider.Resolve<ICacheManager>();
+
+            var empty = await cache.GetPathFileFromUrl("http://files.example/docs/empty.pdf", "empty.pdf");
+            var failed = await cache.GetPathFileFromUrl("http://other.example/docs/offline.pdf", "offline.pdf");
+
+            Assert.Equal("", File.ReadAllText(empty));
+            Assert.Equal("", failed);
         }
     }
 
@@ -267,6 +301,34 @@ namespace DorroTra.Tests
             peer.Close();
             Assert.False(await error.Task.WaitAsync(TimeSpan.FromSeconds(5)));
             Assert.Equal(new[] { true, false }, states);
+        }
+
+        [Fact]
+        public async Task ReceivesWhatThePeerSendsRightAfterConnectAndLogsOut()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var transport = new TransportResource { Host = "localhost", Port = ((IPEndPoint)listener.LocalEndpoint).Port };
+            var received = new TaskCompletionSource<string>();
+            var states = new List<bool>();
+            transport.DataReceived += data => received.TrySetResult(Encoding.UTF8.GetString(data));
+            // A handler that takes a moment, so the greeting has arrived before ConnectAsync is done.
+            transport.Connection += state => { states.Add(state); Thread.Sleep(300); };
+            var peer = Task.Run(async () =>
+            {
+                var client = await listener.AcceptTcpClientAsync();
+                client.GetStream().Write(Encoding.UTF8.GetBytes("#00000005#hello"));
+                return client;
+            });
+
+            await transport.ConnectAsync();
+            using var accepted = await peer;
+
+            Assert.Equal("hello", await received.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            await transport.Logout();
+            Assert.False(transport.IsConnected);
+            Assert.Equal(new[] { true, false }, states);
+            listener.Stop();
         }
     }
 

@@ -22,9 +22,9 @@ namespace MvvmCrossLib.Droid.IO
             }
             catch (Exception e)
             {
-                // A failed write is only logged and the path is still returned, so callers can't
-                // tell whether the file exists.
+                // A failed write is logged and gives an empty string instead of the path.
                 Logs.LogEx(e, "FileManager SaveFile is failed", false);
+                return string.Empty;
             }
 
             return filePath;
@@ -64,6 +64,7 @@ namespace MvvmCrossLib.Droid.IO
             catch (Exception e)
             {
                 Logs.LogEx(e, "FileManager SaveFile is failed", false);
+                return string.Empty;
             }
             return filePath;
         }

@@ -11,7 +11,7 @@ namespace MvvmCrossLib.Droid.Net.Cache
 {
     /// <summary>
     /// Downloads a file once into the cache directory and returns its local path, or an empty
-    /// string on empty url or a non-200 response.
+    /// string on empty url, a non-200 response or a failed download.
     /// </summary>
     public class CacheManager : ICacheManager
     {
@@ -48,12 +48,13 @@ namespace MvvmCrossLib.Droid.Net.Cache
                     {
                         return Task.FromResult("");
                     }
-                    // The content length sizes the stream buffer; an unknown length is -1.
+                    // The content length sizes the stream buffer, at least 1024 bytes; an unknown
+                    // length is -1 and an empty body 0.
                     int fileSize = httpConnection.ContentLength;
 
                     // The body is read from a second connection opened by OpenStream, not from
                     // httpConnection.
-                    inputStream = new BufferedInputStream(downloadUrl.OpenStream(), fileSize);
+                    inputStream = new BufferedInputStream(downloadUrl.OpenStream(), Math.Max(fileSize, 1024));
                     byte[] buffer = new byte[1024];
                     long read;
 
@@ -82,9 +83,14 @@ namespace MvvmCrossLib.Droid.Net.Cache
             }
             catch (Exception ex)
             {
-                // On failure the path computed so far is still returned, and it may point to a
-                // partial file.
+                // On failure an empty string is returned, and a partial file is deleted so the
+                // cache check does not find it.
                 ex.LogEx($"GetPathFileFromUrl android is failed - {url}");
+                if (outputStream != null)
+                {
+                    System.IO.File.Delete(path);
+                }
+                path = "";
             }
             finally
             {

@@ -92,12 +92,11 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                 // exception inside is caught here and becomes BadRequest.
                 await Task.Run(() =>
                 {
+                    HttpURLConnection connection = null;
                     try
                     {
                         URL url = new URL(urlServer);
 
-                        HttpURLConnection connection = null;
-                        
                         // Compared case-sensitively against lowercase "https"; any other scheme
                         // takes the plain HTTP path, which sends no Authorization header.
                         if(url.Protocol== "https")
@@ -209,10 +208,9 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                                                     catch (Exception ex)
                                                     {
                                                         Logs.LogEx(ex, "UploadFile is failed 1");
-                                                        // A failed write stops this file's loop, but the
-                                                        // closing CRLF and the remaining parts are still
-                                                        // written.
-                                                        break;
+                                                        // A failed write ends the upload as failed
+                                                        // through the catch below.
+                                                        throw;
                                                     }
 
                                                     bytesAvailable = fileInputStream.Available();
@@ -243,10 +241,11 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                                                 outputStream.Close();
 
                                                 outputStream = null;
+                                                connection.Disconnect();
 
                                                 // Returns from the Task.Run lambda with the stream
-                                                // closed; the final boundary, response read and
-                                                // Disconnect are skipped.
+                                                // closed and the connection released; the final
+                                                // boundary and response read are skipped.
                                                 return;
                                             }
 
@@ -278,25 +277,30 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                                     string sResponse = string.Empty;
 
                                     using (InputStream inputStream = new BufferedInputStream(connection.InputStream))
+                                    using (MemoryStream responseBytes = new MemoryStream())
                                     {
                                         buffer = new byte[maxBufferSize];
 
                                         int read;
                                         while ((read = inputStream.Read(buffer, 0, maxBufferSize)) != -1)
                                         {
-                                            // Each chunk is decoded on its own, so a multibyte
-                                            // UTF-8 character split across two reads decodes
-                                            // wrongly.
-                                            sResponse += Encoding.UTF8.GetString(buffer, 0, read);
+                                            // The chunks are collected and decoded once, so a
+                                            // multibyte UTF-8 character split across two reads
+                                            // stays whole.
+                                            responseBytes.Write(buffer, 0, read);
                                         }
 
                                         inputStream.Close();
+                                        sResponse = Encoding.UTF8.GetString(responseBytes.ToArray());
                                     }
                                     
                                     httpResponse.Response = sResponse;
                                 }
                                 catch (Exception ex)
                                 {
+                                    httpResponse.Status = HttpStatusCode.BadRequest;
+                                    httpResponse.Error = ex.Message;
+
                                     Logs.LogEx(ex, "UploadFile is failed 3");
                                 }
                             }
@@ -324,6 +328,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                         httpResponse.Error = ex.Message;
 
                         Logs.LogEx(ex, "UploadFile is failed 4");
+                        connection?.Disconnect();
                     }
                 });
             }
@@ -358,7 +363,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
             using (FileInputStream fileInputStream = new FileInputStream(new File(item.FilePath)))
             {
                 outputStream.WriteBytes(twoHyphens + boundary + lineEnd);
-                outputStream.WriteBytes(string.Format("Content-Disposition: form-data; name=\"{0}\";filename=\"{1}\"" + lineEnd
+                outputStream.WriteBytes(string.Format("Content-Disposition: form-data; name=\"{0}\";filename=\"{1}\"" + lineEnd + lineEnd
                     , item.ContentName, item.ContentValue));
 
                 bytesAvailable = fileInputStream.Available();
@@ -385,8 +390,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
 
 
         /// <summary>
-        /// Writes one text part and returns the updated progress. The value is ASCII-encoded, so
-        /// characters outside ASCII become '?'.
+        /// Writes one text part and returns the updated progress. The value is UTF-8-encoded.
         /// </summary>
         private long UploadFileTypeNone(IHttpHelperListener listener, DataOutputStream outputStream, string lineEnd, string twoHyphens, string boundary, long progress, long totalLength, HttpContent item)
         {
@@ -400,7 +404,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
             {
                 if (!string.IsNullOrEmpty(item.ContentValue))
                 {
-                    var bytes = Encoding.ASCII.GetBytes(item.ContentValue);
+                    var bytes = Encoding.UTF8.GetBytes(item.ContentValue);
 
                     outputStream.Write(bytes);
                     progress += bytes.Length;
@@ -414,6 +418,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             outputStream.WriteBytes(lineEnd);

@@ -50,9 +50,10 @@ namespace MvvmCrossLib.Droid.Net.Socket
 					Logs.LogInfo("===========TcpClient error Connected ======================");
                 }
 
-                // Listening starts even if Connected reads false; that case is only logged.
-                StartListening();
+                // Listening starts even if Connected reads false; that case is only logged. The link
+                // is marked connected first, so data the server sends at once is not dropped.
 				IsConnected = true;
+                StartListening();
 			}
 			catch (Exception e)
 			{
@@ -195,7 +196,7 @@ namespace MvvmCrossLib.Droid.Net.Socket
 
             try
             {
-			    if (_tcpClient != null && _tcpClient.Connected)
+			    if (_tcpClient != null)
 			    {
                     _tcpClient.Close();
                 }
@@ -315,8 +316,8 @@ namespace MvvmCrossLib.Droid.Net.Socket
 
         public void Dispose()
         {
-            // Throws if ConnectAsync has never created a client.
-            _tcpClient.Dispose();
+            // Nothing to dispose if ConnectAsync has never created a client.
+            _tcpClient?.Dispose();
         }
         #endregion
 
