@@ -1,11 +1,17 @@
+extern alias app;
+
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using app::DorroTra.Android.Helpers;
 using DorroTra.Core.Helpers;
+using DorroTra.Core.Interfaces;
 using DorroTra.Core.Models;
 using DorroTra.Core.Services;
 using Microsoft.AspNetCore.Builder;
+using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCrossLib.Droid;
 using Xunit;
@@ -37,7 +43,13 @@ namespace DorroTra.Tests
     public class ApiServiceTests : IClassFixture<ApiServerFixture>, IAsyncLifetime
     {
         private const string Shop = "https://shop.example/rest_v1/";
+        private readonly ApiServerFixture _server;
         private ApiService _api;
+
+        public ApiServiceTests(ApiServerFixture server)
+        {
+            _server = server;
+        }
 
         /// <summary>As the app starts: BasePlugin's registrations, then a fresh service singleton whose client they build.</summary>
         public async Task InitializeAsync()
@@ -85,6 +97,17 @@ namespace DorroTra.Tests
 
             Assert.Null(await _api.CreditCard(1));
             Assert.Equal(1, listener.Calls);
+        }
+
+        [Fact]
+        public async Task MissingFileIsNotCached()
+        {
+            var files = new FileManagerDroid();
+            Mvx.IoCProvider.RegisterSingleton<IFileManagerTordalor>(files);
+            string name = Guid.NewGuid().ToString("N") + ".pdf";
+
+            Assert.Null(await _api.CacheFile(_server.Url + "/rest_v1/file/" + name));
+            Assert.False(File.Exists(files.GetPathFileFromName(name, true)));
         }
 
         private class CountingListener : IApiListener

@@ -48,7 +48,7 @@ namespace DorroTra.Tests
         [Theory]
         [InlineData("null", "")]
         [InlineData("{}", "")]
-        [InlineData("{rent_percent_limit_alarm:100,contract_percent_limit_step:100,prepaid_percent_limit_alarm:500}", "")]
+        [InlineData("{rent_percent_limit_alarm:100,contract_percent_limit_step:100,prepaid_percent_limit_alarm:100}", "")]
         [InlineData("{rent_percent_limit_alarm:101}", "Rent percentage alarm must be less or equal to 100")]
         [InlineData("{rent_percent_limit_alarm:-1}", "Rent percentage alarm must be positive")]
         [InlineData("{rent_percent_limit_step:101}", "Rent percentage step must be less or equal to 100")]
@@ -67,6 +67,26 @@ namespace DorroTra.Tests
         public void NotificationReportsFirstBrokenLimit(string json, string expected)
         {
             Assert.Equal(expected, NotificationValidator.Validate(JsonConvert.DeserializeObject<UsageLimitNotification>(json)));
+        }
+
+        [Fact]
+        public void FieldsLeftNullByTheServerStillTellAChange()
+        {
+            var card = JsonConvert.DeserializeObject<CreditCard>("{id:1,cc_address2:null}");
+            var address = JsonConvert.DeserializeObject<CustomerShipping>("{id:1,ship_company:null,ship_phone:null,ship_zip:null,ship_address2:null}");
+            double cardHash = card.GetHash(), addressHash = address.GetHash();
+
+            card.CcAddress2 = "Apt 2";
+            address.ShipAddress2 = "Apt 2";
+
+            Assert.NotEqual(cardHash, card.GetHash());
+            Assert.NotEqual(addressHash, address.GetHash());
+        }
+
+        [Fact]
+        public void CustomerWithoutIndustriesShowsNone()
+        {
+            Assert.Null(JsonConvert.DeserializeObject<Customer>("{industries:[]}").Industry);
         }
 
         [Theory]

@@ -233,14 +233,13 @@ namespace DorroTra.Core.Models
 
         /// <summary>
         /// Adds field hashes into a change fingerprint; the sum can wrap around, so equal results
-        /// do not prove equal cards. It calls GetHashCode on each string field, so none of those
-        /// fields may be null.
+        /// do not prove equal cards. A null string field, as JSON may give, counts as zero.
         /// </summary>
         public double GetHash() =>
-            Id + _holderName.GetHashCode() + _ccNum.GetHashCode() + 
-            _month.GetHashCode() + _year.GetHashCode() + _ccCompany.GetHashCode() +
-            _ccIdCountry + _ccZip.GetHashCode() + _ccCity.GetHashCode() +
-            _ccAddress.GetHashCode() + _ccAddress2.GetHashCode();
+            Id + (_holderName?.GetHashCode() ?? 0) + (_ccNum?.GetHashCode() ?? 0) + 
+            (_month?.GetHashCode() ?? 0) + (_year?.GetHashCode() ?? 0) + (_ccCompany?.GetHashCode() ?? 0) +
+            _ccIdCountry + (_ccZip?.GetHashCode() ?? 0) + (_ccCity?.GetHashCode() ?? 0) +
+            (_ccAddress?.GetHashCode() ?? 0) + (_ccAddress2?.GetHashCode() ?? 0);
 
         public CreditCard()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using MvvmCross.ViewModels;
@@ -224,10 +225,10 @@ namespace DorroTra.Core.Models
         public List<RefObject> Industries;
 
         /// <summary>
-        /// Shows the first industry's name only; a null list gives null, but an empty list throws.
+        /// Shows the first industry's name only; a null or empty list gives null.
         /// </summary>
         [JsonIgnore]
-        public string Industry => Industries?[0]?.Name;
+        public string Industry => Industries?.FirstOrDefault()?.Name;
 
         [JsonIgnore]
         public string FullName => FirstName + " " + LastName;

@@ -206,12 +206,12 @@ namespace DorroTra.Core.Models
         public string ButtonEditAccessibilityId => "ButtonEditShippingAddressOf" + ShipFirstName + ShipLastName;
 
         /// <summary>
-        /// A change fingerprint made by adding values together; the sum may wrap around, and each
-        /// string field hashed must be non-null, so setting one of them to null makes this throw.
+        /// A change fingerprint made by adding values together; the sum may wrap around, and a
+        /// null string field, as the service may send, counts as zero.
         /// </summary>
         public double GetHash() =>
-            Id + _shipFirstName.GetHashCode() + _shipLastName.GetHashCode() + _shipCompany.GetHashCode() +
-            _shipPhone.GetHashCode() + _shipAddressType + ShipIdCountry + _shipZip.GetHashCode() +
-            _shipAddress1.GetHashCode() + _shipAddress2.GetHashCode();
+            Id + (_shipFirstName?.GetHashCode() ?? 0) + (_shipLastName?.GetHashCode() ?? 0) + (_shipCompany?.GetHashCode() ?? 0) +
+            (_shipPhone?.GetHashCode() ?? 0) + _shipAddressType + ShipIdCountry + (_shipZip?.GetHashCode() ?? 0) +
+            (_shipAddress1?.GetHashCode() ?? 0) + (_shipAddress2?.GetHashCode() ?? 0);
     }
 }

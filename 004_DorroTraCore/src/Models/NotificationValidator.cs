@@ -77,10 +77,19 @@ namespace DorroTra.Core.Models
                 return "Contract spending step must be positive";
             }
 
-            // Prepaid percentages are checked only against the lower bound.
+            if (notification.PrepaidPercentLimitAlarm > MaxLength.MaxPercentLimit)
+            {
+                return string.Format("Prepaid percentage alarm must be less or equal to {0}", MaxLength.MaxPercentLimit);
+            }
+
             if (notification.PrepaidPercentLimitAlarm < 0)
             {
                 return "Prepaid percentage alarm must be positive";
+            }
+
+            if (notification.PrepaidPercentLimitStep > MaxLength.MaxPercentLimit)
+            {
+                return string.Format("Prepaid percentage step must be less or equal to {0}", MaxLength.MaxPercentLimit);
             }
 
             if (notification.PrepaidPercentLimitStep < 0)

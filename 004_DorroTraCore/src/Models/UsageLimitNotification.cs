@@ -78,7 +78,7 @@ namespace DorroTra.Core.Models
         }
 
         /// <summary>
-        /// Percentages are whole numbers. NotificationValidator limits rent and contract
+        /// Percentages are whole numbers. NotificationValidator limits rent, contract and prepaid
         /// percentages to 0 through MaxPercentLimit.
         /// </summary>
         [JsonProperty("rent_percent_limit_alarm")]
@@ -146,8 +146,7 @@ namespace DorroTra.Core.Models
         }
 
         /// <summary>
-        /// Prepaid percentages are checked only for being negative, unlike the rent and contract
-        /// ones.
+        /// Prepaid percentages are checked like the rent and contract ones.
         /// </summary>
         [JsonProperty("prepaid_percent_limit_alarm")]
         public int PrepaidPercentLimitAlarm

@@ -27,7 +27,7 @@ namespace DorroTra.Core.Services
 
                 BaseResponse<CreditCard> response = await Post<BaseResponse<CreditCard>>(CreditCardGetUrl, fields, true);
 
-                LogStartRequest(CreditCardGetUrl);
+                LogEndRequest(CreditCardGetUrl);
                 if (response?.Data != null && response.Success)
                 {
                     return response.Data;
@@ -64,7 +64,7 @@ namespace DorroTra.Core.Services
 
                 BaseResponse<CreditCard> response = await Post<BaseResponse<CreditCard>>(CreditCardUpdateUrl, fields, true);
 
-                LogStartRequest(CreditCardUpdateUrl);
+                LogEndRequest(CreditCardUpdateUrl);
                 return response;
             }
             catch (Exception e)
@@ -87,7 +87,7 @@ namespace DorroTra.Core.Services
 
                 BaseResponse<CreditCard> response = await base.Post<BaseResponse<CreditCard>>(CreditCardCreateUrl, fields, true);
 
-                LogStartRequest(CreditCardCreateUrl);
+                LogEndRequest(CreditCardCreateUrl);
 
                 return response;
             }
@@ -114,7 +114,7 @@ namespace DorroTra.Core.Services
 
                 BaseResponse<CreditCard> response = await Post<BaseResponse<CreditCard>>(CreditCardDeleteUrl, fields, true);
 
-                LogStartRequest(CreditCardDeleteUrl);
+                LogEndRequest(CreditCardDeleteUrl);
                 return response;
             }
             catch (Exception e)
@@ -137,7 +137,7 @@ namespace DorroTra.Core.Services
                 BaseResponse<string> response =
                     await Post<BaseResponse<string>>(CreditCardDefaultUrl, fields, true);
 
-                LogStartRequest(CreditCardDefaultUrl);
+                LogEndRequest(CreditCardDefaultUrl);
                 return response;
             }
             catch (Exception e)

@@ -326,15 +326,15 @@ namespace DorroTra.Core.Services
         /// </summary>
         public async Task<string> CacheFile(string uriString, bool inInternalCache)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             if(client.DefaultRequestHeaders != null)
             {
                 client.DefaultRequestHeaders.Authorization =
                     new AuthenticationHeaderValue("Bearer", Settings.Token);
             } 
 
-            // A null URI gives an empty string, not null, while a null HTTP response gives null;
-            // callers must handle both.
+            // A null URI gives an empty string, not null, while a null or failed HTTP response
+            // gives null and saves nothing; callers must handle both.
             if (uriString != null)
             {
                 Uri uri = new Uri(uriString);
@@ -347,8 +347,8 @@ namespace DorroTra.Core.Services
                 if (System.IO.File.Exists(filePath))
                     return filePath;
 
-                HttpResponseMessage response = await client.GetAsync(uriString);
-                if (response == null)
+                using HttpResponseMessage response = await client.GetAsync(uriString);
+                if (response == null || !response.IsSuccessStatusCode)
                 {
                     return null;
                 }
