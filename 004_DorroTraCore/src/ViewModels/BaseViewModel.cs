@@ -66,6 +66,10 @@ namespace DorroTra.Core.ViewModels
 				}
 
 				IsLoading = true;
+				// A false call that came between the check above and the line before has already
+				// cleared the flag, so it is cleared again here.
+				if (_tokenSource2.Token.IsCancellationRequested)
+					IsLoading = false;
 
 			}, _tokenSource2.Token);
 

@@ -113,8 +113,8 @@ namespace DorroTra.Core.ViewModels
                     listener?.OnRequestCompleted();
                     await RaisePropertyChanged(nameof(UpdateCreateCreditCardCommand));
                     // Taken after the fetch so the baseline is the server copy, not the user's
-                    // edits.
-                    ModelHash = CreditCard.GetHash();
+                    // edits; a failed fetch leaves no card and no baseline.
+                    ModelHash = CreditCard?.GetHash() ?? 0;
                 });
             }
         }

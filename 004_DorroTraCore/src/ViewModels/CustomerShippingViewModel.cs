@@ -88,11 +88,12 @@ namespace DorroTra.Core.ViewModels
                     SetLoadingDelayed(false);
 
                     // The handler is attached only after the fetched object is assigned; a null
-                    // result from the service would throw here.
-                    Shipping.PropertyChanged += Shipping_PropertyChanged;
+                    // result from the service leaves no address to watch and no baseline.
+                    if (Shipping != null)
+                        Shipping.PropertyChanged += Shipping_PropertyChanged;
                     listener?.OnRequestCompleted();
                     await RaisePropertyChanged(() => UpdateCreateCustomerShippingCommand);
-                    ModelHash = Shipping.GetHash();
+                    ModelHash = Shipping?.GetHash() ?? 0;
                 });
             }
         }

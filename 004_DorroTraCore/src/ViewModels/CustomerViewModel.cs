@@ -222,11 +222,25 @@ namespace DorroTra.Core.ViewModels
                     ApiService.Notification = Notification;
 
                     // If the fetch failed and nothing was loaded before, Notification is null here
-                    // and this throws inside the task.
+                    // and there is nothing to watch or validate.
+                    if (Notification == null)
+                        return;
+
                     Notification.PropertyChanged += Notification_PropertyChanged;
                     CanExecuteSubmitNotificationAction();
                 });
             }
+        }
+
+        /// <summary>
+        /// The notification is cached on the service and outlives this screen, so the screen's
+        /// handler leaves it with the screen.
+        /// </summary>
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            if (Notification != null)
+                Notification.PropertyChanged -= Notification_PropertyChanged;
+            base.ViewDestroy(viewFinishing);
         }
 
         void Notification_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
+using MvvmCrossLib.Helper.Logs;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Models;
@@ -42,7 +43,16 @@ namespace DorroTra.Core.ViewModels
             SetLoadingDelayed(true);
             Task.Run(async ()=>
             {
-                DashboardItems = await ApiService.DashboardItems();
+                try
+                {
+                    DashboardItems = await ApiService.DashboardItems();
+                }
+                catch (Exception e)
+                {
+                    // Only logged; loading is cleared below, so a later LoadData tries again.
+                    Logs.LogEx(e, e.Message, false);
+                }
+
                 SetLoadingDelayed(false);
             });
         }

@@ -1,7 +1,9 @@
+using System;
 using System.Threading.Tasks;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using MvvmCrossLib.Helper.Logs;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Interfaces;
 using DorroTra.Core.Models;
@@ -59,35 +61,46 @@ namespace DorroTra.Core.ViewModels
         {
             Task.Run(async () =>
             {
-                SetLoadingDelayed(true);
-                BaseResponse settings = await ApiService.Login(Username, Password);
-                SetLoadingDelayed(false);
+                try
+                {
+                    SetLoadingDelayed(true);
+                    BaseResponse settings = await ApiService.Login(Username, Password);
+                    SetLoadingDelayed(false);
                 
-                // Success is judged by the stored token, not by the response object; the login
-                // call is expected to store it.
-                if (!string.IsNullOrEmpty(Settings.Token))
-                {
-                    // The push-token flag is cleared only when the update succeeds, so a failed
-                    // update stays pending.
-                    if (await InstanceApiService.Instance.UpdatePushToken(Settings.PushToken))
-                        Settings.PushTokenNeedToBeUpdated = false;
-
-                    // Customer state is loaded before closing, so the next screen finds it cached.
-                    InstanceApiService.Instance.CustomerSettings = await InstanceApiService.Instance.GetObject<CustomerSettings>("https://shop.example/rest_v1/customerDevice/getCustomerState");
-                    Mvx.IoCProvider.Resolve<IUserInteraction>().HideKeyboard();
-                    await _navigationService?.Close(this, new NavigationBackParams
+                    // Success is judged by the stored token, not by the response object; the login
+                    // call is expected to store it.
+                    if (!string.IsNullOrEmpty(Settings.Token))
                     {
-                        AfterLogin = true
-                    });
+                        // The push-token flag is cleared only when the update succeeds, so a failed
+                        // update stays pending.
+                        if (await InstanceApiService.Instance.UpdatePushToken(Settings.PushToken))
+                            Settings.PushTokenNeedToBeUpdated = false;
+
+                        // Customer state is loaded before closing, so the next screen finds it cached.
+                        InstanceApiService.Instance.CustomerSettings = await InstanceApiService.Instance.GetObject<CustomerSettings>("https://shop.example/rest_v1/customerDevice/getCustomerState");
+                        Mvx.IoCProvider.Resolve<IUserInteraction>().HideKeyboard();
+                        await _navigationService?.Close(this, new NavigationBackParams
+                        {
+                            AfterLogin = true
+                        });
+                    }
+                    else
+                    {
+                        string errorMessage = Strings.LoginRequestFail;
+                        // A server message is shown when present; otherwise the generic login failure
+                        // text is used.
+                        if (!string.IsNullOrEmpty(settings?.Error?.Message))
+                            errorMessage = settings.Error.Message;
+                        Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(errorMessage);
+                    }
                 }
-                else
+                catch (Exception e)
                 {
-                    string errorMessage = Strings.LoginRequestFail;
-                    // A server message is shown when present; otherwise the generic login failure
-                    // text is used.
-                    if (!string.IsNullOrEmpty(settings?.Error?.Message))
-                        errorMessage = settings.Error.Message;
-                    Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(errorMessage);
+                    // The error is logged and shown, and loading is cleared, so the user can try
+                    // again.
+                    Logs.LogEx(e, e.Message, false);
+                    SetLoadingDelayed(false);
+                    Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.SomethingWentWrong);
                 }
             });
         }

@@ -1,5 +1,7 @@
+using System;
 using System.Threading.Tasks;
 using MvvmCross.Navigation;
+using MvvmCrossLib.Helper.Logs;
 using DorroTra.Core.Models;
 using DorroTra.Core.Resources;
 using DorroTra.Core.Services;
@@ -51,9 +53,18 @@ namespace DorroTra.Core.ViewModels
                 Task.Run(async () =>
                 {
                     SetLoadingDelayed(true);
-                    // Unlike CustomerViewModel, a null result overwrites Customer and is cached as
-                    // null.
-                    Customer = await ApiService.GetObject<Customer>("https://shop.example/rest_v1/customerDevice/getCustomer");
+                    try
+                    {
+                        // Unlike CustomerViewModel, a null result overwrites Customer and is cached as
+                        // null.
+                        Customer = await ApiService.GetObject<Customer>("https://shop.example/rest_v1/customerDevice/getCustomer");
+                    }
+                    catch (Exception e)
+                    {
+                        // Only logged; loading is cleared below, so a later Initialize fetches again.
+                        Logs.LogEx(e, e.Message, false);
+                    }
+
                     SetLoadingDelayed(false);
                     ApiService.Customer = Customer;
                 });
