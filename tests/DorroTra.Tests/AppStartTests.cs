@@ -2,10 +2,15 @@
 extern alias app;
 
 using System;
+using System.IO;
 using System.Linq;
+using Android.App;
 using Android.Support.V4.App;
+using Android.Support.V7.Widget;
 using AndroidHost;
 using app::DorroTra.Android;
+using app::DorroTra.Android.Adapters;
+using app::DorroTra.Android.Holders;
 using app::DorroTra.Android.Views;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Resources;
@@ -51,6 +56,27 @@ namespace DorroTra.Tests
             Assert.Contains("imageIcon (image ", dashboard);
             OpenMenu();
             Assert.Contains("Dana Miller", Phone.Screen());
+        }
+
+        [Fact]
+        public void DashboardRowReboundToAnotherItemKeepsThatItemsIcon()
+        {
+            Login();
+            Assert.True(Shows("TvName \"Garmin inReach Mini 2\""));
+            var cache = Application.Context.CacheDir.AbsolutePath;
+            File.Delete(Path.Combine(cache, "promo-1.png"));
+            File.WriteAllText(Path.Combine(cache, "promo-2.png"), "second");
+            var dashboard = (DashboardFragment)((MainView)Phone.TopActivity).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
+            var row = new DashboardViewHolder(dashboard.View.FindViewById<RecyclerView>(Resource.Id.recyclerViewDashboard).GetChildAt(0));
+            var adapter = new DashboardAdapter(dashboard.ViewModel, Phone.TopActivity);
+            Phone.TopActivity.RunOnUiThread(() =>
+            {
+                adapter.OnBindViewHolder(row, 0);
+                adapter.OnBindViewHolder(row, 1);
+            });
+            Assert.True(Phone.WaitFor(() => File.Exists(Path.Combine(cache, "promo-1.png"))));
+            Assert.Contains("imageIcon (image 6 bytes)", Phone.Screen());
+            File.Delete(Path.Combine(cache, "promo-2.png"));
         }
 
         [Fact]

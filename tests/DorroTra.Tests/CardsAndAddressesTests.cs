@@ -298,5 +298,19 @@ namespace DorroTra.Tests
             Assert.True(Phone.WaitFor(() => Phone.TopActivity is MainView));
             Assert.Equal("Sale", Phone.TopActivity.Intent.Extras.GetString("title"));
         }
+
+        [Fact]
+        public void NotificationOfASecondPushOpensWithThatPush()
+        {
+            Phone.Launch(typeof(Setup).Assembly);
+            Assert.True(Shows("edit_text_username"));
+            Phone.Push(new Dictionary<string, string> { ["title"] = "Sale", ["body"] = "Half price" });
+            Phone.Push(new Dictionary<string, string> { ["title"] = "Offer", ["body"] = "New plans" });
+            Phone.Back();
+            Phone.Tap("positive");
+            Phone.TapNotification();
+            Assert.True(Phone.WaitFor(() => Phone.TopActivity is MainView));
+            Assert.Equal("Offer", Phone.TopActivity.Intent.Extras.GetString("title"));
+        }
     }
 }

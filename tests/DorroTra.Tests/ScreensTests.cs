@@ -5,8 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Support.V7.Widget;
 using AndroidHost;
 using app::DorroTra.Android;
+using app::DorroTra.Android.Adapters;
+using app::DorroTra.Android.Holders;
 using app::DorroTra.Android.Views;
 using DorroTra.Core.Helpers;
 using DorroTra.Core.Resources;
@@ -182,6 +185,15 @@ namespace DorroTra.Tests
             Phone.Tap("buttonInfo");
             Assert.DoesNotContain("scrolled to", Phone.Screen());
 
+            // Back from another screen builds the detail's view again from the loaded order.
+            OpenMenu();
+            Phone.Tap("nav_prepaids");
+            Assert.True(Shows("sp_number_value"));
+            Phone.Back();
+            Assert.True(Shows("orderDetailValName \"Car charger kit\""));
+            var saleDetail = (OrderDetailFragment)((MainView)Phone.TopActivity).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
+            Assert.Equal(0, saleDetail.View.FindViewById<RecyclerView>(Resource.Id.recyclerview_order_detail_rental_accessories).ChildCount);
+
             Phone.Back();
             Phone.Tap("ButtonId#0");
             Assert.True(Shows("textview_label \"Deposit\""));
@@ -190,6 +202,19 @@ namespace DorroTra.Tests
             Assert.Contains("orderDetailValName \"Waterproof case\"", rental);
             Assert.DoesNotContain("buttonKits", rental);
             Assert.DoesNotContain("rowOrderDetailRecurringFee", rental);
+        }
+
+        [Fact]
+        public void ProductRowReboundToAProductWithoutIncludesHidesThem()
+        {
+            Open("nav_orders", "ValueId \"# 31\"");
+            Phone.Tap("ButtonId#1");
+            Assert.True(Shows("orderDetailValIncludes \"Battery, charger, holster\""));
+            var detail = (OrderDetailFragment)((MainView)Phone.TopActivity).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
+            var row = detail.View.FindViewById<RecyclerView>(Resource.Id.recyclerview_order_detail_sale_products).GetChildAt(0);
+            Phone.TopActivity.RunOnUiThread(() => new OrderDetailSaleProductsAdapter(detail.ViewModel).OnBindViewHolder(new OrderDetailProductViewHolder(row), 1));
+            Phone.WaitIdle();
+            Assert.DoesNotContain("Battery, charger, holster", Phone.Screen());
         }
 
         [Fact]
@@ -210,6 +235,37 @@ namespace DorroTra.Tests
             Phone.Tap("Invoice#0");
             Assert.True(Shows(Strings.OrdersAlertPermission));
             Assert.DoesNotContain("invoice.pdf", Phone.Screen());
+        }
+
+        [Fact]
+        public void DocumentThatCannotBeSavedOrFetchedIsNotOpened()
+        {
+            var hosts = Environment.GetEnvironmentVariable("ANDROID_HOST_MAP");
+            var cache = Application.Context.CacheDir.AbsolutePath;
+            File.Delete(Path.Combine(cache, "order-32-line-usage.pdf"));
+            File.Delete(Path.Combine(cache, "order-31-invoice.pdf"));
+            Directory.CreateDirectory(Path.Combine(cache, "order-31-invoice.pdf"));
+            try
+            {
+                using (new ApiServerFixture())
+                {
+                    Open("nav_orders", "Button \"Final\"");
+                    Phone.Tap("Invoice#1");
+                    Assert.True(Shows(Strings.SomethingWentWrong));
+                    Phone.Tap("positive");
+                }
+
+                Phone.Tap("Line Usage");
+                Assert.True(Shows(Strings.SomethingWentWrong));
+                Assert.DoesNotContain("[opened]", Phone.Screen());
+                var orders = (CustomerOrdersFragment)((MainView)Phone.TopActivity).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
+                Assert.False(orders.ViewModel.IsLoading);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ANDROID_HOST_MAP", hosts);
+                Directory.Delete(Path.Combine(cache, "order-31-invoice.pdf"));
+            }
         }
 
         [Fact]

@@ -65,7 +65,10 @@ namespace DorroTra.Android.Adapters
             {
                 // The icon file is fetched and decoded off the UI thread. The bitmap is then
                 // posted through the application's synchronization context, because views may only
-                // be touched on the main thread.
+                // be touched on the main thread. The icon is tagged with the Image it waits for, so a
+                // load that ends after the row was bound to another item leaves the icon alone.
+                viewHolder.ImageIcon.SetTag(Resource.Id.item_tag, dashboardItem.Image);
+
                 Task.Run(async () =>
                 {
                     var cachedFile = await InstanceApiService.Instance.CacheFile(dashboardItem.Image);
@@ -79,7 +82,8 @@ namespace DorroTra.Android.Adapters
                     
                     global::Android.App.Application.SynchronizationContext?.Post(_ =>
                     {
-                        viewHolder.ImageIcon.SetImageBitmap(bitmap);
+                        if((string) viewHolder.ImageIcon.GetTag(Resource.Id.item_tag) == dashboardItem.Image)
+                            viewHolder.ImageIcon.SetImageBitmap(bitmap);
                     }, null);
                 });
             }

@@ -62,7 +62,7 @@ namespace DorroTra.Android.Adapters
                     return;
 
                 // Loading is switched on while the file is fetched and off before the viewer is
-                // launched.
+                // launched, or when the fetch fails.
                 ViewModel.SetLoadingDelayed();
 
                 try
@@ -71,7 +71,8 @@ namespace DorroTra.Android.Adapters
                 
                     ViewModel.SetLoadingDelayed(false);
 
-                    if(file != null)
+                    // Null or empty means the file could not be fetched or saved.
+                    if(!string.IsNullOrEmpty(file))
                     {
                         var javaFile = new File(file);
 
@@ -95,20 +96,27 @@ namespace DorroTra.Android.Adapters
                         else
                             Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.AlertNoPdfViewer);
                     }
+                    else
+                        Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.SomethingWentWrong);
                 }
                 catch(System.Exception exception)
                 {
                     Logs.LogError(exception.Message);
+
+                    ViewModel.SetLoadingDelayed(false);
+
+                    Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.SomethingWentWrong);
                 }
             });
         }
 
 		/// <summary>
-		/// A null result array counts as not granted. Otherwise no entry may be Denied.
+		/// A null or empty result array (an interrupted request) counts as not granted. Otherwise
+		/// no entry may be Denied.
 		/// </summary>
 		private static bool HasAllPermissionsGranted(Permission[] grantResults)
         {
-            return grantResults?.All(grantResult => grantResult != Permission.Denied) ?? false;
+            return grantResults?.Length > 0 && grantResults.All(grantResult => grantResult != Permission.Denied);
 		}
     }
 }

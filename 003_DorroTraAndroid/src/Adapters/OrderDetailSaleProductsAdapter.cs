@@ -56,12 +56,17 @@ namespace DorroTra.Android.Adapters
             
             viewHolder.ValueTotal.SetText(orderDetailProduct.Total);
 
-            // The included row is made visible only when Includes has text.
+            // The included row is made visible only when Includes has text, and hidden again for a
+            // recycled row whose new product has none.
             if(!string.IsNullOrEmpty(orderDetailProduct.Includes))
             {
                 viewHolder.RowIncluded.SetVisibility(ViewStates.Visible);
                 
                 viewHolder.ValueIncludes.SetText(orderDetailProduct.Includes);
+            }
+            else
+            {
+                viewHolder.RowIncluded.SetVisibility(ViewStates.Gone);
             }
         }
     }

@@ -15,8 +15,8 @@ namespace DorroTra.Android.Helpers
     public class FileManagerDroid : FileManager, IFileManagerTordalor
     {
         /// <summary>
-        /// Returns the target path even when the write threw, because the exception is only logged.
-        /// A null byte array also returns a path without writing anything.
+        /// Returns an empty path when the write threw; the exception is only logged. A null byte
+        /// array returns a path without writing anything.
         /// </summary>
         public string SaveFile(string? filename, bool inInternalCache, byte[] bytes)
         {
@@ -30,6 +30,7 @@ namespace DorroTra.Android.Helpers
             catch (Exception e)
             {
                 Logs.LogEx(e, "FileManager SaveFile is failed");
+                return string.Empty;
             }
 
             return result;

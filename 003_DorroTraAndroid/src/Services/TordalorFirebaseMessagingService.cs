@@ -110,8 +110,9 @@ namespace DorroTra.Android.Services
             }
 
             // OneShot means the pending intent can be sent only once. The request code is shared
-            // with the notification id, so each push gets the same pending intent slot.
-            var pendingIntent = PendingIntent.GetActivity(this, MainView.NotificationId, intent, PendingIntentFlags.OneShot);
+            // with the notification id, so each push gets the same pending intent slot, and
+            // UpdateCurrent puts this push's extras into it.
+            var pendingIntent = PendingIntent.GetActivity(this, MainView.NotificationId, intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 
             // Reuses the dashboard row layout, so the notification matches the TvName and
             // TvStarting ids of a dashboard list item.

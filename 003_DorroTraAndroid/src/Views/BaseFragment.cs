@@ -138,6 +138,16 @@ namespace DorroTra.Android.Views
                 _drawerToggle?.SyncState();
             }
         }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            // The toggle added for this view goes with it, so a recreated view leaves one toggle.
+            if (_toolbar != null)
+            {
+                ((MainView)Activity)?.DrawerLayout?.RemoveDrawerListener(_drawerToggle);
+            }
+        }
     }
 
     /// <summary>

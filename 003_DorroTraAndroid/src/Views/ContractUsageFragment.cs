@@ -180,14 +180,14 @@ namespace DorroTra.Android.Views
 
             // The refresh is posted to the UI thread; the first change builds the adapter instead.
             if (_adapterCurrent != null)
-                Activity?.RunOnUiThread(() => _adapterCurrent.NotifyDataSetChanged());
+                Activity?.RunOnUiThread(() => _adapterCurrent?.NotifyDataSetChanged());
             else
                 InitUsageCurrentRecycler();
 
             SwitchButtonCurrentVisibility();
 
             if (_adapterPrevious != null)
-                Activity?.RunOnUiThread(() => _adapterPrevious.NotifyDataSetChanged());
+                Activity?.RunOnUiThread(() => _adapterPrevious?.NotifyDataSetChanged());
             else
                 InitUsagePreviousRecycler();
 

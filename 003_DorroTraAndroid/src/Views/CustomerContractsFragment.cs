@@ -194,7 +194,7 @@ namespace DorroTra.Android.Views
             if(args != null && args.PropertyName.Equals(nameof(ViewModel.ContractList)))
             {
                 if (_adapterContracts != null)
-                    Activity?.RunOnUiThread(() => _adapterContracts.NotifyDataSetChanged());
+                    Activity?.RunOnUiThread(() => _adapterContracts?.NotifyDataSetChanged());
                 else
                     Activity?.RunOnUiThread(InitContractsRecycler);
                 SwitchButtonContractsVisibility();
@@ -204,7 +204,7 @@ namespace DorroTra.Android.Views
             if (args != null && args.PropertyName.Equals(nameof(ViewModel.Invoices)))
             {
                 if (_adapterInvoices != null)
-                    Activity?.RunOnUiThread(() => _adapterInvoices.NotifyDataSetChanged());
+                    Activity?.RunOnUiThread(() => _adapterInvoices?.NotifyDataSetChanged());
                 else
                     Activity?.RunOnUiThread(InitInvoicesRecycler);
                 SwitchButtonInvoicesVisibility();

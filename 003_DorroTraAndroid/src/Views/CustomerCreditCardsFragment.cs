@@ -60,9 +60,9 @@ namespace DorroTra.Android.Views
                 return;
 
             if (_adapter != null)
-                Activity?.RunOnUiThread(() => _adapter.NotifyDataSetChanged());
+                Activity?.RunOnUiThread(() => _adapter?.NotifyDataSetChanged());
             else
-                InitCreditCardsRecycler();
+                Activity?.RunOnUiThread(InitCreditCardsRecycler);
         }
 
         private void InitCreditCardsRecycler()

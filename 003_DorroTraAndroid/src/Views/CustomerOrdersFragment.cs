@@ -76,12 +76,12 @@ namespace DorroTra.Android.Views
                 // notified on it.
                 Activity?.RunOnUiThread(() =>
                 {
-                    _adapter.NotifyDataSetChanged();
+                    _adapter?.NotifyDataSetChanged();
                 });
             }
             else
             {
-                InitOrdersRecycler();
+                Activity?.RunOnUiThread(InitOrdersRecycler);
             }
         }
 

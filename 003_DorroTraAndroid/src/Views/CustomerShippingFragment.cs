@@ -71,12 +71,12 @@ namespace DorroTra.Android.Views
 				// Adapter notification must run on the UI thread.
 				Activity?.RunOnUiThread(() =>
 				{
-					_adapter.NotifyDataSetChanged();
+					_adapter?.NotifyDataSetChanged();
 				});
 			}
 			else
 			{
-				InitShippingRecycler();
+				Activity?.RunOnUiThread(InitShippingRecycler);
 			}
 		}
 

@@ -75,12 +75,12 @@ namespace DorroTra.Android.Views
                 // the UI thread.
                 Activity?.RunOnUiThread(() =>
                 {
-                    _adapter.NotifyDataSetChanged();
+                    _adapter?.NotifyDataSetChanged();
                 });
             }
             else
             {
-                InitDashboardRecycler();
+                Activity?.RunOnUiThread(InitDashboardRecycler);
             }
         }
 

@@ -57,8 +57,9 @@ namespace DorroTra.Android.Views
 				personalInfo.SetIcon(icon);
 			}
 
-			// Personal info counts as the prior selection, so the first selection unchecks it.
-			_previousMenuItem = personalInfo;
+			// The checked nav_camera counts as the prior selection, so the first selection unchecks
+			// it.
+			_previousMenuItem = _navigationView.Menu.FindItem(Resource.Id.nav_camera);
 
 			var orders = _navigationView.Menu.FindItem(Resource.Id.nav_orders);
 			if (orders != null)

@@ -99,10 +99,12 @@ namespace DorroTra.Android.Views
                 }
             }
 
-            // Runs for sale and rental orders alike and without the count check;
-            // InitRentalAccessoriesAdapter itself only hides the accessories section title for
-            // sale orders.
-            InitRentalAccessoriesAdapter();
+            // A rental order without products still gets its (empty) accessories list, which hides
+            // the accessories section title; sale orders have no accessories list.
+            if (ViewModel.OrderDetail.IsRent && _rentalAccessoriesAdapter == null)
+            {
+                InitRentalAccessoriesAdapter();
+            }
 
             if (_additionalsAdapter == null && ViewModel?.OrderDetail?.OrderDetailAdditionals?.Count > 0)
             {
@@ -288,7 +290,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() => 
                     {
-                        _rentalDevicesAndBundlesAdapter.NotifyDataSetChanged();
+                        _rentalDevicesAndBundlesAdapter?.NotifyDataSetChanged();
                     });
                     
                 }
@@ -303,7 +305,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _rentalAccessoriesAdapter.NotifyDataSetChanged();
+                        _rentalAccessoriesAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -319,7 +321,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _saleProductsAdapter.NotifyDataSetChanged();
+                        _saleProductsAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -333,7 +335,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _saleServicePlansAdapter.NotifyDataSetChanged();
+                        _saleServicePlansAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -347,7 +349,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _saleKitsAdapter.NotifyDataSetChanged();
+                        _saleKitsAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -362,7 +364,7 @@ namespace DorroTra.Android.Views
             {
                 Activity?.RunOnUiThread(() =>
                 {
-                    _additionalsAdapter.NotifyDataSetChanged();
+                    _additionalsAdapter?.NotifyDataSetChanged();
                 });
             }
             else
@@ -597,17 +599,16 @@ namespace DorroTra.Android.Views
                 return;
             }
 
-            // A null total list makes this comparison false, so the null case is handled after
-            // clearing, leaving the table empty.
-            if (ViewModel?.OrderDetail?.OrderDetailTotal?.Count <= 0)
-            {
-                return;
-            }
-
-            // Old rows are removed first so a refreshed order does not append to earlier totals.
+            // Old rows are removed first so a refreshed order does not append to earlier totals,
+            // and an order with an empty or null total list leaves the table empty.
             if (tableLayout.ChildCount > 0)
             {
                 tableLayout.RemoveAllViews();
+            }
+
+            if (ViewModel?.OrderDetail?.OrderDetailTotal?.Count <= 0)
+            {
+                return;
             }
 
             if (ViewModel?.OrderDetail?.OrderDetailTotal == null)

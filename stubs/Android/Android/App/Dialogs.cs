@@ -213,30 +213,63 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
-        OneShot = 0x40000000
+        OneShot = 0x40000000,
+        UpdateCurrent = 0x08000000
     }
 
     public sealed class PendingIntent : Java.Lang.Object
     {
+        private static readonly List<PendingIntent> Active = new List<PendingIntent>();
         private readonly PendingIntentFlags _flags;
+        private readonly int _requestCode;
         private bool _sent;
 
-        private PendingIntent(Intent intent, PendingIntentFlags flags)
+        private PendingIntent(Intent intent, PendingIntentFlags flags, int requestCode)
         {
             Intent = intent;
             _flags = flags;
+            _requestCode = requestCode;
         }
 
-        internal Intent Intent { get; }
+        internal Intent Intent { get; private set; }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, flags);
+        /// <summary>
+        /// A pending intent still active for the same request code and activity (extras aside) is
+        /// returned again with its old extras; UpdateCurrent replaces them with the new intent's.
+        /// </summary>
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+        {
+            lock (Active)
+            {
+                var existing = Active.FirstOrDefault(p => p._requestCode == requestCode && p.Intent.ComponentType == intent.ComponentType && p.Intent.Action == intent.Action);
+                if (existing == null)
+                {
+                    existing = new PendingIntent(intent, flags, requestCode);
+                    Active.Add(existing);
+                }
+                else if ((flags & PendingIntentFlags.UpdateCurrent) != 0)
+                {
+                    existing.Intent = intent;
+                }
 
-        /// <summary>Starts the activity; a OneShot intent can be sent once only.</summary>
+                return existing;
+            }
+        }
+
+        /// <summary>Starts the activity; a OneShot intent can be sent once only (it is then cancelled).</summary>
         public void Send()
         {
             if (_sent && (_flags & PendingIntentFlags.OneShot) != 0)
             {
                 throw new Java.Lang.Exception("PendingIntent.CanceledException");
+            }
+
+            if ((_flags & PendingIntentFlags.OneShot) != 0)
+            {
+                lock (Active)
+                {
+                    Active.Remove(this);
+                }
             }
 
             _sent = true;

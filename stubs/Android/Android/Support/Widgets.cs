@@ -86,6 +86,8 @@ namespace Android.Support.V4.Widget
             }
         }
 
+        public void RemoveDrawerListener(IDrawerListener listener) => _listeners.Remove(listener);
+
         public bool IsDrawerOpen(int gravity) => _open;
 
         public void OpenDrawer(int gravity)
