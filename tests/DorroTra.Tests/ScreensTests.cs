@@ -191,6 +191,7 @@ namespace DorroTra.Tests
             Assert.True(Shows("sp_number_value"));
             Phone.Back();
             Assert.True(Shows("orderDetailValName \"Car charger kit\""));
+            Assert.Contains("buttonKits \"Kits\"", Phone.Screen());
             var saleDetail = (OrderDetailFragment)((MainView)Phone.TopActivity).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
             Assert.Equal(0, saleDetail.View.FindViewById<RecyclerView>(Resource.Id.recyclerview_order_detail_rental_accessories).ChildCount);
 

@@ -53,6 +53,30 @@ namespace DorroTra.Android.Views
         {
             _view = base.OnCreateView(inflater, container, savedInstanceState);
 
+            // Found first, so the section setup below and a later OrderDetail change show or hide
+            // this view's buttons, not those of a destroyed one.
+            _scrollOrder = _view?.FindViewById<ScrollView>(Resource.Id.scroll);
+            _buttonInfo = _view?.FindViewById<Button>(Resource.Id.buttonInfo);
+            _buttonProducts = _view?.FindViewById<Button>(Resource.Id.buttonProducts);
+            _buttonPlans = _view?.FindViewById<Button>(Resource.Id.buttonPlans);
+            _buttonAdditionals = _view?.FindViewById<Button>(Resource.Id.buttonAdditionals);
+            _buttonKits = _view?.FindViewById<Button>(Resource.Id.buttonKits);
+            _buttonDevicesAndPlans = _view?.FindViewById<Button>(Resource.Id.buttonDevicesAndPlans);
+            _buttonAccessories = _view?.FindViewById<Button>(Resource.Id.buttonAccessories);
+
+            // Order matches the section buttons; entries may be null when a button is absent from
+            // the layout.
+            _buttons = new List<Button>
+            {
+                _buttonInfo,
+                _buttonProducts,
+                _buttonPlans,
+                _buttonAdditionals,
+                _buttonKits,
+                _buttonDevicesAndPlans,
+                _buttonAccessories
+            };
+
             if (ViewModel == null)
             {
                 return _view;
@@ -114,28 +138,6 @@ namespace DorroTra.Android.Views
             {
                 InitOrderDetailTotal();
             }
-
-            _scrollOrder = _view?.FindViewById<ScrollView>(Resource.Id.scroll);
-            _buttonInfo = _view?.FindViewById<Button>(Resource.Id.buttonInfo);
-            _buttonProducts = _view?.FindViewById<Button>(Resource.Id.buttonProducts);
-            _buttonPlans = _view?.FindViewById<Button>(Resource.Id.buttonPlans);
-            _buttonAdditionals = _view?.FindViewById<Button>(Resource.Id.buttonAdditionals);
-            _buttonKits = _view?.FindViewById<Button>(Resource.Id.buttonKits);
-            _buttonDevicesAndPlans = _view?.FindViewById<Button>(Resource.Id.buttonDevicesAndPlans);
-            _buttonAccessories = _view?.FindViewById<Button>(Resource.Id.buttonAccessories);
-
-            // Order matches the section buttons; entries may be null when a button is absent from
-            // the layout.
-            _buttons = new List<Button>
-            {
-                _buttonInfo,
-                _buttonProducts,
-                _buttonPlans,
-                _buttonAdditionals,
-                _buttonKits,
-                _buttonDevicesAndPlans,
-                _buttonAccessories
-            };
 
             return _view;
         }
