@@ -53,6 +53,30 @@ namespace DorroTra.Android.Views
         {
             _view = base.OnCreateView(inflater, container, savedInstanceState);
 
+            // Found first, so the section setup below and a later OrderDetail change show or hide
+            // this view's buttons, not those of a destroyed one.
+            _scrollOrder = _view?.FindViewById<ScrollView>(Resource.Id.scroll);
+            _buttonInfo = _view?.FindViewById<Button>(Resource.Id.buttonInfo);
+            _buttonProducts = _view?.FindViewById<Button>(Resource.Id.buttonProducts);
+            _buttonPlans = _view?.FindViewById<Button>(Resource.Id.buttonPlans);
+            _buttonAdditionals = _view?.FindViewById<Button>(Resource.Id.buttonAdditionals);
+            _buttonKits = _view?.FindViewById<Button>(Resource.Id.buttonKits);
+            _buttonDevicesAndPlans = _view?.FindViewById<Button>(Resource.Id.buttonDevicesAndPlans);
+            _buttonAccessories = _view?.FindViewById<Button>(Resource.Id.buttonAccessories);
+
+            // Order matches the section buttons; entries may be null when a button is absent from
+            // the layout.
+            _buttons = new List<Button>
+            {
+                _buttonInfo,
+                _buttonProducts,
+                _buttonPlans,
+                _buttonAdditionals,
+                _buttonKits,
+                _buttonDevicesAndPlans,
+                _buttonAccessories
+            };
+
             if (ViewModel == null)
             {
                 return _view;
@@ -99,10 +123,12 @@ namespace DorroTra.Android.Views
                 }
             }
 
-            // Runs for sale and rental orders alike and without the count check;
-            // InitRentalAccessoriesAdapter itself only hides the accessories section title for
-            // sale orders.
-            InitRentalAccessoriesAdapter();
+            // A rental order without products still gets its (empty) accessories list, which hides
+            // the accessories section title; sale orders have no accessories list.
+            if (ViewModel.OrderDetail.IsRent && _rentalAccessoriesAdapter == null)
+            {
+                InitRentalAccessoriesAdapter();
+            }
 
             if (_additionalsAdapter == null && ViewModel?.OrderDetail?.OrderDetailAdditionals?.Count > 0)
             {
@@ -112,28 +138,6 @@ namespace DorroTra.Android.Views
             {
                 InitOrderDetailTotal();
             }
-
-            _scrollOrder = _view?.FindViewById<ScrollView>(Resource.Id.scroll);
-            _buttonInfo = _view?.FindViewById<Button>(Resource.Id.buttonInfo);
-            _buttonProducts = _view?.FindViewById<Button>(Resource.Id.buttonProducts);
-            _buttonPlans = _view?.FindViewById<Button>(Resource.Id.buttonPlans);
-            _buttonAdditionals = _view?.FindViewById<Button>(Resource.Id.buttonAdditionals);
-            _buttonKits = _view?.FindViewById<Button>(Resource.Id.buttonKits);
-            _buttonDevicesAndPlans = _view?.FindViewById<Button>(Resource.Id.buttonDevicesAndPlans);
-            _buttonAccessories = _view?.FindViewById<Button>(Resource.Id.buttonAccessories);
-
-            // Order matches the section buttons; entries may be null when a button is absent from
-            // the layout.
-            _buttons = new List<Button>
-            {
-                _buttonInfo,
-                _buttonProducts,
-                _buttonPlans,
-                _buttonAdditionals,
-                _buttonKits,
-                _buttonDevicesAndPlans,
-                _buttonAccessories
-            };
 
             return _view;
         }
@@ -288,7 +292,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() => 
                     {
-                        _rentalDevicesAndBundlesAdapter.NotifyDataSetChanged();
+                        _rentalDevicesAndBundlesAdapter?.NotifyDataSetChanged();
                     });
                     
                 }
@@ -303,7 +307,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _rentalAccessoriesAdapter.NotifyDataSetChanged();
+                        _rentalAccessoriesAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -319,7 +323,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _saleProductsAdapter.NotifyDataSetChanged();
+                        _saleProductsAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -333,7 +337,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _saleServicePlansAdapter.NotifyDataSetChanged();
+                        _saleServicePlansAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -347,7 +351,7 @@ namespace DorroTra.Android.Views
                 {
                     Activity?.RunOnUiThread(() =>
                     {
-                        _saleKitsAdapter.NotifyDataSetChanged();
+                        _saleKitsAdapter?.NotifyDataSetChanged();
                     });
                 }
                 else
@@ -362,7 +366,7 @@ namespace DorroTra.Android.Views
             {
                 Activity?.RunOnUiThread(() =>
                 {
-                    _additionalsAdapter.NotifyDataSetChanged();
+                    _additionalsAdapter?.NotifyDataSetChanged();
                 });
             }
             else
@@ -597,17 +601,16 @@ namespace DorroTra.Android.Views
                 return;
             }
 
-            // A null total list makes this comparison false, so the null case is handled after
-            // clearing, leaving the table empty.
-            if (ViewModel?.OrderDetail?.OrderDetailTotal?.Count <= 0)
-            {
-                return;
-            }
-
-            // Old rows are removed first so a refreshed order does not append to earlier totals.
+            // Old rows are removed first so a refreshed order does not append to earlier totals,
+            // and an order with an empty or null total list leaves the table empty.
             if (tableLayout.ChildCount > 0)
             {
                 tableLayout.RemoveAllViews();
+            }
+
+            if (ViewModel?.OrderDetail?.OrderDetailTotal?.Count <= 0)
+            {
+                return;
             }
 
             if (ViewModel?.OrderDetail?.OrderDetailTotal == null)
