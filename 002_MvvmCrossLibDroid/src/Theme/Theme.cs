@@ -201,17 +201,19 @@ namespace MvvmCrossLib.Droid.Theme
                       _paintText.SetTypeface(font);
                   }
               }
-              Rect bounds = new Rect();
-              int cWidth = view.Width / 2;
-              int cHeight = view.Height / 2;
-              _paintText.GetTextBounds(text, 0, text.Length, bounds);
-              float textWidth = _paintText.MeasureText(text);
-              _paintText.Alpha = _paintText.Color.A * _alpha / 255;
-              // x is the centre moved by the paint's alignment, so the measured width is centred;
-              // y is half the view height plus half the text bounds height, used as the baseline.
-              float x = _paintText.TextAlign == Paint.Align.Center ? cWidth : _paintText.TextAlign == Paint.Align.Right ? cWidth + textWidth / 2 : cWidth - textWidth / 2;
+              // A TextView draws its own text, so the text is measured and drawn only for other
+              // controls.
               if (!(Control is TextView))
               {
+                  Rect bounds = new Rect();
+                  int cWidth = view.Width / 2;
+                  int cHeight = view.Height / 2;
+                  _paintText.GetTextBounds(text, 0, text.Length, bounds);
+                  float textWidth = _paintText.MeasureText(text);
+                  _paintText.Alpha = _paintText.Color.A * _alpha / 255;
+                  // x is the centre moved by the paint's alignment, so the measured width is centred;
+                  // y is half the view height plus half the text bounds height, used as the baseline.
+                  float x = _paintText.TextAlign == Paint.Align.Center ? cWidth : _paintText.TextAlign == Paint.Align.Right ? cWidth + textWidth / 2 : cWidth - textWidth / 2;
                   canvas.DrawText(text, x, (float)(cHeight + bounds.Height() / 2), _paintText);
               }
             }
