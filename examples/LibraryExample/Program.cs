@@ -1,4 +1,4 @@
-// A short example of the library (001 + 002) on the stand-in phone: it puts one Jumper (GATT) and one Contec (RFCOMM)
+// A short example of the library (MvvmCrossLib + MvvmCrossLib.Droid) on the stand-in phone: it puts one Jumper (GATT) and one Contec (RFCOMM)
 // oximeter in range, carrying frames built from the numbers given on the command line, scans, connects to each and
 // prints the readings the library parsed; then it talks to a local TCP peer through TransportResource.
 // Usage: dotnet run --project examples/LibraryExample -- PULSE SPO2 [PULSE SPO2 ...]

@@ -39,7 +39,7 @@ namespace MvvmCross.Logging
     {
     }
 
-    /// <summary>The log provider the platform setup registers (001's BaseViewModel resolves it).</summary>
+    /// <summary>The log provider the platform setup registers (MvvmCrossLib's BaseViewModel resolves it).</summary>
     public class MvxLogProvider : IMvxLogProvider
     {
     }

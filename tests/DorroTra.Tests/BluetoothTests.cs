@@ -16,7 +16,7 @@ using Radio = Android.Bluetooth.BluetoothAdapter;
 
 namespace DorroTra.Tests
 {
-    /// <summary>The Bluetooth plugin of 002 on the stand-in phone's simulated radio.</summary>
+    /// <summary>The Bluetooth plugin of MvvmCrossLib.Droid on the stand-in phone's simulated radio.</summary>
     public class BluetoothTests : IDisposable
     {
         private readonly Radio _radio = Radio.DefaultAdapter;

@@ -28,7 +28,7 @@ using HttpStatusCode = MvvmCrossLib.Net.HttpClient.HttpStatusCode;
 
 namespace DorroTra.Tests
 {
-    /// <summary>The 002 library loaded as the app's Android setup loads it, on a stand-in phone with its own data folder.</summary>
+    /// <summary>The MvvmCrossLib.Droid library loaded as the app's Android setup loads it, on a stand-in phone with its own data folder.</summary>
     internal static class LibDroid
     {
         [ModuleInitializer]

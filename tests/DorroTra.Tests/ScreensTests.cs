@@ -20,7 +20,7 @@ using static DorroTra.Tests.AppSession;
 
 namespace DorroTra.Tests
 {
-    /// <summary>Issue 7's screens, each reached from the drawer menu on the stand-in phone against the backend stand-in.</summary>
+    /// <summary>The app's screens, each reached from the drawer menu on the stand-in phone against the backend stand-in.</summary>
     public class ScreensTests : IClassFixture<ApiServerFixture>, IDisposable
     {
         public ScreensTests(ApiServerFixture server)

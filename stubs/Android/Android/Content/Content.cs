@@ -31,7 +31,7 @@ namespace Android.Content
             ? dir
             : Path.Combine(Path.GetTempPath(), "android-standin");
 
-        /// <summary>The package of the app the phone runs (003's AndroidManifest.xml).</summary>
+        /// <summary>The package of the app the phone runs (DorroTra.Android's AndroidManifest.xml).</summary>
         public virtual string PackageName => "dorrotra.Android";
 
         public virtual PackageManager PackageManager { get; } = new PackageManager();
