@@ -36,7 +36,7 @@ namespace MvvmCrossLib.Service
             _adapter.DeviceDisconnected += device => OnDeviceDisconnectedAction?.Invoke(device);
         }
 
-        public bool IsOnBloetooth()
+        public bool IsOnBluetooth()
         {
             return _adapter.IsOnBluetooth;
         }
@@ -51,7 +51,7 @@ namespace MvvmCrossLib.Service
             {
                 return;
             }
-            var isOn = IsOnBloetooth();
+            var isOn = IsOnBluetooth();
             OnStateChangeAction?.Invoke(isOn);
             if (isOn)
             {
