@@ -230,7 +230,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             return deviceInfo;
         }
 
-        public void DisonnectDevice(BluetoothDevice device)
+        public void DisconnectDevice(BluetoothDevice device)
         {
             if (device != null && _gatts.TryGetValue(device.Address, out var gatt))
             {

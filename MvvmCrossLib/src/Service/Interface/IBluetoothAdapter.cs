@@ -22,7 +22,7 @@ namespace MvvmCrossLib.Service.Interface
 
         BluetoothDevice GetDeviceFromGuid(string guid);
 
-        void DisonnectDevice(BluetoothDevice device);
+        void DisconnectDevice(BluetoothDevice device);
 
         void StartUpdateValue(int innerDeviceId, ValueChangeDelegate valueChangeDelegate, CancellationToken token);
 
