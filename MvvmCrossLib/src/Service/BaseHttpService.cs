@@ -108,7 +108,7 @@ namespace MvvmCrossLib.Service
             try
             {
 
-                var reqFields = AddBaseParametrs(fields);
+                var reqFields = AddBaseParameters(fields);
 
                 using (var result = await Client.PutAsync(url, reqFields))
                 {
@@ -127,7 +127,7 @@ namespace MvvmCrossLib.Service
         {
             try
             {
-                var reqFields = AddBaseParametrs(fields);
+                var reqFields = AddBaseParameters(fields);
 
                 using (var result = await Client.PostAsync(url, reqFields, contentType))
                 {
@@ -177,7 +177,7 @@ namespace MvvmCrossLib.Service
         {
             try
             {
-                var reqFields = AddBaseParametrs(fields);
+                var reqFields = AddBaseParameters(fields);
 
                 using (var result = await Client.PostStreamAsync(url, reqFields, contentType))
                 {
@@ -208,7 +208,7 @@ namespace MvvmCrossLib.Service
         {
             try
             {
-                var reqFields = AddBaseParametrs(fields);
+                var reqFields = AddBaseParameters(fields);
 
                 var result = await Client.UploadFile(url, filePath, reqFields);
 
@@ -269,9 +269,9 @@ namespace MvvmCrossLib.Service
             return default(T);
         }
 
-        public void AddAuthorizationHeader(string sheme, string param)
+        public void AddAuthorizationHeader(string scheme, string param)
         {
-            Client.AddAuthorizationHeader(sheme, param);
+            Client.AddAuthorizationHeader(scheme, param);
         }
 
         public void AddRequestHeaderValue(string key, string param)
@@ -288,7 +288,7 @@ namespace MvvmCrossLib.Service
         /// Appends the token to the caller's list in place and returns that same list. Passing one
         /// list to two calls adds the "token" field twice. If Token is null, nothing is added.
         /// </summary>
-        List<HttpContent> AddBaseParametrs(List<HttpContent> fields)
+        List<HttpContent> AddBaseParameters(List<HttpContent> fields)
         {
             if (Token != null)
             {
