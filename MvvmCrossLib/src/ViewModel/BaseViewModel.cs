@@ -57,12 +57,12 @@ namespace MvvmCrossLib.ViewModel
         /// </summary>
         /// <param name="title"></param>
         /// <param name="message"></param>
-        public void ShowAlert(string title, string mesage)
+        public void ShowAlert(string title, string message)
         {
             // The one-button alert uses the cancel slot for "OK".
             AlertOptionItem item = new AlertOptionItem();
             item.Title = title;
-            item.Message = mesage;
+            item.Message = message;
             item.CancelButtonTitle = "OK";
             // The null-conditional covers only the provider; if it is null, dialog is null and the
             // next line throws.
@@ -76,13 +76,13 @@ namespace MvvmCrossLib.ViewModel
         /// Show alert with "OK" button and action event
         /// </summary>
         /// <param name="title"></param>
-        /// <param name="mesage"></param>
+        /// <param name="message"></param>
         /// <param name="cancelAction"></param>
-        public void ShowAlert(string title, string mesage, AlertOptionItem.ClickAction cancelAction)
+        public void ShowAlert(string title, string message, AlertOptionItem.ClickAction cancelAction)
         {
             AlertOptionItem options = new AlertOptionItem();
             options.Title = title;
-            options.Message = mesage;
+            options.Message = message;
             options.CancelButtonTitle = "OK";
             // A null action is not attached, so the button just closes the alert.
             if (cancelAction != null)
@@ -174,11 +174,11 @@ namespace MvvmCrossLib.ViewModel
             //For checking network
             if (!Mvx.IoCProvider.Resolve<INetwork>().IsConnected)
             {
-                ShowAlertWrongConect();
+                ShowAlertWrongConnect();
             }
         }
 
-        private void ShowAlertWrongConect()
+        private void ShowAlertWrongConnect()
         {
             AlertOptionItem item = new AlertOptionItem();
             item.Title = "";
@@ -193,7 +193,7 @@ namespace MvvmCrossLib.ViewModel
         public override void ViewDisappeared()
         {
             base.ViewDisappeared();
-            OnDisapperingView();
+            OnDisappearingView();
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
@@ -207,7 +207,7 @@ namespace MvvmCrossLib.ViewModel
         /// <summary>
         /// On view going to disappear
         /// </summary>
-        public virtual void OnDisapperingView()
+        public virtual void OnDisappearingView()
         {
 
         }
