@@ -66,16 +66,16 @@ namespace MvvmCrossLib.Theme
             {
                 Assembly bundleAssembly = appType.GetTypeInfo().Assembly;
                 bundleAssembly.GetManifestResourceNames();
-                string unzippedJson;
+                string json;
                 // A missing resource yields a null stream, and the reader then throws; it is
                 // caught below.
                 using (StreamReader reader = new StreamReader(bundleAssembly.GetManifestResourceStream(fileName)))
                 {
-                    unzippedJson = reader.ReadToEnd();
+                    json = reader.ReadToEnd();
                 }
 
                 // The JSON must be one object mapping style names to styles.
-                var result = new Theme(JsonConvert.DeserializeObject<Dictionary<string, Style>>(unzippedJson));
+                var result = new Theme(JsonConvert.DeserializeObject<Dictionary<string, Style>>(json));
                 _managerPlatform.SetTheme(result);
             }
             catch (Exception e)
