@@ -33,9 +33,7 @@ namespace MvvmCrossLib.Theme
             {
                 return null;
             }
-            var item = _items[styleName];
-            item = FillProperty(item);
-            return item;
+            return FillProperty(_items[styleName]);
         }
 
         private Style FillProperty(Style style)
