@@ -1649,7 +1649,7 @@ namespace DorroTra.Android {
 			public const int botonProducts = 2131558921;
 			
 			// aapt resource value: 2131558922
-			public const int botoris_navigation = 2131558922;
+			public const int bottom_navigation = 2131558922;
 			
 			// aapt resource value: 2131558923
 			public const int buttonAccessories = 2131558923;

@@ -63,7 +63,7 @@ namespace DorroTra.Android.Views
                     };
                     ((MainView)Activity)?.DrawerLayout?.AddDrawerListener(_drawerToggle);
                 }
-                LinearLayout navArea = view.FindViewById<LinearLayout>(Resource.Id.botoris_navigation);
+                LinearLayout navArea = view.FindViewById<LinearLayout>(Resource.Id.bottom_navigation);
                 if (navArea == null)
                     return view;
                 // Non-ImageButton children are skipped, so separators or labels in the navigation
