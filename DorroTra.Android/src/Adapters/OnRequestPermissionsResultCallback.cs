@@ -46,7 +46,7 @@ namespace DorroTra.Android.Adapters
         public void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
             // Only request code 10101 is handled; results for any other code are ignored.
-            if(10101 != requestCode)
+            if(Views.MainView.RequestCodeWriteExternalStorage != requestCode)
                 return;
 
             if(!HasAllPermissionsGranted(grantResults))

@@ -158,7 +158,7 @@ namespace DorroTra.Android.Views
                 return;
             var inputMethodManager = GetSystemService(InputMethodService) as InputMethodManager;
             if (inputMethodManager != null && CurrentFocus != null)
-                inputMethodManager.HideSoftInputFromWindow(CurrentFocus.WindowToken, 0);
+                inputMethodManager.HideSoftInputFromWindow(CurrentFocus.WindowToken, HideSoftInputFlags.None);
 
             CurrentFocus?.ClearFocus();
         }

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Support.Design.Widget;
+using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using Android.Views;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
@@ -174,7 +175,7 @@ namespace DorroTra.Android.Views
 					var fragmentManager = Activity?.SupportFragmentManager;
 					// Flag 1 is POP_BACK_STACK_INCLUSIVE; with a null name this pops the whole
 					// back stack before logout.
-					fragmentManager?.PopBackStack(null, 1);
+					fragmentManager?.PopBackStack(null, FragmentManager.PopBackStackInclusive);
 					ViewModel?.LogoutCommand?.Execute(null);
 					break;
 				default:
