@@ -28,8 +28,7 @@ namespace DorroTra.Android.Adapters
             if (parent == null) return new BaseViewHolder();
 
             var view = LayoutInflater.From(parent.Context)?.Inflate(Resource.Layout.row_contract, parent, false);
-            var result = new ContractViewHolder(view);
-            return result;
+            return new ContractViewHolder(view);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

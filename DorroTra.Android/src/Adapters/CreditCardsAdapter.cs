@@ -40,9 +40,7 @@ namespace DorroTra.Android.Adapters
                 .From(parent.Context)
                 ?.Inflate(Resource.Layout.itemCreditCard, parent, false);
             
-            RecyclerView.ViewHolder baseViewHolder = new CreditCardViewHolder(itemView);
-
-            return baseViewHolder;
+            return new CreditCardViewHolder(itemView);
 
         }
 

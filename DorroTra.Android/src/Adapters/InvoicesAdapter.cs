@@ -31,8 +31,7 @@ namespace DorroTra.Android.Adapters
             // Inflated with parent and attachToRoot false, so the row gets its layout params but
             // the RecyclerView still does the attaching.
             var view = LayoutInflater.From(parent.Context)?.Inflate(Resource.Layout.row_invoice, parent, false);
-            var result = new InvoiceViewHolder(view);
-            return result;
+            return new InvoiceViewHolder(view);
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

@@ -99,9 +99,7 @@ namespace DorroTra.Android.Adapters
                 .From(parent.Context)
                 ?.Inflate(Resource.Layout.itemOrder, parent, false);
 
-            RecyclerView.ViewHolder baseViewHolder = new OrderViewHolder(itemView);
-
-            return baseViewHolder;
+            return new OrderViewHolder(itemView);
             
         }
 

@@ -43,7 +43,7 @@ namespace DorroTra.Android.Views
         {
             // The base view is created only for MvvmCross setup; the returned view is always the
             // binding-inflated layout.
-            View baseView = base.OnCreateView(inflater, container, savedInstanceState);
+            base.OnCreateView(inflater, container, savedInstanceState);
             View view = this.BindingInflate(FragmentId, null);
 
             if (view != null)

@@ -30,7 +30,7 @@ namespace DorroTra.Android.Views
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			var view = base.OnCreateView(inflater, container, savedInstanceState);
+			base.OnCreateView(inflater, container, savedInstanceState);
 			// The returned view is this bound view_menu layout.
 			var viewGroup = this.BindingInflate(Resource.Layout.view_menu, null);
 			if (viewGroup == null)
