@@ -77,17 +77,13 @@ namespace DorroTra.Android.Views
             base.OnPause();
         }
 
-        /// <summary>
-        /// ViewModel must be a NavigationCommandsViewModel; the direct cast in this method throws
-        /// otherwise.
-        /// </summary>
         private void ButtonLogoutOnClick(object sender, EventArgs e)
         {
             // Pops every back stack entry before logout, so no customer screen stays reachable
             // with Back.
             Activity?.SupportFragmentManager?.PopBackStack(null, FragmentManager.PopBackStackInclusive);
 
-            ((NavigationCommandsViewModel)ViewModel)?.LogoutCommand?.Execute();
+            ViewModel?.LogoutCommand?.Execute();
         }
 
         private void ButtonPersonalInfoOnClick(object sender, EventArgs e)
