@@ -102,7 +102,7 @@ namespace DorroTra.Android.Views
             _view = null;
         }
 
-        private void SwitchButtonCurrentVisibility()
+        private void SetButtonCurrentEnabled()
         {
             if (_buttonCurrent == null)
                 return;
@@ -116,7 +116,7 @@ namespace DorroTra.Android.Views
                 _buttonCurrent.Pressed = true;
         }
 
-        private void SwitchButtonPreviousVisibility()
+        private void SetButtonPreviousEnabled()
         {
             ViewHelper.SetViewProperty(_buttonPrevious, nameof(_buttonPrevious.Enabled), ViewModel?.Usage?.Previous?.Count > 0);
         }
@@ -184,14 +184,14 @@ namespace DorroTra.Android.Views
             else
                 InitUsageCurrentRecycler();
 
-            SwitchButtonCurrentVisibility();
+            SetButtonCurrentEnabled();
 
             if (_adapterPrevious != null)
                 Activity?.RunOnUiThread(() => _adapterPrevious?.NotifyDataSetChanged());
             else
                 InitUsagePreviousRecycler();
 
-            SwitchButtonPreviousVisibility();
+            SetButtonPreviousEnabled();
         }
     }
 }

@@ -133,7 +133,7 @@ namespace DorroTra.Android.Views
             _view = null;
         }
 
-        private void SwitchButtonContractsVisibility()
+        private void SetButtonContractsEnabled()
         {
             if (_buttonContracts == null)
                 return;
@@ -147,7 +147,7 @@ namespace DorroTra.Android.Views
                 _buttonContracts.Pressed = true;
         }
 
-        private void SwitchButtonInvoicesVisibility()
+        private void SetButtonInvoicesEnabled()
         {
             if (_buttonInvoices == null)
                 return;
@@ -197,7 +197,7 @@ namespace DorroTra.Android.Views
                     Activity?.RunOnUiThread(() => _adapterContracts?.NotifyDataSetChanged());
                 else
                     Activity?.RunOnUiThread(InitContractsRecycler);
-                SwitchButtonContractsVisibility();
+                SetButtonContractsEnabled();
                 return;
             }
 
@@ -207,7 +207,7 @@ namespace DorroTra.Android.Views
                     Activity?.RunOnUiThread(() => _adapterInvoices?.NotifyDataSetChanged());
                 else
                     Activity?.RunOnUiThread(InitInvoicesRecycler);
-                SwitchButtonInvoicesVisibility();
+                SetButtonInvoicesEnabled();
             }
         }
 
