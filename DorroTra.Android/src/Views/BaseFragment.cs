@@ -43,7 +43,7 @@ namespace DorroTra.Android.Views
         {
             // The base view is created only for MvvmCross setup; the returned view is always the
             // binding-inflated layout.
-            View baseView = base.OnCreateView(inflater, container, savedInstanceState);
+            base.OnCreateView(inflater, container, savedInstanceState);
             View view = this.BindingInflate(FragmentId, null);
 
             if (view != null)
@@ -63,7 +63,7 @@ namespace DorroTra.Android.Views
                     };
                     ((MainView)Activity)?.DrawerLayout?.AddDrawerListener(_drawerToggle);
                 }
-                LinearLayout navArea = view.FindViewById<LinearLayout>(Resource.Id.botoris_navigation);
+                LinearLayout navArea = view.FindViewById<LinearLayout>(Resource.Id.bottom_navigation);
                 if (navArea == null)
                     return view;
                 // Non-ImageButton children are skipped, so separators or labels in the navigation
