@@ -247,7 +247,7 @@ namespace DorroTra.Core.Models
             // CcExpDateFormatted and GetHash have text to work with before any JSON is read.
             CcExpDate = DateTime.Now;
             // The default country id is 211 until the service or the user sets another.
-            CcIdCountry = 211;
+            CcIdCountry = Constants.DEFAULT_ID_COUNTRY;
         }
     }
 }

@@ -117,7 +117,7 @@ namespace DorroTra.Core.Models
         /// A new address has country id 211 until the service or the user sets another.
         /// </summary>
         [JsonProperty("ship_id_country")]
-        public int ShipIdCountry { get; set; } = 211;
+        public int ShipIdCountry { get; set; } = Constants.DEFAULT_ID_COUNTRY;
 
         [JsonProperty("ship_country_code")]
         public string ShipCountryCode

@@ -307,7 +307,7 @@ namespace DorroTra.Core.Services
                 return response;
             }
 
-            if (401 == responceObj.Error.Code)
+            if (ErrorResponse.CodeInvalidAuthentication == responceObj.Error.Code)
             {
                 ApiListener?.OnInvalidAuthentication();
             }
