@@ -35,7 +35,7 @@ namespace DorroTra.Core.Services
                     return response.Data;
                 }
                     
-                Logs.LogInfo("Dasboard DashboardItems is null");
+                Logs.LogInfo("Dashboard DashboardItems is null");
                 return null;
             }
             catch (Exception e)

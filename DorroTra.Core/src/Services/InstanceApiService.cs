@@ -70,7 +70,7 @@ namespace DorroTra.Core.Services
 
         public const string ContractListContractItemUrl = "https://api.example/rest_v1/contract/listContractItem";
 
-        // dasboard
+        // dashboard
         protected const string DashboardItemsUrl = "https://api.example/rest_v1/site/GetPromotionItems";
     }
 
@@ -292,22 +292,22 @@ namespace DorroTra.Core.Services
                 return default(T);
             }
 
-            if (!(response is BaseResponse responceObj))
+            if (!(response is BaseResponse responseObj))
             {
                 return response;
             }
 
-            if (responceObj.Success && responceObj.Error == null)
+            if (responseObj.Success && responseObj.Error == null)
             {
                 return response;
             }
 
-            if (responceObj.Error == null)
+            if (responseObj.Error == null)
             {
                 return response;
             }
 
-            if (ErrorResponse.CodeInvalidAuthentication == responceObj.Error.Code)
+            if (ErrorResponse.CodeInvalidAuthentication == responseObj.Error.Code)
             {
                 ApiListener?.OnInvalidAuthentication();
             }

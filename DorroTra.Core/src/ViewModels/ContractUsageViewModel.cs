@@ -46,7 +46,7 @@ namespace DorroTra.Core.ViewModels
         public string LabelTotal => Usage?.Total;
         #endregion
 
-        #region Construtor
+        #region Constructor
 
         public ContractUsageViewModel(IMvxNavigationService navigationService) : base(navigationService)
         {

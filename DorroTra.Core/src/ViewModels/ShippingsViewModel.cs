@@ -23,7 +23,7 @@ namespace DorroTra.Core.ViewModels
     public class ShippingsViewModel : CustomerBaseViewModel
     {
         private IMvxCommand<int> _setCustomerShippingCommand;
-        private IMvxCommand<int> _deleteCustomerSippingCommand;
+        private IMvxCommand<int> _deleteCustomerShippingCommand;
         private IMvxCommand<int> _openCustomerShippingDialogCommand;
 
         private MvxObservableCollection<CustomerShipping> _shippings;
@@ -147,7 +147,7 @@ namespace DorroTra.Core.ViewModels
                 }).ConfigureAwait(false), null, Strings.Yes, null, Strings.Cancel);
         }));
 
-        public IMvxCommand<int> DeleteCustomerShippingCommand => _deleteCustomerSippingCommand ?? (_deleteCustomerSippingCommand = new MvxCommand<int>(id =>
+        public IMvxCommand<int> DeleteCustomerShippingCommand => _deleteCustomerShippingCommand ?? (_deleteCustomerShippingCommand = new MvxCommand<int>(id =>
         {
             Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.AreYouSureYouWantToDeleteThisShipping,
                 () => Task.Run(async () =>
