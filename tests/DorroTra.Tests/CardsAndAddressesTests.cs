@@ -127,7 +127,7 @@ namespace DorroTra.Tests
 
             _server.Dispose();
             Phone.Tap("button_update_create_credit_card");
-            Assert.True(Shows("text_view_error \"" + Strings.ServerEmptryResponse + "\""));
+            Assert.True(Shows("text_view_error \"" + Strings.ServerEmptyResponse + "\""));
             Assert.Contains("[dialog]", Phone.Screen());
         }
 

@@ -64,7 +64,7 @@ namespace DorroTra.Tests
 
             Phone.Type("edit_text_old_password", "demo1234");
             Phone.Tap("button_password_submit");
-            Assert.True(Shows(Strings.NewPasswordSubmited));
+            Assert.True(Shows(Strings.NewPasswordSubmitted));
             Phone.Tap("positive");
             Assert.DoesNotContain("edit_text_old_password", Phone.Screen());
         }

@@ -42,7 +42,7 @@ namespace DorroTra.Android.Holders
             view.SetText(Resource.Id.orderDetailLbPlanName, Strings.PlanName);
             ValuePlanName = ViewHelper.FindViewById<TextView>(view, Resource.Id.orderDetailValPlanName);
 
-            view.SetText(Resource.Id.orderDetailLbRecurringFee, Strings.ReccuringFee);
+            view.SetText(Resource.Id.orderDetailLbRecurringFee, Strings.RecurringFee);
             ValueRecurringFee = ViewHelper.FindViewById<TextView>(view, Resource.Id.orderDetailValRecurringFee);
 
 

@@ -85,7 +85,7 @@ namespace DorroTra.Core.Resources
         public static string MenuMyContract => ResourceManager.GetString("MenuMyContract", Culture);
         public static string Monthly => ResourceManager.GetString("Monthly", Culture);
         public static string Name => ResourceManager.GetString("Name", Culture);
-        public static string NewPasswordSubmited => ResourceManager.GetString("NewPasswordSubmited", Culture);
+        public static string NewPasswordSubmitted => ResourceManager.GetString("NewPasswordSubmitted", Culture);
         public static string No => ResourceManager.GetString("No", Culture);
         public static string NoData => ResourceManager.GetString("NoData", Culture);
         public static string Ok => ResourceManager.GetString("Ok", Culture);
@@ -104,8 +104,8 @@ namespace DorroTra.Core.Resources
         public static string Price => ResourceManager.GetString("Price", Culture);
         public static string Profile => ResourceManager.GetString("Profile", Culture);
         public static string Qty => ResourceManager.GetString("Qty", Culture);
-        public static string ReccuringFee => ResourceManager.GetString("ReccuringFee", Culture);
-        public static string ServerEmptryResponse => ResourceManager.GetString("ServerEmptryResponse", Culture);
+        public static string RecurringFee => ResourceManager.GetString("RecurringFee", Culture);
+        public static string ServerEmptyResponse => ResourceManager.GetString("ServerEmptyResponse", Culture);
         public static string SetDefault => ResourceManager.GetString("SetDefault", Culture);
         public static string Shipping => ResourceManager.GetString("Shipping", Culture);
         public static string ShippingAddress => ResourceManager.GetString("ShippingAddress", Culture);

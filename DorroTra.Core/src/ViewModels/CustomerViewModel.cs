@@ -126,7 +126,7 @@ namespace DorroTra.Core.ViewModels
                     // be used.
                     ChangePasswordActivateBtnAction();
 
-                    Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.NewPasswordSubmited);
+                    Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(Strings.NewPasswordSubmitted);
 
                     // The short pause lets the alert show before the error text, filled by the
                     // cleared fields, is wiped.

@@ -33,7 +33,7 @@ namespace DorroTra.Core.ViewModels
         protected void CreateErrorMessage(ErrorResponse message)
         {
             // A null error response falls back to the generic empty-response text.
-            ErrorMessage = message?.Message ?? Strings.ServerEmptryResponse;
+            ErrorMessage = message?.Message ?? Strings.ServerEmptyResponse;
         }
 
         public static string PrepareButtonTitle(string title) => $"  {title}  ";
