@@ -23,15 +23,15 @@ namespace DorroTra.Core.Services
             {
                 var fields = FieldsWithToken();
                 fields.Add(new HttpContent("id", id.ToString()));
-                var packageCustom = await Post<BaseResponse<CustomerShipping>>(ShippingUrl, fields);
+                var response = await Post<BaseResponse<CustomerShipping>>(ShippingUrl, fields);
 
                 LogEndRequest(ShippingUrl);
 
                 // Data is returned only when the response has data and Success is set; a
                 // successful response with no data also yields null.
-                if (packageCustom?.Data != null && packageCustom.Success)
+                if (response?.Data != null && response.Success)
                 {
-                    return packageCustom.Data;
+                    return response.Data;
                 }
 
                 Logs.LogInfo("CustomerShipping is null");
@@ -144,21 +144,21 @@ namespace DorroTra.Core.Services
         /// current culture's ToString.
         /// </summary>
         [NotNull]
-        private List<HttpContent> CustomerShippingFields([NotNull] CustomerShipping creditCard)
+        private List<HttpContent> CustomerShippingFields([NotNull] CustomerShipping customerShipping)
         {
             var fields = FieldsWithToken();
 
-            fields.Add(new HttpContent("ship_first_name", creditCard.ShipFirstName));
-            fields.Add(new HttpContent("ship_last_name", creditCard.ShipLastName));
-            fields.Add(new HttpContent("ship_company", creditCard.ShipCompany));
-            fields.Add(new HttpContent("ship_phone", creditCard.ShipPhone));
+            fields.Add(new HttpContent("ship_first_name", customerShipping.ShipFirstName));
+            fields.Add(new HttpContent("ship_last_name", customerShipping.ShipLastName));
+            fields.Add(new HttpContent("ship_company", customerShipping.ShipCompany));
+            fields.Add(new HttpContent("ship_phone", customerShipping.ShipPhone));
             // ShipAddressType and ShipIdCountry go as their text form, e.g. 3 becomes "3".
-            fields.Add(new HttpContent("ship_address_type", creditCard.ShipAddressType.ToString()));
-            fields.Add(new HttpContent("ship_id_country", creditCard.ShipIdCountry.ToString()));
-            fields.Add(new HttpContent("ship_zip", creditCard.ShipZip));
-            fields.Add(new HttpContent("ship_city", creditCard.ShipCity));
-            fields.Add(new HttpContent("ship_address1", creditCard.ShipAddress1));
-            fields.Add(new HttpContent("ship_address2", creditCard.ShipAddress2));
+            fields.Add(new HttpContent("ship_address_type", customerShipping.ShipAddressType.ToString()));
+            fields.Add(new HttpContent("ship_id_country", customerShipping.ShipIdCountry.ToString()));
+            fields.Add(new HttpContent("ship_zip", customerShipping.ShipZip));
+            fields.Add(new HttpContent("ship_city", customerShipping.ShipCity));
+            fields.Add(new HttpContent("ship_address1", customerShipping.ShipAddress1));
+            fields.Add(new HttpContent("ship_address2", customerShipping.ShipAddress2));
 
             return fields;
         }

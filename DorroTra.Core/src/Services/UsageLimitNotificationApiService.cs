@@ -24,24 +24,24 @@ namespace DorroTra.Core.Services
                 // PostAsync.
                 LogFields(fields);
 
-                var packageCustom = await PostAsync<BaseResponse<UsageLimitNotification>>(SetPushTokenUrl, fields);
+                var response = await PostAsync<BaseResponse<UsageLimitNotification>>(SetPushTokenUrl, fields);
                 LogEndRequest(SetPushTokenUrl);
 
                 // A null response counts as failure without a log entry, while the settings update
                 // logs one.
-                if (packageCustom is null)
+                if (response is null)
                 {
                     return false;
                 }
 
                 // An error is only logged; the result still comes from Success, so a response that
                 // carries an error yet reports success returns true.
-                if (packageCustom.Error != null)
+                if (response.Error != null)
                 {
-                    Logs.LogError(packageCustom.Error.Message);
+                    Logs.LogError(response.Error.Message);
                 }
 
-                return packageCustom.Success;
+                return response.Success;
             }
             catch (Exception ex)
             {
@@ -84,21 +84,21 @@ namespace DorroTra.Core.Services
                 // percentages.
                 fields.Add(new HttpContent("usage_alarm_email", notification.UsageAlarmEmail));
 
-                var packageCustom = await Post<BaseResponse<UsageLimitNotification>>(url, fields);
+                var response = await Post<BaseResponse<UsageLimitNotification>>(url, fields);
                 LogEndRequest(url);
 
-                if (packageCustom is null)
+                if (response is null)
                 {
                     Logs.LogInfo("UsageLimitNotification is null");
                     return false;
                 }
 
-                if (packageCustom.Error != null)
+                if (response.Error != null)
                 {
-                    Logs.LogError(packageCustom.Error.Message);
+                    Logs.LogError(response.Error.Message);
                 }
 
-                return packageCustom.Success;
+                return response.Success;
             }
             catch (Exception ex)
             {

@@ -112,9 +112,9 @@ namespace DorroTra.Core.ViewModels
 		/// </summary>
 		public static bool IsAndroid()
 		{
-			var x = Mvx.IoCProvider?.Resolve<IDeviceHelper>();
-			var i = x?.GetDeviceInfo();
-			var manufacturer = i?.Manufacturer;
+			var deviceHelper = Mvx.IoCProvider?.Resolve<IDeviceHelper>();
+			var deviceInfo = deviceHelper?.GetDeviceInfo();
+			var manufacturer = deviceInfo?.Manufacturer;
 
 			return (manufacturer != "Apple");
 		}

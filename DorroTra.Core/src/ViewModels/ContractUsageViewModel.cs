@@ -139,16 +139,16 @@ namespace DorroTra.Core.ViewModels
                     var url = currentHeader.UsageDetailUrl + "&limit=" + 100 + "&offset=" + _currentDataOffset;
                     SetLoadingDelayed();
 
-                    var vms = await ApiService.List<UsageDetail>(url);
-                    if (vms != null)
+                    var rows = await ApiService.List<UsageDetail>(url);
+                    if (rows != null)
                     {
                         if (currentHeader.Rows == null)
                         {
-                            currentHeader.Rows = vms;
+                            currentHeader.Rows = rows;
                         }
                         else
                         {
-                            currentHeader.Rows.AddRange(vms);
+                            currentHeader.Rows.AddRange(rows);
                         }
 
                         await RaisePropertyChanged(nameof(Usage));
@@ -160,7 +160,7 @@ namespace DorroTra.Core.ViewModels
                         // Fewer than 100 rows means the header is exhausted. The offset resets and
                         // loading goes straight on to the next header, which can chain through
                         // several headers in one call.
-                        if (vms.Count < 100)
+                        if (rows.Count < 100)
                         {
                             _currentDataOffset = 0;
                             _currentHeaderIndex++;
@@ -221,23 +221,23 @@ namespace DorroTra.Core.ViewModels
                     var url = previousHeader.UsageDetailUrl + "&limit=" + 100 + "&offset=" + _previousDataOffset;
                     SetLoadingDelayed();
 
-                    var vms = await ApiService.List<UsageDetail>(url);
-                    if (vms != null)
+                    var rows = await ApiService.List<UsageDetail>(url);
+                    if (rows != null)
                     {
                         if (previousHeader.Rows == null)
                         {
-                            previousHeader.Rows = vms;
+                            previousHeader.Rows = rows;
                         }
                         else
                         {
-                            previousHeader.Rows.AddRange(vms);
+                            previousHeader.Rows.AddRange(rows);
                         }
                         
                         await RaisePropertyChanged(nameof(Usage));
 
                         _previousDataOffset = previousHeader.Rows.Count;
 
-                        if (vms.Count < 100)
+                        if (rows.Count < 100)
                         {
                             _previousDataOffset = 0;
                             _previousHeaderIndex++;

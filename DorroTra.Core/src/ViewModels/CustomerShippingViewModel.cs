@@ -118,10 +118,10 @@ namespace DorroTra.Core.ViewModels
             CheckModelChanged();
         }
 
-        IMvxCommand _updateCreateCreditCardCommand;
+        IMvxCommand _updateCreateCustomerShippingCommand;
         public IMvxCommand UpdateCreateCustomerShippingCommand
         {
-            get => _updateCreateCreditCardCommand ?? (_updateCreateCreditCardCommand = new MvxCommand(
+            get => _updateCreateCustomerShippingCommand ?? (_updateCreateCustomerShippingCommand = new MvxCommand(
                        AttemptUpdateCreateCustomerShippingAction, ValidateForm));
         }
 

@@ -64,7 +64,7 @@ namespace DorroTra.Core.ViewModels
                 try
                 {
                     SetLoadingDelayed(true);
-                    BaseResponse settings = await ApiService.Login(Username, Password);
+                    BaseResponse response = await ApiService.Login(Username, Password);
                     SetLoadingDelayed(false);
                 
                     // Success is judged by the stored token, not by the response object; the login
@@ -89,8 +89,8 @@ namespace DorroTra.Core.ViewModels
                         string errorMessage = Strings.LoginRequestFail;
                         // A server message is shown when present; otherwise the generic login failure
                         // text is used.
-                        if (!string.IsNullOrEmpty(settings?.Error?.Message))
-                            errorMessage = settings.Error.Message;
+                        if (!string.IsNullOrEmpty(response?.Error?.Message))
+                            errorMessage = response.Error.Message;
                         Mvx.IoCProvider?.Resolve<IUserInteraction>()?.Alert(errorMessage);
                     }
                 }

@@ -194,14 +194,14 @@ namespace DorroTra.Core.ViewModels
         /// skipped. Detail screens (contract usage, order detail, single card) are always closed
         /// first, even when the tab then turns out to be current.
         /// </summary>
-        private async Task<bool> CanNotOpen(NavTab name)
+        private async Task<bool> CanNotOpen(NavTab tab)
         {
             if (GetType().Name.Equals(nameof(ContractUsageViewModel)) || GetType().Name.Equals(nameof(OrderDetailViewModel)) || GetType().Name.Equals(nameof(CreditCardViewModel)))
             {
                 await _navigationService.Close<NavigationBackParams>(this, null);
             }
 
-            if (CurrentTab.Equals(name))
+            if (CurrentTab.Equals(tab))
             {
                 return true;
             }

@@ -114,13 +114,13 @@ namespace DorroTra.Core.ViewModels
             // state until OrderDetail is replaced.
             Task.Run(async () => 
             {
-                OrderDetail task = await ApiService.OrderDetail(_idOrder);
+                OrderDetail orderDetail = await ApiService.OrderDetail(_idOrder);
             
                 // A null reply keeps the empty placeholder from Prepare, leaving totals and tabs
                 // in their empty state.
-                if (task != null)
+                if (orderDetail != null)
                 {
-                    OrderDetail = task;
+                    OrderDetail = orderDetail;
                 }
                 SetLoadingDelayed(false);
             });
