@@ -79,8 +79,7 @@ namespace DorroTra.Core.ViewModels
             {
                 await OpenDashboardCommand.ExecuteAsync();
                 await Task.Delay(1000);
-                if (ShowMenuViewModelCommand is IMvxCommand iMenu)
-                    iMenu.Execute();
+                ShowMenuViewModelCommand.Execute();
             }
             else
                 await _navigationService?.Navigate<DashboardViewModel>();
