@@ -247,9 +247,9 @@ namespace DorroTra.Core.Services
 
             LogEndRequest(url);
             // A 401 reaches the listener through CheckResponse below.
-            // Runs after every request, including failed ones. UpdatePushToken presumably posts
-            // through here as well, so the flag must be cleared only on success, which is done
-            // below.
+            // Runs after every request, including failed ones. UpdatePushToken posts through
+            // PostAsync, not through here, and the flag is cleared only on success, in
+            // UpdatePushTokenIfNeeded below.
             await UpdatePushTokenIfNeeded();
             return CheckResponse(response);
         }
