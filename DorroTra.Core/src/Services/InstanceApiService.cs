@@ -70,7 +70,7 @@ namespace DorroTra.Core.Services
 
         public const string ContractListContractItemUrl = "https://api.example/rest_v1/contract/listContractItem";
 
-        // dasboard
+        // dashboard
         protected const string DashboardItemsUrl = "https://api.example/rest_v1/site/GetPromotionItems";
     }
 
@@ -247,9 +247,9 @@ namespace DorroTra.Core.Services
 
             LogEndRequest(url);
             // A 401 reaches the listener through CheckResponse below.
-            // Runs after every request, including failed ones. UpdatePushToken presumably posts
-            // through here as well, so the flag must be cleared only on success, which is done
-            // below.
+            // Runs after every request, including failed ones. UpdatePushToken posts through
+            // PostAsync, not through here, and the flag is cleared only on success, in
+            // UpdatePushTokenIfNeeded below.
             await UpdatePushTokenIfNeeded();
             return CheckResponse(response);
         }
@@ -292,22 +292,22 @@ namespace DorroTra.Core.Services
                 return default(T);
             }
 
-            if (!(response is BaseResponse responceObj))
+            if (!(response is BaseResponse responseObj))
             {
                 return response;
             }
 
-            if (responceObj.Success && responceObj.Error == null)
+            if (responseObj.Success && responseObj.Error == null)
             {
                 return response;
             }
 
-            if (responceObj.Error == null)
+            if (responseObj.Error == null)
             {
                 return response;
             }
 
-            if (401 == responceObj.Error.Code)
+            if (ErrorResponse.CodeInvalidAuthentication == responseObj.Error.Code)
             {
                 ApiListener?.OnInvalidAuthentication();
             }
