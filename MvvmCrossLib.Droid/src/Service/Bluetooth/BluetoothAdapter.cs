@@ -191,17 +191,16 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
 
         public async Task ConnectToDevice(string address)
         {
-            var fondDevice = GetDeviceByAddress(address);
-            if (fondDevice != null)
+            var foundDevice = GetDeviceByAddress(address);
+            if (foundDevice != null)
             {
-                await ConnectedDevice(fondDevice);
+                await ConnectedDevice(foundDevice);
             }
         }
 
         public BluetoothDevice GetDeviceFromGuid(string guid)
         {
-            var foundDevice = ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(guid));
-            return foundDevice;
+            return ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(guid));
         }
 
         /// <summary>
