@@ -33,7 +33,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
         /// Single-subscriber hooks; assigning replaces the previous handler, so only the last
         /// processor that assigned them is notified.
         /// </summary>
-        public Action OnSevicesDiscoveredComplete;
+        public Action OnServicesDiscoveredComplete;
         public Action OnDescriptorWriteComplete;
 
         public BluetoothAdapter()
@@ -255,9 +255,9 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             device.DeviceProcessing.ValueUpdate -= valueChangeDelegate;
         }
 
-        public void OnSevicesDiscovered(BluetoothGatt gatt)
+        public void OnServicesDiscovered(BluetoothGatt gatt)
         {
-            OnSevicesDiscoveredComplete?.Invoke();
+            OnServicesDiscoveredComplete?.Invoke();
         }
 
         public void OnDescriptorWrite(BluetoothGatt gatt)

@@ -51,7 +51,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             // Reports completion even when status is a failure; the handler then reads whatever
             // services exist.
             base.OnServicesDiscovered(gatt, status);
-            _adapter.OnSevicesDiscovered(gatt);
+            _adapter.OnServicesDiscovered(gatt);
         }
 
         public override void OnDescriptorWrite(BluetoothGatt gatt, BluetoothGattDescriptor descriptor, GattStatus status)

@@ -41,13 +41,13 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
             if (Adapter is BluetoothAdapter adapter)
             {
                 _gatt = adapter.Gatt;
-                adapter.OnSevicesDiscoveredComplete = OnSevicesDiscoveredComplete;
+                adapter.OnServicesDiscoveredComplete = OnServicesDiscoveredComplete;
                 adapter.OnDescriptorWriteComplete = OnDescriptorWriteComplete;
                 _gatt.DiscoverServices();
             }
         }
 
-        private void OnSevicesDiscoveredComplete()
+        private void OnServicesDiscoveredComplete()
         {
             var characteristic = FindCharacteristicNotify(_gatt.Services);
             if (characteristic == null)
