@@ -150,17 +150,17 @@ namespace MvvmCrossLib.Droid.Net.Socket
                                 var dataOrg = new byte[ms.Length - dataIndex];
                                 Array.Copy(ms.ToArray(), dataIndex, dataOrg, 0, ms.Length - dataIndex);
 
-                                var dataScheck = _transportProtocol.AddData(dataOrg);
+                                var bytesTaken = _transportProtocol.AddData(dataOrg);
                                 // -1 marks bad data; the partial frame and the rest of this read
                                 // are thrown away.
-                                if (dataScheck == -1) //Incorrect data 
+                                if (bytesTaken == -1) //Incorrect data 
                                 {
                                     _transportProtocol.Clear();
                                     break;
                                 }
                                 else
                                 {
-                                    dataIndex += (int)dataScheck;
+                                    dataIndex += (int)bytesTaken;
                                 }
 
                                 if (_transportProtocol.IsComplete())
@@ -278,7 +278,7 @@ namespace MvvmCrossLib.Droid.Net.Socket
         }
 
         /// <summary>
-        /// Header; Command + Lenght + Command
+        /// Header; Command + Length + Command
         /// </summary>
         /// <returns></returns>
         private byte[] GetHeader(int length)
@@ -289,8 +289,7 @@ namespace MvvmCrossLib.Droid.Net.Socket
             var header = string.Format("{0}{1:D8}{2}", command, length, command);
             // Casts each char to byte, which is fine because the header only ever holds '#' and
             // digits.
-            var temp=header.Select(c =>(byte) c).ToArray();
-            return temp;
+            return header.Select(c =>(byte) c).ToArray();
         }
 
         #endregion
