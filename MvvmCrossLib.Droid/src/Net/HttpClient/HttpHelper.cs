@@ -77,7 +77,6 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
             {
                 listener?.OnStart();
 
-                var urlServer = requestUri;
                 var lineEnd = "\r\n";
                 var twoHyphens = "--";
                 // The boundary is the current tick count in hex behind ten hyphens, so two uploads
@@ -95,7 +94,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                     HttpURLConnection connection = null;
                     try
                     {
-                        URL url = new URL(urlServer);
+                        URL url = new URL(requestUri);
 
                         // Compared case-sensitively against lowercase "https"; any other scheme
                         // takes the plain HTTP path, which sends no Authorization header.
@@ -119,7 +118,7 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
 
                         using (DataOutputStream dataOutputStream = outputStream = new DataOutputStream(connection.OutputStream))
                         {
-                            // Get data from Contet
+                            // Get data from Content
                             if (fields != null)
                             {
                                 foreach (HttpContent item in fields)
@@ -367,10 +366,6 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                     , item.ContentName, item.ContentValue));
 
                 bytesAvailable = fileInputStream.Available();
-
-                int total = bytesAvailable;
-
-                int bufferSize = Math.Min(bytesAvailable, maxBufferSize);
 
                 // The buffer holds the whole file at once; one Read may return fewer bytes than
                 // Available reported.
