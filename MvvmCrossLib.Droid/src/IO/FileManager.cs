@@ -32,15 +32,13 @@ namespace MvvmCrossLib.Droid.IO
 
         public string GetPathFileFromName(string filename)
         {
-            var contextWrapper = new ContextWrapper(Android.App.Application.Context);
             var dir = Android.App.Application.Context.GetExternalFilesDir(null);
             // Only the last folder level is created if missing.
             if (!dir.Exists())
             {
                 dir.Mkdir();
             }
-            var newdir = dir.AbsolutePath;
-            return System.IO.Path.Combine(newdir, filename);
+            return System.IO.Path.Combine(dir.AbsolutePath, filename);
         }
 
         public string SaveFilePng(string filename, byte[] bytes)
