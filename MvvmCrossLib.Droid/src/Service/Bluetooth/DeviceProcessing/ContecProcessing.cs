@@ -48,7 +48,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
             // Throws a null reference if NativeDevice is not an Android device, since the cast is
             // not checked.
             var androidDevice = CurrentDevice.NativeDevice as Android.Bluetooth.BluetoothDevice;
-            var uuid = GetUuid(androidDevice);
+            GetUuid(androidDevice);
             try
             {
                 // Connect blocks until the link is made or fails; on failure the socket is closed,
@@ -118,7 +118,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
         {
             if (_outputStream != null)
             {
-                _outputStream.WriteByte(0x7D);
+                _outputStream.WriteByte((byte)ContectCommand.COMMAND_FOLLOWS);
                 _outputStream.WriteByte(COMMAND_WRITE);
                 _outputStream.WriteByte((byte)command);
                 _outputStream.WriteByte(BIT_7);
@@ -162,12 +162,12 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth.DeviceProcessing
             reserved = WaitForNextByte();
 
             // Masking with 0x7F drops the flag bit and leaves 0..127; for example 0xE3 gives 99.
-            oximeterData.BpmValue = (batteryComSpo2 & 0x7F).ToString();
-            oximeterData.SpoValue = (bpmComSpo2 & 0x7F).ToString();
+            oximeterData.BpmValue = (batteryComSpo2 & (int)DataBits.MASK_ZERO_TO_SIX_BITS).ToString();
+            oximeterData.SpoValue = (bpmComSpo2 & (int)DataBits.MASK_ZERO_TO_SIX_BITS).ToString();
 
             Logs.LogInfo("Pulse Wave Form = " + oximeterData.BpmValue);
-            Logs.LogInfo($"Pulse Wave Form = {spo2 & 0x7F}");
-            Logs.LogInfo($"Pulse Intensity = {pulseIntensity & 0x0F}");
+            Logs.LogInfo($"Pulse Wave Form = {spo2 & (int)DataBits.MASK_ZERO_TO_SIX_BITS}");
+            Logs.LogInfo($"Pulse Intensity = {pulseIntensity & (int)DataBits.MASK_ZERO_TO_THREE_BITS}");
             Logs.LogInfo("Spo2 Percentage = " + oximeterData.SpoValue);
 
             return oximeterData;
