@@ -21,7 +21,7 @@ namespace MvvmCrossLib.Droid.Theme
         where TKey : class
     {
         private readonly Paint _paintBorder;
-        private readonly Paint _paintBackround;
+        private readonly Paint _paintBackground;
         private readonly Paint _paintText;
         private int _alpha = 255;
         
@@ -36,7 +36,7 @@ namespace MvvmCrossLib.Droid.Theme
 
         public ThemeDrawable(Style style, TKey view)
         {
-            _paintBackround = new Paint();
+            _paintBackground = new Paint();
             _paintBorder = new Paint();
             _paintText = new Paint();
 
@@ -59,7 +59,7 @@ namespace MvvmCrossLib.Droid.Theme
                 // ignored. Each entry must be a colour string Color.ParseColor accepts or Draw
                 // throws.
                 string[] bgColors = StyleDrawable.BackgroundColor!.Split(',');
-                _paintBackround.Color = Color.ParseColor(bgColors[0]);
+                _paintBackground.Color = Color.ParseColor(bgColors[0]);
 
                 if (!string.IsNullOrEmpty(StyleDrawable.GradientColorEnd))
                 {
@@ -67,7 +67,7 @@ namespace MvvmCrossLib.Droid.Theme
                     // The gradient runs from 0 to 100 pixels down and is mirrored, so on taller
                     // views it repeats back and forth, e.g. a 250 px view goes
                     // start→end→start→end-part.
-                    _paintBackround.SetShader(new LinearGradient(0, 0, 0, 100, _paintBackround.Color, endColor, Shader.TileMode.Mirror));
+                    _paintBackground.SetShader(new LinearGradient(0, 0, 0, 100, _paintBackground.Color, endColor, Shader.TileMode.Mirror));
                 }
             }
             else
@@ -76,24 +76,24 @@ namespace MvvmCrossLib.Droid.Theme
                 // becomes transparent.
                 if (view.Background is ColorDrawable childDrawable)
                 {
-                    _paintBackround.Color = childDrawable.Color;
+                    _paintBackground.Color = childDrawable.Color;
                 }
                 else
                 {
-                    _paintBackround.Color = Color.Transparent;
+                    _paintBackground.Color = Color.Transparent;
                 }
             }
 
             // The alpha given to SetAlpha scales the colour's own alpha, which setting the colour
             // has just replaced.
-            _paintBackround.Alpha = _paintBackround.Color.A * _alpha / 255;
-            _paintBackround.SetStyle(Paint.Style.Fill);
+            _paintBackground.Alpha = _paintBackground.Color.A * _alpha / 255;
+            _paintBackground.SetStyle(Paint.Style.Fill);
 
             // Square fill and square border are drawn here; the rounded forms are drawn below only
             // when CornerRadius is above zero. A negative radius draws neither fill nor border.
             if (StyleDrawable.CornerRadius == 0)
             {
-                canvas.DrawRect(rect, _paintBackround);
+                canvas.DrawRect(rect, _paintBackground);
             }
 
             // A border needs both a colour and a positive size; either missing leaves it out.
@@ -116,7 +116,7 @@ namespace MvvmCrossLib.Droid.Theme
             if (StyleDrawable.CornerRadius > 0)
             {
                 float cornerRadius = StyleDrawable.CornerRadius;
-                canvas.DrawRoundRect(rect, cornerRadius, cornerRadius, _paintBackround);
+                canvas.DrawRoundRect(rect, cornerRadius, cornerRadius, _paintBackground);
                 if (isDrawBorder)
                 {
                     canvas.DrawRoundRect(rect, cornerRadius, cornerRadius, _paintBorder);
@@ -190,9 +190,7 @@ namespace MvvmCrossLib.Droid.Theme
                       PropertyInfo propInfo = type.GetProperty("TextSize");
                       if (propInfo != null && propInfo.CanRead)
                       {
-                          object prop = propInfo.GetValue(Control, null);
-                          float value = (float)prop;
-                          _paintText.TextSize = value;
+                          _paintText.TextSize = (float)propInfo.GetValue(Control, null);
                       }
                   }
                   if (StyleDrawable.Font.IsBold)
@@ -214,7 +212,7 @@ namespace MvvmCrossLib.Droid.Theme
                   // x is the centre moved by the paint's alignment, so the measured width is centred;
                   // y is half the view height plus half the text bounds height, used as the baseline.
                   float x = _paintText.TextAlign == Paint.Align.Center ? cWidth : _paintText.TextAlign == Paint.Align.Right ? cWidth + textWidth / 2 : cWidth - textWidth / 2;
-                  canvas.DrawText(text, x, (float)(cHeight + bounds.Height() / 2), _paintText);
+                  canvas.DrawText(text, x, cHeight + bounds.Height() / 2, _paintText);
               }
             }
         }
@@ -226,7 +224,7 @@ namespace MvvmCrossLib.Droid.Theme
 
         public override void SetColorFilter(ColorFilter colorFilter)
         {
-            _paintBackround.SetColorFilter(colorFilter);
+            _paintBackground.SetColorFilter(colorFilter);
             _paintText.SetColorFilter(colorFilter);
         }
     }
@@ -301,7 +299,6 @@ namespace MvvmCrossLib.Droid.Theme
                 IList<PropertyInfo> props = null;
                 try
                 {
-                    PropertyInfo[] propsAll = type.GetProperties();
                     IEnumerable<PropertyInfo> propsList2 = type.GetRuntimeProperties();
                     props = new List<PropertyInfo>(propsList2)
                         .Where(IsNeedProperty()).ToList();
@@ -338,7 +335,7 @@ namespace MvvmCrossLib.Droid.Theme
                                 // okButton on a LoginView with type Button tries
                                 // LoginView.okButton.Button, LoginView.okButton, LoginView.Button,
                                 // then Button.
-                                MvvmCross.Base.MvxSingleton<IThemeManager>.Instance.Apply(value as object, typeViewName, typeControlName, typeControl);
+                                MvvmCross.Base.MvxSingleton<IThemeManager>.Instance.Apply(value, typeViewName, typeControlName, typeControl);
                             }
                             catch (System.Exception ex)
                             {
@@ -474,8 +471,7 @@ namespace MvvmCrossLib.Droid.Theme
                 // The style is copied so that later changes to the drawable's style do not reach
                 // the theme's shared style.
                 Style newStyle = new Style(style);
-                ThemeDrawable<TKey> seenDrawable = new ThemeDrawable<TKey>(newStyle, view);
-                (view as View).Background = seenDrawable;
+                (view as View).Background = new ThemeDrawable<TKey>(newStyle, view);
             }
             catch (System.Exception e)
             {
