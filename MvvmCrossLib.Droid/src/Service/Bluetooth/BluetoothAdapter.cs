@@ -33,7 +33,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
         /// Single-subscriber hooks; assigning replaces the previous handler, so only the last
         /// processor that assigned them is notified.
         /// </summary>
-        public Action OnSevicesDiscoveredComplete;
+        public Action OnServicesDiscoveredComplete;
         public Action OnDescriptorWriteComplete;
 
         public BluetoothAdapter()
@@ -191,17 +191,16 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
 
         public async Task ConnectToDevice(string address)
         {
-            var fondDevice = GetDeviceByAddress(address);
-            if (fondDevice != null)
+            var foundDevice = GetDeviceByAddress(address);
+            if (foundDevice != null)
             {
-                await ConnectedDevice(fondDevice);
+                await ConnectedDevice(foundDevice);
             }
         }
 
         public BluetoothDevice GetDeviceFromGuid(string guid)
         {
-            var foundDevice = ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(guid));
-            return foundDevice;
+            return ConnectedDevicesList.FirstOrDefault(d => d.Address.Equals(guid));
         }
 
         /// <summary>
@@ -256,9 +255,9 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             device.DeviceProcessing.ValueUpdate -= valueChangeDelegate;
         }
 
-        public void OnSevicesDiscovered(BluetoothGatt gatt)
+        public void OnServicesDiscovered(BluetoothGatt gatt)
         {
-            OnSevicesDiscoveredComplete?.Invoke();
+            OnServicesDiscoveredComplete?.Invoke();
         }
 
         public void OnDescriptorWrite(BluetoothGatt gatt)
