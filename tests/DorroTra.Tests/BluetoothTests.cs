@@ -169,7 +169,7 @@ namespace DorroTra.Tests
             var disconnected = new TaskCompletionSource<BluetoothDevice>();
             Adapter.DeviceDisconnected += d => disconnected.TrySetResult(d);
 
-            Adapter.DisconnectDevice(first);
+            Adapter.DisonnectDevice(first);
 
             Assert.Same(first, await disconnected.Task.WaitAsync(TimeSpan.FromSeconds(5)));
             Assert.True(second.IsConnected);

@@ -36,7 +36,7 @@ namespace MvvmCrossLib.Service
             _adapter.DeviceDisconnected += device => OnDeviceDisconnectedAction?.Invoke(device);
         }
 
-        public bool IsOnBluetooth()
+        public bool IsOnBloetooth()
         {
             return _adapter.IsOnBluetooth;
         }
@@ -51,7 +51,7 @@ namespace MvvmCrossLib.Service
             {
                 return;
             }
-            var isOn = IsOnBluetooth();
+            var isOn = IsOnBloetooth();
             OnStateChangeAction?.Invoke(isOn);
             if (isOn)
             {

@@ -140,7 +140,7 @@ namespace MvvmCrossLib.ViewModel
             RaisePropertyChanged(() => IsRefreshing);
             // After a scan ends, a switched-off adapter gets an alert instead of a silent empty
             // list.
-            if (!_bluetoothService.IsOnBluetooth())
+            if (!_bluetoothService.IsOnBloetooth())
             {
                 ShowAlert("", "Please activate bluetooth phone!");
             }

@@ -193,7 +193,7 @@ namespace MvvmCrossLib.ViewModel
         public override void ViewDisappeared()
         {
             base.ViewDisappeared();
-            OnDisappearingView();
+            OnDisapperingView();
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
@@ -207,7 +207,7 @@ namespace MvvmCrossLib.ViewModel
         /// <summary>
         /// On view going to disappear
         /// </summary>
-        public virtual void OnDisappearingView()
+        public virtual void OnDisapperingView()
         {
 
         }

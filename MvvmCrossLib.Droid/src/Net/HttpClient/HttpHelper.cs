@@ -182,9 +182,9 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                                                 TotalBytes = total
                                             };
                                             // Counts the planned chunk size, not the bytes
-                                            // actually read, so BytesUploaded can run ahead of
+                                            // actually read, so BytesUploadded can run ahead of
                                             // the real count.
-                                            messageUploadFileProgress.BytesUploaded += bufferSize;
+                                            messageUploadFileProgress.BytesUploadded += bufferSize;
 
                                             try
                                             {
@@ -216,11 +216,11 @@ namespace MvvmCrossLib.Droid.Net.HttpClient
                                                     bufferSize = Math.Min(bytesAvailable, maxBufferSize);
 
                                                     bytesRead = fileInputStream.Read(buffer, 0, bufferSize);
-                                                    messageUploadFileProgress.BytesUploaded += bufferSize;
+                                                    messageUploadFileProgress.BytesUploadded += bufferSize;
 
                                                     // Any whole number modulo 1 is 0, so this always
                                                     // holds and an event is raised after every chunk.
-                                                    if ((messageUploadFileProgress.BytesUploaded / Math.Max(1L, messageUploadFileProgress.TotalBytes / 100)) % 1 == 0)
+                                                    if ((messageUploadFileProgress.BytesUploadded / Math.Max(1L, messageUploadFileProgress.TotalBytes / 100)) % 1 == 0)
                                                     {
                                                         SafePartnerEventFirer.Instance.RaiseEvent("uploadFileProgress", messageUploadFileProgress);
                                                     }

@@ -229,7 +229,7 @@ namespace MvvmCrossLib.Droid.Service.Bluetooth
             return deviceInfo;
         }
 
-        public void DisconnectDevice(BluetoothDevice device)
+        public void DisonnectDevice(BluetoothDevice device)
         {
             if (device != null && _gatts.TryGetValue(device.Address, out var gatt))
             {

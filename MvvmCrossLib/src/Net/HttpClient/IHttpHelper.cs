@@ -29,6 +29,6 @@ namespace MvvmCrossLib.Net.HttpClient
     public class MessageUploadFileProgress
     {
         public long TotalBytes { get; set; }
-        public long BytesUploaded { get; set; }
+        public long BytesUploadded { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace MvvmCrossLib.Service.Interface
 
         BluetoothDevice GetDeviceFromGuid(string guid);
 
-        void DisconnectDevice(BluetoothDevice device);
+        void DisonnectDevice(BluetoothDevice device);
 
         void StartUpdateValue(int innerDeviceId, ValueChangeDelegate valueChangeDelegate, CancellationToken token);
 
